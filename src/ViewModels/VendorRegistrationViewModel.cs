@@ -7,8 +7,6 @@ using System.Windows;
 using System.Windows.Input;
 using Common;
 using Common.CustomControls;
-using Common.SecurityService;
-using Common.ServicePath.ClientServicePath;
 using Common.SmartePDSService;
 using Common.WCFDataServiceRefrence;
 using DevExpress.Data.Linq;
@@ -739,11 +737,11 @@ namespace FPSModule.ViewModels
                         }
                     }
                 }
-                ShowHOFSearchWindow(false);
+                ShowActiveVendorWindow(false);
             }
             catch (Exception exp)
             {
-                ShowHOFSearchWindow(false);
+                ShowActiveVendorWindow(false);
                 Common.ExceptionHandleClass.MessageBoxExceptionHandle(System.Reflection.Assembly.GetExecutingAssembly().GetName().Name, System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.Name.ToString(), System.Reflection.MethodBase.GetCurrentMethod().Name, exp.Message.ToString());
             }
         }
@@ -1029,7 +1027,7 @@ namespace FPSModule.ViewModels
             {
                 if (CheckValidate())
                 {
-                    // This local hides the objreturndbmlVendor field. The field is set only in the
+                    // This local hides the objreturndbmlVendor field. The field is set by the load,
                     // insert and edit callbacks.
                     returndbmlVendor objreturndbmlVendor = new returndbmlVendor();
                     ObservableCollection<dbmlVendorRegistration> objObdbmlVendorRegistration = new ObservableCollection<dbmlVendorRegistration>();
@@ -1624,7 +1622,7 @@ namespace FPSModule.ViewModels
                 objucPermanentAddress.objdbmlAddressRow = objreturndbmlVendor.objdbmlAddress.Where(itm => itm.AddressTypePropId == CommonHardCodeFunctions.GetPermanentAddressTypeId()).FirstOrDefault();
 
                 objucButtonControl.EnableDisableActions("add");
-                // The active-vendor window is closed only here, after a successful load.
+                // The active-vendor window is closed when the vendor is picked, and again here.
                 ShowActiveVendorWindow(false);
             }
             catch (Exception exp)
@@ -1883,9 +1881,9 @@ namespace FPSModule.ViewModels
 
         public RelayCommand<object> cmdRCTabItemChanged { get; private set; }
         /// <summary>
-        /// The track is loaded only when the selected tab is TabControlMain and a record saved or
-        /// edited in this session has at least one commodity. objreturndbmlVendor is set only by
-        /// the insert and edit callbacks.
+        /// The track is loaded only when the selected tab is TabControlMain and the record shown
+        /// has at least one commodity. objreturndbmlVendor is set by the load, insert and edit
+        /// callbacks.
         /// </summary>
         private void oncmdRCTabItemChanged(object obj)
         {
@@ -1956,6 +1954,7 @@ namespace FPSModule.ViewModels
                 returndbmlVendor objreturndbmlVendor = e.Result;
                 if (objreturndbmlVendor != null && objreturndbmlVendor.objdbmlVendorRegistration.Count > 0 && objreturndbmlVendor.objdbmlStatus.StatusId == 1)
                 {
+                    this.objreturndbmlVendor = objreturndbmlVendor;
                     objdbmlVendorRegistrationRow = objreturndbmlVendor.objdbmlVendorRegistration.FirstOrDefault();
                     objdbmlVendorLinkCommodity = objreturndbmlVendor.objdbmlVendorLinkCommodity;
                     
