@@ -1,0 +1,24 @@
+using Unity;
+
+namespace FPSModule
+{
+    /// <summary>
+    /// The module class: registers each screen's view with the container under its name, so that
+    /// region navigation to "&lt;ViewName&gt;?BusinessProcessId=&lt;id&gt;" can build it.
+    /// </summary>
+    public class FPSModuleModule
+    {
+        private readonly IUnityContainer container;
+
+        public FPSModuleModule(IUnityContainer container)
+        {
+            this.container = container;
+        }
+
+        public void Initialize()
+        {
+            #region Views
+            #endregion
+        }
+    }
+}
