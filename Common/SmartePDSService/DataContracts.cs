@@ -62,8 +62,8 @@ namespace Common.SmartePDSService
     {
         private int _AddressId;
         [DataMember] public int AddressId { get { return _AddressId; } set { SetProperty(ref _AddressId, value, "AddressId"); } }
-        private int? _AddressTypePropId;
-        [DataMember] public int? AddressTypePropId { get { return _AddressTypePropId; } set { SetProperty(ref _AddressTypePropId, value, "AddressTypePropId"); } }
+        private int _AddressTypePropId;
+        [DataMember] public int AddressTypePropId { get { return _AddressTypePropId; } set { SetProperty(ref _AddressTypePropId, value, "AddressTypePropId"); } }
         private int? _BPId;
         [DataMember] public int? BPId { get { return _BPId; } set { SetProperty(ref _BPId, value, "BPId"); } }
         private int? _DistrictId;
