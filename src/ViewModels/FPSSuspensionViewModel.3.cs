@@ -392,7 +392,7 @@ namespace FPSModule.ViewModels
                     case (int)CommonEnumAndInts.BPId.FPSRevoke:
                         objucFPSSuspension.rowFPSSuspension = objreturndbmlFPSDetail.objdbmlFPSSuspension.FirstOrDefault();
                         objucFPSRevoke.rowFPSSuspension = objreturndbmlFPSDetail.objdbmlFPSSuspension.FirstOrDefault();
-                        objucFPSRevoke.LoadDocuments(intPKFPSHeaderId, intBusinessProcessId);
+                        objucFPSRevoke.LoadData(intPKFPSHeaderId, intBusinessProcessId);
                         //Load Suspension 
                         objucFPSSuspension.LoadDocuments(rowFPSHeader.LinkId.Value, (int)CommonEnumAndInts.BPId.FPSSuspension);
                         break;
@@ -401,7 +401,7 @@ namespace FPSModule.ViewModels
                         objucFPSSuspension.LoadDocuments(intPKFPSHeaderId, intBusinessProcessId);
 
                         objucFPSCancellation.rowFPSSuspension = objreturndbmlFPSDetail.objdbmlFPSSuspension.FirstOrDefault();
-                        objucFPSCancellation.LoadDocuments(intPKFPSHeaderId, intBusinessProcessId);
+                        objucFPSCancellation.LoadData(intPKFPSHeaderId, intBusinessProcessId);
 
                         //Load Suspension 
                         objucFPSSuspension.LoadDocuments(rowFPSHeader.LinkId.Value, (int)CommonEnumAndInts.BPId.FPSSuspension);

@@ -110,7 +110,7 @@ namespace FPSModule.ViewModels
                     case 1042:
                         objucFPSSuspension.rowFPSSuspension = objreturndbmlFPSDetail.objdbmlFPSSuspension.FirstOrDefault();
                         objucFPSRevoke.rowFPSSuspension = objreturndbmlFPSDetail.objdbmlFPSSuspension.FirstOrDefault();
-                        objucFPSRevoke.LoadDocuments(intPKFPSHeaderId, intBusinessProcessId);
+                        objucFPSRevoke.LoadData(intPKFPSHeaderId, intBusinessProcessId);
 
                         // For process 1042 the suspension documents come from the linked case
                         // under process 1041, so LinkId must have a value and rowFPSHeader must
@@ -123,7 +123,7 @@ namespace FPSModule.ViewModels
                         objucFPSSuspension.LoadDocuments(intPKFPSHeaderId, intBusinessProcessId);
 
                         objucFPSCancellation.rowFPSSuspension = objreturndbmlFPSDetail.objdbmlFPSSuspension.FirstOrDefault();
-                        objucFPSCancellation.LoadDocuments(intPKFPSHeaderId, intBusinessProcessId);
+                        objucFPSCancellation.LoadData(intPKFPSHeaderId, intBusinessProcessId);
 
                         // Same as 1042: the suspension documents are read from the linked 1041
                         // case and not from this header.

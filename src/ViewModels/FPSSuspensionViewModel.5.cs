@@ -75,9 +75,9 @@ namespace FPSModule.ViewModels
                                 CommonHardCodeFunctions.GetFPSInspectionElementId(intBusinessProcessId)).ToList().Count > 0)
                         {
                             objucFPSInspection.IsEnabledEdit = true;
-                            // When the inspection element is linked, the screen opens on tab index
-                            // 7.
-                            TabControlMainIndex = 7;
+                            // When the inspection element is linked, the screen opens on the
+                            // inspection tab, whose index depends on the process.
+                            SetInspectionTabControlIndex();
                         }
                         if (objdbmlBPWFElementLinkView.Where(itm => itm.ElementId ==
                                 CommonHardCodeFunctions.GetFPSBankDetailElementId(intBusinessProcessId)).ToList().Count > 0)

@@ -172,7 +172,7 @@ namespace FPSModule.ViewModels
             } 
         }
 
-        private Visibility _IsVisiblebtnSusItem;
+        private Visibility _IsVisiblebtnSusItem = Visibility.Collapsed;
         public Visibility IsVisiblebtnSusItem
         {
             get { return _IsVisiblebtnSusItem; }
@@ -490,6 +490,7 @@ namespace FPSModule.ViewModels
                 cmdGetData = new DelegateCommand<object>(oncmdGetData);
                 cmdCheckedSource = new DelegateCommand<object>(oncmdCheckedSource);
                 cmdCheckedDestination = new DelegateCommand<object>(oncmdCheckedDestination);
+                cmdCheckedPresentToPermanent = new DelegateCommand<object>(oncmdCheckedPresentToPermanent);
                 SetPrintButtonVisibleandCaption();
             }
             catch (Exception Ex)
