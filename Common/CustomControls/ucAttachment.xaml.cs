@@ -52,15 +52,7 @@ namespace Common.CustomControls
             try
             {
                 intBPId = intBusinessProcessId;
-                returndbmlDocTypeDocTypeLinkView objreturndbmlDocTypeDocTypeLinkView = Agent.DocumentTypeLinkGetByBusinessProcessId(intBusinessProcessId);
-                if (objreturndbmlDocTypeDocTypeLinkView != null && objreturndbmlDocTypeDocTypeLinkView.objdbmlStatus.StatusId == 1)
-                {
-                    cmbDocumentType.ItemsSource = objreturndbmlDocTypeDocTypeLinkView.objdbmlDocTypeDocTypeLinkView;
-                }
-                else if (objreturndbmlDocTypeDocTypeLinkView != null)
-                {
-                    commonStatic.MessageBoxError(objreturndbmlDocTypeDocTypeLinkView.objdbmlStatus.Status);
-                }
+                Agent.DocumentTypeLinkGetByBusinessProcessId(intBusinessProcessId, DocumentTypeLinkGetByBusinessProcessIdCompleted);
             }
             catch (Exception ex)
             {
@@ -110,6 +102,26 @@ namespace Common.CustomControls
         #endregion
 
         #region Private Functions
+        private void DocumentTypeLinkGetByBusinessProcessIdCompleted(object sender, DocumentTypeLinkGetByBusinessProcessIdCompletedEventArgs e)
+        {
+            try
+            {
+                returndbmlDocTypeDocTypeLinkView objreturndbmlDocTypeDocTypeLinkView = e.Result;
+                if (objreturndbmlDocTypeDocTypeLinkView != null && objreturndbmlDocTypeDocTypeLinkView.objdbmlStatus.StatusId == 1)
+                {
+                    cmbDocumentType.ItemsSource = objreturndbmlDocTypeDocTypeLinkView.objdbmlDocTypeDocTypeLinkView;
+                }
+                else if (objreturndbmlDocTypeDocTypeLinkView != null)
+                {
+                    commonStatic.MessageBoxError(objreturndbmlDocTypeDocTypeLinkView.objdbmlStatus.Status);
+                }
+            }
+            catch (Exception ex)
+            {
+                ExceptionHandleClass.MessageBoxExceptionHandle(Assembly.GetExecutingAssembly().GetName().Name, MethodBase.GetCurrentMethod().ReflectedType.Name.ToString(), MethodBase.GetCurrentMethod().Name, ex.Message.ToString());
+            }
+        }
+
         private void btnAttach_Click(object sender, RoutedEventArgs e)
         {
             try
