@@ -65,4 +65,12 @@ namespace Common.SmartePDSService
         private string _HouseNo;
         [DataMember] public string HouseNo { get { return _HouseNo; } set { SetProperty(ref _HouseNo, value, "HouseNo"); } }
     }
+
+    public partial class dbmlFPSInspection
+    {
+        private int _FPSInspectionId;
+        [DataMember] public int FPSInspectionId { get { return _FPSInspectionId; } set { SetProperty(ref _FPSInspectionId, value, "FPSInspectionId"); } }
+        private int _FPSHeaderId;
+        [DataMember] public int FPSHeaderId { get { return _FPSHeaderId; } set { SetProperty(ref _FPSHeaderId, value, "FPSHeaderId"); } }
+    }
 }
