@@ -1,4 +1,4 @@
-// The client of the data service: one query a entity set that the module reads.
+// The client of the data service: one query per entity set that the module reads.
 using System;
 using System.Configuration;
 using System.Data.Services.Client;

@@ -1,6 +1,4 @@
 // The agent through which the view models call the ration-card operations of the main service.
-using System;
-using System.Collections.ObjectModel;
 using Common.SmartePDSService;
 
 namespace Common.ServiceAgent.FICWCFAgent

@@ -1,6 +1,5 @@
 // The agent through which the view models call the master-data operations of the main service.
 using System;
-using System.Collections.ObjectModel;
 using Common.SmartePDSService;
 
 namespace Common.ServiceAgent.MasterWCFAgent
