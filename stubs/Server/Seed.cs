@@ -1,0 +1,268 @@
+// Stand-in for the program's database contents: the business processes of the module's screens,
+// their workflows and the signed-in user's element rights, the masters the screens look up, and a
+// few active shops with ration cards. The ids are those of Common.CommonHardCodeFunctions.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Common;
+using Common.SmartePDSService;
+using Common.WCFDataServiceRefrence;
+
+namespace Server
+{
+    /// <summary>A ration card (the server's own table; the screens see it through the card views).</summary>
+    public class RationCard
+    {
+        public int RCId { get; set; }
+        public string RationcardNo { get; set; }
+        public string SmartCardNo { get; set; }
+        public string ApplicantName { get; set; }
+        public string ApplicantNameHindi { get; set; }
+        public string MobileNo { get; set; }
+        public string Category { get; set; }
+        public int? NoOfUnits { get; set; }
+        public int FPSUniqueId { get; set; }
+    }
+
+    /// <summary>A ration card proposed for a new shop.</summary>
+    public class PraposedRationCard
+    {
+        public int RCId { get; set; }
+        public int FPSUniqueId { get; set; }
+    }
+
+    public static class Seed
+    {
+        /// <summary>The signed-in user of the shell's App.config.</summary>
+        public const int UserId = 1;
+        public const int OfficeId = 1;
+        public const int StateId = 1;
+        /// <summary>Bulk ration-card transfer (no fixed id in the code).</summary>
+        public const int BulkTransferBPId = 1160;
+        /// <summary>Business process whose masters are the transfer reasons (the bulk-transfer screen asks for it).</summary>
+        public const int TransferReasonBPId = 1489;
+
+        /// <summary>Adds a row of the named type: names that are its properties are set, the others become tags.</summary>
+        public static object Add<T>(params object[] nameValues) where T : class, new()
+        {
+            T row = new T();
+            List<object> lstTags = new List<object>();
+            for (int i = 0; i + 1 < nameValues.Length; i += 2)
+            {
+                if (!Prop.Set(row, (string)nameValues[i], nameValues[i + 1])) { lstTags.Add(nameValues[i]); lstTags.Add(nameValues[i + 1]); }
+            }
+            return Db.Table<T>().Insert(row, lstTags.ToArray());
+        }
+
+        public static void Fill()
+        {
+            Keys();
+            BusinessProcesses();
+            Masters();
+            Shops();
+            Views.Define();
+        }
+
+        #region Keys the naming rule does not find
+        private static void Keys()
+        {
+            Db.Table<dbmlBulkTransferRationcard>().KeyName = "BullkTransHeaderId";
+            Db.Table<dbmlBulkTransferRationcardDetail>().KeyName = "BullkTransDetailId";
+            Db.Table<dbmlMastersCollection>().KeyName = "MasterCollectionId";
+            Db.Table<dbmlProperties>().KeyName = "PropertyId";
+            Db.Table<RationCard>().KeyName = "RCId";
+        }
+        #endregion
+
+        #region Business processes, workflows, element rights
+        private static void BusinessProcesses()
+        {
+            Process(1035, "New FPS Allotment", "नई उचित मूल्य दुकान आवंटन", "NewFPSAllotmentView", Steps.Shop);
+            Process(CommonHardCodeFunctions.FPSCorrectionBPId, "FPS Correction", "उचित मूल्य दुकान संशोधन", "NewFPSAllotmentView", Steps.Shop);
+            Process(1036, "FPS Owner Photograph", "दुकानदार फोटो", "FPSReAllotmentView", Steps.Shop);
+            Process(1037, "FPS Owner Name Change", "दुकानदार नाम परिवर्तन", "FPSReAllotmentView", Steps.Shop);
+            Process(1043, "FPS Transfer", "उचित मूल्य दुकान स्थानांतरण", "FPSReAllotmentView", Steps.Shop);
+            Process(1041, "FPS Suspension", "उचित मूल्य दुकान निलंबन", "FPSSuspensionView", Steps.Inspection);
+            Process(1042, "FPS Revoke", "उचित मूल्य दुकान निलंबन वापसी", "FPSSuspensionView", Steps.Inspection);
+            Process(1044, "FPS Cancellation", "उचित मूल्य दुकान निरस्तीकरण", "FPSSuspensionView", Steps.Inspection);
+            Process(1150, "Welfare Institution Licence", "कल्याण संस्था अनुज्ञप्ति", "FPSWelfareInstitutionsLicenseView", Steps.Inspection);
+            Process(1151, "Welfare Institution Licence Renewal", "कल्याण संस्था अनुज्ञप्ति नवीनीकरण", "FPSWelfareInstitutionsLicenseView", Steps.Inspection);
+            Process(1159, "Welfare Institution Licence Termination", "कल्याण संस्था अनुज्ञप्ति समाप्ति", "FPSWelfareInstitutionsLicenseView", Steps.Inspection);
+            Process(BulkTransferBPId, "Bulk Ration Card Transfer", "राशन कार्ड सामूहिक स्थानांतरण", "TransferbulkRationCardView", Steps.Plain);
+            Process(CommonHardCodeFunctions.VendorRegistrationBPId, "Vendor Registration", "विक्रेता पंजीकरण", "VendorRegistrationView", Steps.Plain);
+            Process(CommonHardCodeFunctions.VendorTerminationBPId, "Vendor Termination", "विक्रेता समाप्ति", "VendorTerminationView", Steps.Plain);
+        }
+
+        private enum Steps { Shop, Inspection, Plain }
+
+        /// <summary>
+        /// A business process, its workflow steps (id = process * 10 + sequence; the first is the
+        /// initial, primary one; the last is the booking step) and the signed-in user's rights to
+        /// every element of the process at every step.
+        /// </summary>
+        private static void Process(int intBPId, string strName, string strNameHindi, string strViewName, Steps enmSteps)
+        {
+            Add<dbmlBusinessProcess>("BusinessProcessId", intBPId, "BusinessProcessName", strName, "ViewTitle", strName, "ViewTitleHindi", strNameHindi, "ViewName", strViewName);
+
+            List<KeyValuePair<int, string>> lstSteps = new List<KeyValuePair<int, string>>();
+            lstSteps.Add(new KeyValuePair<int, string>(CommonHardCodeFunctions.CreateWorkFlowTypeId, "Create"));
+            if (enmSteps == Steps.Shop) lstSteps.Add(new KeyValuePair<int, string>(CommonHardCodeFunctions.MarkWorkFlowTypeId, "Mark"));
+            if (enmSteps != Steps.Plain) lstSteps.Add(new KeyValuePair<int, string>(CommonHardCodeFunctions.InspectionWorkFlowTypeId, "Inspection"));
+            if (enmSteps == Steps.Shop) lstSteps.Add(new KeyValuePair<int, string>(CommonHardCodeFunctions.BankDetailWorkFlowTypeId, "Bank Detail"));
+            if (enmSteps == Steps.Shop) lstSteps.Add(new KeyValuePair<int, string>(CommonHardCodeFunctions.LicenseWorkFlowTypeId, "Licence"));
+            lstSteps.Add(new KeyValuePair<int, string>(CommonHardCodeFunctions.ApproveWorkFlowTypeId, "Approve"));
+            lstSteps.Add(new KeyValuePair<int, string>(DynamicCodes.GetBookingPropertyId(), "Booking"));
+
+            List<int> lstElements = new List<int>();
+            for (int intElement = CommonHardCodeFunctions.FPSHeaderElement; intElement <= CommonHardCodeFunctions.FPSCancellationElement; intElement++) lstElements.Add(CommonHardCodeFunctions.GetElementId(intBPId, intElement));
+            lstElements.Add(CommonHardCodeFunctions.GetWelfareInstitutionHeaderElementId(intBPId));
+            lstElements.Add(CommonHardCodeFunctions.GetWelfareInstitutionAttachmentElementId(intBPId));
+            lstElements.Add(CommonHardCodeFunctions.GetWelfareInstitutionInspectionElementId(intBPId));
+            lstElements.Add(CommonHardCodeFunctions.GetElementId(intBPId, CommonHardCodeFunctions.VendorElement));
+            lstElements.Add(CommonHardCodeFunctions.GetVendorRegistrationAttachmentElementId(intBPId));
+
+            for (int intSequence = 1; intSequence <= lstSteps.Count; intSequence++)
+            {
+                int intWorkFlowId = intBPId * 10 + intSequence;
+                Add<dbmlWorkFlow>("WorkFlowId", intWorkFlowId, "BPId", intBPId, "Sequence", intSequence, "PropertyId", lstSteps[intSequence - 1].Key,
+                    "Taskname", lstSteps[intSequence - 1].Value, "IsInitial", intSequence == 1, "IsPrimary", intSequence == 1, "IsSubmit", true, "IsForwarded", intSequence > 1, "Active", true);
+                foreach (int intElementId in lstElements)
+                {
+                    Add<dbmlBPWFElementLinkView>("ElementId", intElementId, "BPId", intBPId, "WorkFlowId", intWorkFlowId, "OfficeId", OfficeId, "UserId", UserId);
+                }
+            }
+        }
+        #endregion
+
+        #region Masters
+        private static void Masters()
+        {
+            string[] strDistricts = { "Jaipur", "Ajmer", "Jodhpur" };
+            for (int d = 1; d <= strDistricts.Length; d++)
+            {
+                Add<edmxDistrict>("DistrictId", d, "DistrictName", strDistricts[d - 1], "StateId", StateId);
+                for (int t = 1; t <= 2; t++)
+                {
+                    int intTehsilId = d * 10 + t;
+                    Add<edmxTehsil>("TehsilId", intTehsilId, "DistrictId", d, "TehsilName", strDistricts[d - 1] + " Tehsil " + t);
+                    for (int a = 1; a <= 2; a++) Add<dbmlArea>("AreaId", intTehsilId * 10 + a, "AreaName", strDistricts[d - 1] + " Tehsil " + t + " Ward " + a, "TehsilId", intTehsilId);
+                }
+            }
+
+            string[] strBanks = { "State Bank of India", "Punjab National Bank", "Bank of Baroda" };
+            for (int i = 1; i <= strBanks.Length; i++) Add<dbmlBank>("BankId", i, "BankName", strBanks[i - 1]);
+
+            string[] strCommodities = { "Wheat", "Rice", "Sugar", "Kerosene" };
+            for (int i = 1; i <= strCommodities.Length; i++) Add<dbmlCommodity>("CommodityId", i, "CommodityName", strCommodities[i - 1]);
+
+            string[] strUOM = { "Kg", "Litre", "Quintal" };
+            for (int i = 1; i <= strUOM.Length; i++) Add<dbmlUOM>("UOMId", i, "UOMName", strUOM[i - 1]);
+
+            string[] strRateCategories = { "APL", "BPL", "Antyodaya" };
+            for (int i = 1; i <= strRateCategories.Length; i++) Add<dbmlRateCategory>("RateCategoryId", i, "RateCategoryName", strRateCategories[i - 1]);
+
+            // Properties by property type: premises, shop type, distribution; per card / per member.
+            Property(CommonHardCodeFunctions.PremiseTypeId, 4011, "Own");
+            Property(CommonHardCodeFunctions.PremiseTypeId, 4012, "Rented");
+            Property(CommonHardCodeFunctions.FPSTypePropertyId, 4021, "Urban");
+            Property(CommonHardCodeFunctions.FPSTypePropertyId, 4022, "Rural");
+            Property(CommonHardCodeFunctions.DistributionPropertyTypeId, CommonHardCodeFunctions.PerCardPropertiesId, "Per Card");
+            Property(CommonHardCodeFunctions.DistributionPropertyTypeId, CommonHardCodeFunctions.PerMemberPropertiesId, "Per Member");
+
+            string[] strEmployees = { "Ramesh Sharma", "Suresh Meena", "Anita Joshi" };
+            for (int i = 1; i <= strEmployees.Length; i++)
+            {
+                int intDesignationId = i == 3 ? 1 : CommonHardCodeFunctions.FICDesignationId;
+                Add<dbmlEmployee>("EmployeeId", i, "EmployeeName", strEmployees[i - 1], "Emailid", "employee" + i + "@example.org", "MobileNo", "900000000" + i, "DesignationId", intDesignationId, "OfficeId", OfficeId);
+                Add<edmxEmployee>("EmployeeId", i, "EmployeeName", strEmployees[i - 1], "DesignationId", intDesignationId, "OfficeId", OfficeId);
+            }
+
+            Add<dbmlUser>("UserId", UserId, "UserName", "admin");
+
+            string[] strReasons = { "Shop closed", "Dealer request", "Public complaint" };
+            for (int i = 1; i <= strReasons.Length; i++)
+            {
+                Add<dbmlMastersCollection>("MasterCollectionId", i, "Name", strReasons[i - 1], "BPId", TransferReasonBPId);
+                Add<dbmlMasterCollection>("MasterCollectionId", i, "Name", strReasons[i - 1], "BusinessProcessId", TransferReasonBPId);
+            }
+            Add<dbmlMasterCollection>("MasterCollectionId", 11, "Name", "Own", "BusinessProcessId", CommonHardCodeFunctions.PremiseTypeId);
+            Add<dbmlMasterCollection>("MasterCollectionId", 12, "Name", "Rented", "BusinessProcessId", CommonHardCodeFunctions.PremiseTypeId);
+
+            string[] strDocuments = { "Application", "Identity proof", "Address proof" };
+            for (int i = 1; i <= strDocuments.Length; i++) Add<dbmlDocTypeDocTypeLinkView>("DocumentTypeId", i, "DocumentTypeName", strDocuments[i - 1]);
+
+            Add<dbmlSMS>("SMSNo", CommonHardCodeFunctions.SMSForApplicantFPS, "SMSNatureId", 1, "SMSPriorityId", 1);
+            Add<dbmlSMS>("SMSNo", CommonHardCodeFunctions.SMSForVisitOfficer, "SMSNatureId", 1, "SMSPriorityId", 1);
+            Add<dbmlSMS>("SMSNo", CommonHardCodeFunctions.ForMailType, "SMSNatureId", 2, "SMSPriorityId", 1);
+            Add<dbmlSMS>("SMSNo", CommonHardCodeFunctions.SMSForMailSentType, "SMSNatureId", 2, "SMSPriorityId", 1);
+        }
+
+        /// <summary>The booking (last) step of a business process's workflow.</summary>
+        public static int BookingWorkFlowId(int intBPId)
+        {
+            return Db.Table<dbmlWorkFlow>().Where("BPId", intBPId, "PropertyId", DynamicCodes.GetBookingPropertyId()).First().WorkFlowId;
+        }
+
+        private static void Property(int intPropertyTypeId, int intPropertyId, string strName)
+        {
+            Add<dbmlProperties>("PropertyId", intPropertyId, "PropertyName", strName, "PropertyTypeId", intPropertyTypeId);
+            Add<edmxProperty>("PropertyId", intPropertyId, "PropertyName", strName, "PropertyTypeId", intPropertyTypeId);
+        }
+        #endregion
+
+        #region Active shops with ration cards
+        /// <summary>
+        /// Four shops allotted (new-allotment documents approved at their booking step), each with
+        /// its address, licence and three ration cards; the fourth is suspended (an approved
+        /// suspension document linked to it).
+        /// </summary>
+        private static void Shops()
+        {
+            string[] strShops = { "Gandhi Nagar Store", "Station Road Store", "Ward 5 Store", "Old City Store" };
+            string[] strOwners = { "Mohan Lal", "Kamla Devi", "Abdul Rashid", "Harish Gupta" };
+            int intBooking = BookingWorkFlowId(1035);
+            for (int i = 1; i <= strShops.Length; i++)
+            {
+                int intTehsilId = i <= 2 ? 11 : 12;
+                dbmlFPSHeader rowHeader = (dbmlFPSHeader)Add<dbmlFPSHeader>("BPId", 1035, "OfficeId", OfficeId, "FPSUniqueId", 1000 + i, "ShopNo", "FPS-" + (100 + i),
+                    "ShopName", strShops[i - 1], "ShopNameHindi", strShops[i - 1], "ShopOwnerName", strOwners[i - 1], "ShopOwnerNameHindi", strOwners[i - 1],
+                    "AcknowledgementId", 5000 + i, "TehsilId", intTehsilId, "PhoneNo", "94140000" + (10 + i), "EmailId", "shop" + i + "@example.org",
+                    "StatusPropertyId", CommonHardCodeFunctions.ApproveStatus, "ApplicationDate", DateTime.Today.AddYears(-2), "CreateId", UserId, "CreateDate", DateTime.Today.AddYears(-2));
+                int intHeaderId = rowHeader.HeaderId;
+                Add<dbmlAddress>("DocId", intHeaderId, "BPId", 1035, "AddressTypePropId", CommonHardCodeFunctions.PresentAddressTypeId, "StateId", StateId, "State", "State",
+                    "DistrictId", 1, "TehsilId", intTehsilId, "Locality", "House " + i + ", " + strShops[i - 1] + " Lane", "HeaderId", intHeaderId);
+                Add<dbmlAddress>("DocId", intHeaderId, "BPId", 1035, "AddressTypePropId", CommonHardCodeFunctions.FPSAddressTypeId, "StateId", StateId, "State", "State",
+                    "DistrictId", 1, "TehsilId", intTehsilId, "Locality", strShops[i - 1] + " Market", "HeaderId", intHeaderId);
+                Add<dbmlFPSLicenseDetail>("FPSHeaderId", intHeaderId, "LicenseNo", "LIC/" + (100 + i), "IssueDate", DateTime.Today.AddYears(-2), "ValidityDate", DateTime.Today.AddYears(3),
+                    "BankId", 1, "ChallanNo", "CH-" + i, "ChallanDate", DateTime.Today.AddYears(-2), "Amount", 500m, "CreateId", UserId, "CreateDate", DateTime.Today.AddYears(-2), "HeaderId", intHeaderId, "BPId", 1035);
+                Add<dbmlWorkFlowActivityView>("DocId", intHeaderId, "WorkFlowId", intBooking, "StatusWorkflowId", intBooking, "StatusPropertyId", CommonHardCodeFunctions.ApproveStatus,
+                    "ActivityPropId", CommonHardCodeFunctions.SubmitActivityId, "Active", true, "OfficeId", OfficeId, "UserId", UserId, "PriorUserId", UserId, "Remark", "Allotted", "BPId", 1035);
+                string[] strCategories = { "APL", "BPL", "Antyodaya" };
+                for (int c = 1; c <= 3; c++)
+                {
+                    int intCard = i * 10 + c;
+                    Add<RationCard>("RationcardNo", "RC" + (20000 + intCard), "SmartCardNo", "SC" + (30000 + intCard), "ApplicantName", "Card holder " + intCard,
+                        "ApplicantNameHindi", "कार्डधारक " + intCard, "MobileNo", "98290000" + intCard, "Category", strCategories[c - 1], "NoOfUnits", c + 2, "FPSUniqueId", 1000 + i);
+                }
+            }
+
+            // The fourth shop is suspended: an approved suspension document linked to it.
+            dbmlFPSHeader rowShop = Db.Table<dbmlFPSHeader>().Rows.First(r => r.FPSUniqueId == 1004);
+            dbmlFPSHeader rowCase = (dbmlFPSHeader)Add<dbmlFPSHeader>("BPId", 1041, "OfficeId", OfficeId, "FPSUniqueId", rowShop.FPSUniqueId, "LinkId", rowShop.HeaderId,
+                "ShopNo", rowShop.ShopNo, "ShopName", rowShop.ShopName, "ShopOwnerName", rowShop.ShopOwnerName, "TehsilId", rowShop.TehsilId, "AcknowledgementId", 6001,
+                "StatusPropertyId", CommonHardCodeFunctions.ApproveStatus, "ApplicationDate", DateTime.Today.AddMonths(-1), "CreateId", UserId, "CreateDate", DateTime.Today.AddMonths(-1));
+            Add<dbmlFPSSuspension>("FPSHeaderId", rowCase.HeaderId, "InspectionDate", DateTime.Today.AddMonths(-1), "InspectionTime", "11:00", "CreateId", UserId, "CreateDate", DateTime.Today.AddMonths(-1), "HeaderId", rowCase.HeaderId, "BPId", 1041);
+            int intSuspensionBooking = BookingWorkFlowId(1041);
+            Add<dbmlWorkFlowActivityView>("DocId", rowCase.HeaderId, "WorkFlowId", intSuspensionBooking, "StatusWorkflowId", intSuspensionBooking, "StatusPropertyId", CommonHardCodeFunctions.ApproveStatus,
+                "ActivityPropId", CommonHardCodeFunctions.SubmitActivityId, "Active", true, "OfficeId", OfficeId, "UserId", UserId, "PriorUserId", UserId, "Remark", "Suspended", "BPId", 1041);
+
+            Add<dbmlVendorRegistration>("BusinessProcessId", CommonHardCodeFunctions.VendorRegistrationBPId, "OfficeId", OfficeId, "VendorCode", "V-001", "VendorName", "Annapurna Traders",
+                "VendorNameLL", "अन्नपूर्णा ट्रेडर्स", "ContactPerson", "Vijay Singh", "ContactNo", "9414012345", "RegistrationDate", DateTime.Today.AddYears(-1), "RecordMode", 1, "AcknowldgementId", 7001);
+            dbmlVendorRegistration rowVendor = Db.Table<dbmlVendorRegistration>().Rows.First();
+            int intVendorBooking = BookingWorkFlowId(CommonHardCodeFunctions.VendorRegistrationBPId);
+            Add<dbmlWorkFlowActivityView>("DocId", rowVendor.VendorRegistrationId, "WorkFlowId", intVendorBooking, "StatusWorkflowId", intVendorBooking, "StatusPropertyId", CommonHardCodeFunctions.ApproveStatus,
+                "ActivityPropId", CommonHardCodeFunctions.SubmitActivityId, "Active", true, "OfficeId", OfficeId, "UserId", UserId, "PriorUserId", UserId, "Remark", "Registered", "BPId", CommonHardCodeFunctions.VendorRegistrationBPId);
+        }
+        #endregion
+    }
+}
