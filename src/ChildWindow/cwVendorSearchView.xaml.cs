@@ -53,7 +53,7 @@ namespace FPSModule.ChildWindow
         /// </summary>
         public void VisibilityTerminationDate()
         {
-            colTerminationDate.Visible = (BPId == 1158);
+            colTerminationDate.Visibility = (BPId == 1158) ? Visibility.Visible : Visibility.Collapsed;
         }
 
         /// <summary>

@@ -9,7 +9,6 @@ using Common;
 using Common.CustomControls;
 using Common.SmartePDSService;
 using Common.WCFDataServiceRefrence;
-using DevExpress.Data.Linq;
 using DevExpress.Xpf.Core;
 using DevExpress.Xpf.Editors;
 using DevExpress.Xpf.Grid;

@@ -7,7 +7,7 @@ using System.Windows.Data;
 
 namespace DevExpress.Xpf.Grid
 {
-    public class GridColumn : DataGridTextColumn
+    public partial class GridColumn : DataGridTextColumn
     {
         private string strFieldName;
 
