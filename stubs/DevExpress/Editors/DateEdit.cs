@@ -29,6 +29,16 @@ namespace DevExpress.Xpf.Editors
             };
         }
 
+        public static readonly DependencyProperty DisplayFormatStringProperty =
+            DependencyProperty.Register("DisplayFormatString", typeof(string), typeof(DateEdit));
+
+        /// <summary>Kept for the XAML (it may be bound); the date shows in the culture's short date format.</summary>
+        public string DisplayFormatString
+        {
+            get { return (string)GetValue(DisplayFormatStringProperty); }
+            set { SetValue(DisplayFormatStringProperty, value); }
+        }
+
         public object EditValue
         {
             get { return GetValue(EditValueProperty); }

@@ -1,7 +1,8 @@
 // Stand-in for DevExpress 13.1's DataViewBase and TableView (DevExpress.Xpf.Grid): the grid's
 // view, which here works on the GridControl (a WPF DataGrid) it belongs to: the focused row
-// handle (the index of the current row, -1 when none), ShowEditor, CommitEditing, AllowEditing
-// and the ValidateRow, HiddenEditor and FocusedRowChanged events.
+// handle (the index of the current row, -1 when none), ShowEditor, CommitEditing, AllowEditing,
+// NewItemRowPosition (a row for a new item at the bottom) and the ValidateRow, HiddenEditor and
+// FocusedRowChanged events.
 using System.Windows;
 using System.Windows.Controls;
 
@@ -80,15 +81,32 @@ namespace DevExpress.Xpf.Grid
         }
     }
 
+    public enum NewItemRowPosition
+    {
+        None,
+        Top,
+        Bottom
+    }
+
     public class TableView : DataViewBase
     {
         public static readonly DependencyProperty AllowEditingProperty =
-            DependencyProperty.Register("AllowEditing", typeof(bool), typeof(TableView), new PropertyMetadata(true, OnAllowEditingChanged));
+            DependencyProperty.Register("AllowEditing", typeof(bool), typeof(TableView), new PropertyMetadata(true, OnViewPropertyChanged));
+
+        public static readonly DependencyProperty NewItemRowPositionProperty =
+            DependencyProperty.Register("NewItemRowPosition", typeof(NewItemRowPosition), typeof(TableView),
+                                        new PropertyMetadata(NewItemRowPosition.None, OnViewPropertyChanged));
 
         public bool AllowEditing
         {
             get { return (bool)GetValue(AllowEditingProperty); }
             set { SetValue(AllowEditingProperty, value); }
+        }
+
+        public NewItemRowPosition NewItemRowPosition
+        {
+            get { return (NewItemRowPosition)GetValue(NewItemRowPositionProperty); }
+            set { SetValue(NewItemRowPositionProperty, value); }
         }
 
         /// <summary>Kept for the XAML; the stand-in grid has no group panel.</summary>
@@ -97,15 +115,20 @@ namespace DevExpress.Xpf.Grid
         internal override void Attach(GridControl grid)
         {
             base.Attach(grid);
-            grid.IsReadOnly = !this.AllowEditing;
+            this.ApplyToGrid();
         }
 
-        private static void OnAllowEditingChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        private static void OnViewPropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            TableView objView = (TableView)d;
-            if (objView.Grid != null)
+            ((TableView)d).ApplyToGrid();
+        }
+
+        private void ApplyToGrid()
+        {
+            if (this.Grid != null)
             {
-                objView.Grid.IsReadOnly = !(bool)e.NewValue;
+                this.Grid.IsReadOnly = !this.AllowEditing;
+                this.Grid.CanUserAddRows = this.NewItemRowPosition != NewItemRowPosition.None;
             }
         }
     }

@@ -1,13 +1,16 @@
 // Stand-in for DevExpress 13.1's GridColumn and GridColumnCollection (DevExpress.Xpf.Grid): a
-// text column bound to the row property named by FieldName; the collection finds a column by
-// its field name.
+// column bound to the row property named by FieldName, shown as text and edited in a text box, or,
+// when its EditSettings are ComboBoxEditSettings, shown and edited in a combo box; the collection
+// finds a column by its field name.
 using System.Collections.ObjectModel;
+using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
+using DevExpress.Xpf.Editors.Settings;
 
 namespace DevExpress.Xpf.Grid
 {
-    public class GridColumn : DataGridTextColumn
+    public class GridColumn : DataGridBoundColumn
     {
         private string strFieldName;
 
@@ -22,6 +25,77 @@ namespace DevExpress.Xpf.Grid
                 {
                     this.Header = value;
                 }
+            }
+        }
+
+        public BaseEditSettings EditSettings { get; set; }
+
+        protected override FrameworkElement GenerateElement(DataGridCell cell, object dataItem)
+        {
+            ComboBox objComboBox = this.GenerateComboBox();
+            if (objComboBox != null)
+            {
+                objComboBox.IsHitTestVisible = false;
+                objComboBox.Focusable = false;
+                return objComboBox;
+            }
+            TextBlock objTextBlock = new TextBlock();
+            objTextBlock.Margin = new Thickness(2, 0, 2, 0);
+            this.ApplyFieldBinding(objTextBlock, TextBlock.TextProperty);
+            return objTextBlock;
+        }
+
+        protected override FrameworkElement GenerateEditingElement(DataGridCell cell, object dataItem)
+        {
+            ComboBox objComboBox = this.GenerateComboBox();
+            if (objComboBox != null)
+            {
+                return objComboBox;
+            }
+            TextBox objTextBox = new TextBox();
+            this.ApplyFieldBinding(objTextBox, TextBox.TextProperty);
+            return objTextBox;
+        }
+
+        protected override object PrepareCellForEdit(FrameworkElement editingElement, RoutedEventArgs editingEventArgs)
+        {
+            editingElement.Focus();
+            TextBox objTextBox = editingElement as TextBox;
+            if (objTextBox != null)
+            {
+                objTextBox.SelectAll();
+            }
+            return null;
+        }
+
+        private ComboBox GenerateComboBox()
+        {
+            ComboBoxEditSettings objSettings = this.EditSettings as ComboBoxEditSettings;
+            if (objSettings == null)
+            {
+                return null;
+            }
+            ComboBox objComboBox = new ComboBox();
+            objComboBox.DisplayMemberPath = objSettings.DisplayMember;
+            objComboBox.SelectedValuePath = objSettings.ValueMember;
+            BindingBase objItemsBinding = BindingOperations.GetBindingBase(objSettings, ComboBoxEditSettings.ItemsSourceProperty);
+            if (objItemsBinding != null)
+            {
+                objComboBox.SetBinding(ItemsControl.ItemsSourceProperty, objItemsBinding);
+            }
+            else
+            {
+                objComboBox.ItemsSource = objSettings.ItemsSource;
+            }
+            this.ApplyFieldBinding(objComboBox, System.Windows.Controls.Primitives.Selector.SelectedValueProperty);
+            return objComboBox;
+        }
+
+        private void ApplyFieldBinding(DependencyObject target, DependencyProperty property)
+        {
+            if (this.Binding != null)
+            {
+                BindingOperations.SetBinding(target, property, this.Binding);
             }
         }
     }

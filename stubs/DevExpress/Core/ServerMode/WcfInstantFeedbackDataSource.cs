@@ -36,6 +36,9 @@ namespace DevExpress.Xpf.Core.ServerMode
             set { SetValue(DataServiceContextProperty, value); }
         }
 
+        /// <summary>The entity's key property; kept for the XAML, the rows are read in query order.</summary>
+        public string KeyExpression { get; set; }
+
         public IQueryable Query
         {
             get { return (IQueryable)GetValue(QueryProperty); }
