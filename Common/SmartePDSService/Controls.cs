@@ -73,4 +73,10 @@ namespace Common.SmartePDSService
         private int _FPSHeaderId;
         [DataMember] public int FPSHeaderId { get { return _FPSHeaderId; } set { SetProperty(ref _FPSHeaderId, value, "FPSHeaderId"); } }
     }
+
+    public partial class dbmlWorkFlowActivityView
+    {
+        /// <summary>When the server recorded the activity (kept by the server for the track; not sent).</summary>
+        public DateTime? ActivityDate { get; set; }
+    }
 }
