@@ -173,6 +173,8 @@ namespace Common.CustomControls
             {
                 rowFPSLicense.FPSHeaderId = intHeaderId;
                 returndbmlFPSDetail objreturndbmlFPSDetail = new returndbmlFPSDetail();
+                // The header goes along as stored, so that its visit date and time stay as they are.
+                objreturndbmlFPSDetail.objdbmlHeader = Agent.FPSHeaderGetByHeaderId(intHeaderId).objdbmlHeader;
                 objreturndbmlFPSDetail.objdbmlLicenseDetail = new ObservableCollection<dbmlFPSLicenseDetail>() { rowFPSLicense };
                 objreturndbmlFPSDetail.objdbmlWorkFlowActivityView = objdbmlWorkFlowActivityView;
                 returndbmlFPSDetail objreturndbmlFPSDetailSaved = Agent.FPSHeaderEditForInspection(objreturndbmlFPSDetail);

@@ -1,10 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using Common.ServiceAgent.CommonWCFAgent;
+using Common.ServiceAgent.FPSWCFAgent;
 using Common.SmartePDSService;
 
 namespace Common.CustomControls
@@ -37,10 +39,19 @@ namespace Common.CustomControls
             LoadReport(strReportName, intBPId, intHeaderId);
         }
 
-        /// <summary>Loads a report that does not depend on the business process.</summary>
+        /// <summary>Loads the report of a shop's document; its business process is the document's own.</summary>
         public void ReportSetting(string strReportName, int intHeaderId)
         {
-            LoadReport(strReportName, 0, intHeaderId);
+            try
+            {
+                returndbmlFPSDetail objreturndbmlFPSDetail = new FPSWCFAgent().FPSHeaderGetByHeaderId(intHeaderId);
+                int intBPId = objreturndbmlFPSDetail != null && objreturndbmlFPSDetail.objdbmlStatus.StatusId == 1 && objreturndbmlFPSDetail.objdbmlHeader.Count > 0 ? objreturndbmlFPSDetail.objdbmlHeader.First().BPId : 0;
+                LoadReport(strReportName, intBPId, intHeaderId);
+            }
+            catch (Exception ex)
+            {
+                ExceptionHandleClass.MessageBoxExceptionHandle(Assembly.GetExecutingAssembly().GetName().Name, MethodBase.GetCurrentMethod().ReflectedType.Name.ToString(), MethodBase.GetCurrentMethod().Name, ex.Message.ToString());
+            }
         }
         #endregion
 
