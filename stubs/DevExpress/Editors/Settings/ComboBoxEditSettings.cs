@@ -1,15 +1,12 @@
-// Stand-in for DevExpress 13.1's BaseEditSettings and ComboBoxEditSettings
-// (DevExpress.Xpf.Editors.Settings): the editor of a grid column (GridColumn.EditSettings), here a
-// combo box over ItemsSource that shows DisplayMember and keeps ValueMember in the column's field.
+// Stand-in for DevExpress 13.1's editor settings (DevExpress.Xpf.Editors.Settings): a grid column's
+// EditSettings say which editor its cells use. ComboBoxEditSettings makes the cells combo boxes over
+// ItemsSource showing DisplayMember, whose value (the row's field) is the chosen item's ValueMember.
 using System.Collections;
 using System.Windows;
-using System.Windows.Markup;
-
-[assembly: XmlnsDefinition("http://schemas.devexpress.com/winfx/2008/xaml/editors", "DevExpress.Xpf.Editors.Settings")]
 
 namespace DevExpress.Xpf.Editors.Settings
 {
-    public class BaseEditSettings : DependencyObject
+    public abstract class BaseEditSettings : DependencyObject
     {
     }
 
@@ -18,6 +15,7 @@ namespace DevExpress.Xpf.Editors.Settings
         public static readonly DependencyProperty ItemsSourceProperty =
             DependencyProperty.Register("ItemsSource", typeof(IEnumerable), typeof(ComboBoxEditSettings));
 
+        /// <summary>The cells' items. A binding set here is applied to each cell's combo box, where it resolves.</summary>
         public IEnumerable ItemsSource
         {
             get { return (IEnumerable)GetValue(ItemsSourceProperty); }
