@@ -1,11 +1,12 @@
 // Stand-in for DevExpress 13.1's GridColumn and GridColumnCollection (DevExpress.Xpf.Grid): a
 // column bound to the row property named by FieldName, shown as text and edited in a text box, or,
-// when its EditSettings are ComboBoxEditSettings, shown and edited in a combo box; the collection
-// finds a column by its field name.
+// when its EditSettings are ComboBoxEditSettings, shown and edited in a combo box, or with
+// CheckEditSettings in a check box; the collection finds a column by its field name.
 using System.Collections.ObjectModel;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
+using System.Windows.Input;
 using DevExpress.Xpf.Editors.Settings;
 
 namespace DevExpress.Xpf.Grid
@@ -39,6 +40,13 @@ namespace DevExpress.Xpf.Grid
                 objComboBox.Focusable = false;
                 return objComboBox;
             }
+            CheckBox objCheckBox = this.GenerateCheckBox();
+            if (objCheckBox != null)
+            {
+                objCheckBox.IsHitTestVisible = false;
+                objCheckBox.Focusable = false;
+                return objCheckBox;
+            }
             TextBlock objTextBlock = new TextBlock();
             objTextBlock.Margin = new Thickness(2, 0, 2, 0);
             this.ApplyFieldBinding(objTextBlock, TextBlock.TextProperty);
@@ -51,6 +59,11 @@ namespace DevExpress.Xpf.Grid
             if (objComboBox != null)
             {
                 return objComboBox;
+            }
+            CheckBox objCheckBox = this.GenerateCheckBox();
+            if (objCheckBox != null)
+            {
+                return objCheckBox;
             }
             TextBox objTextBox = new TextBox();
             this.ApplyFieldBinding(objTextBox, TextBox.TextProperty);
@@ -65,7 +78,25 @@ namespace DevExpress.Xpf.Grid
             {
                 objTextBox.SelectAll();
             }
+            // The click that starts editing a check cell also toggles it.
+            CheckBox objCheckBox = editingElement as CheckBox;
+            if (objCheckBox != null && editingEventArgs is MouseButtonEventArgs)
+            {
+                objCheckBox.IsChecked = objCheckBox.IsChecked != true;
+            }
             return null;
+        }
+
+        private CheckBox GenerateCheckBox()
+        {
+            if (!(this.EditSettings is CheckEditSettings))
+            {
+                return null;
+            }
+            CheckBox objCheckBox = new CheckBox();
+            objCheckBox.HorizontalAlignment = HorizontalAlignment.Center;
+            this.ApplyFieldBinding(objCheckBox, System.Windows.Controls.Primitives.ToggleButton.IsCheckedProperty);
+            return objCheckBox;
         }
 
         private ComboBox GenerateComboBox()
