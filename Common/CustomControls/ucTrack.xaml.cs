@@ -1,5 +1,6 @@
 using System;
 using System.Data.Services.Client;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Controls;
 using Common.ServiceAgent.CommonWCFAgent;
@@ -23,7 +24,8 @@ namespace Common.CustomControls
             set
             {
                 _DSQueryTrack = value;
-                grdTrack.ItemsSource = value;
+                // The query runs here (not later, in the grid's layout), so that a failure reaches the caller.
+                grdTrack.ItemsSource = value == null ? null : value.Cast<object>().ToList();
             }
         }
         #endregion
