@@ -244,10 +244,12 @@ namespace Server
         }
 
         /// <summary>
-        /// Stores the rows of every collection of the packet but pMain, linked to the document: its
-        /// key name, FPS+key name and DocId are set where they are 0, and each row is tagged with the
-        /// document and its business process. A table without a key has the document's rows replaced.
-        /// Workflow activity rows go through SaveActivities; computed views are not stored.
+        /// Stores the rows of every collection of the packet but pMain for the document. A collection
+        /// that is not empty replaces the document's rows of its table: the document's rows not sent
+        /// again are removed. A new row (key 0, or a table without key) belongs to the document: its
+        /// key name, FPS+key name, DocId and business process are set to the document's and it is
+        /// tagged with them. A row with a key replaces the stored row as it is. Workflow activity rows
+        /// go through SaveActivities (they are history, never removed); computed views are not stored.
         /// </summary>
         public static void SaveDetails(object objRequest, PropertyInfo pMain, string strKeyName, int intDocId, int? intBPId)
         {
@@ -259,29 +261,26 @@ namespace Server
                 Table objTable = Table(tRow);
                 if (rows == null || objTable.ViewRows != null) continue;
                 List<object> lstRows = rows.Cast<object>().ToList();
-                foreach (object row in lstRows) Link(row, strKeyName, intDocId, intBPId);
+                foreach (object row in lstRows.Where(r => objTable.KeyOf(r) == 0)) Link(row, strKeyName, intDocId, intBPId);
                 if (IsActivity(tRow)) { SaveActivities(lstRows, intBPId); continue; }
-                if (objTable.KeyName == null && lstRows.Count > 0) objTable.Delete(strKeyName, intDocId, "BPId", intBPId);
-                foreach (object row in lstRows) objTable.Edit(row, strKeyName, intDocId, "BPId", intBPId);
+                if (lstRows.Count > 0)
+                {
+                    List<int> lstSent = lstRows.Select(r => objTable.KeyOf(r)).Where(k => k != 0).ToList();
+                    objTable.Remove(objTable.Where(strKeyName + "|DocId", intDocId, "BPId", intBPId).Where(r => objTable.KeyName == null || !lstSent.Contains(objTable.KeyOf(r))));
+                }
+                foreach (object row in lstRows)
+                {
+                    if (objTable.KeyOf(row) == 0) objTable.Insert(row, strKeyName, intDocId, "BPId", intBPId);
+                    else objTable.Edit(row);
+                }
             }
         }
 
-        /// <summary>Sets the document's key on a detail row where the row has it as 0 or null.</summary>
+        /// <summary>Sets the document's key (as key name, FPS+key name and DocId) and business process on a detail row that has them.</summary>
         public static void Link(object row, string strKeyName, int intDocId, int? intBPId)
         {
-            foreach (string strName in new[] { strKeyName, "FPS" + strKeyName, "DocId" })
-            {
-                object value = Prop.Get(row, strName);
-                if (value == null || Convert.ToInt32(value) == 0) Prop.Set(row, strName, intDocId);
-            }
-            if (intBPId != null)
-            {
-                foreach (string strName in Aliases("BPId"))
-                {
-                    object value = Prop.Get(row, strName);
-                    if (value == null || Convert.ToInt32(value) == 0) Prop.Set(row, strName, intBPId);
-                }
-            }
+            foreach (string strName in new[] { strKeyName, "FPS" + strKeyName, "DocId" }) Prop.Set(row, strName, intDocId);
+            if (intBPId != null) foreach (string strName in Aliases("BPId")) Prop.Set(row, strName, intBPId);
         }
 
         public static int? ToInt(object value)

@@ -57,7 +57,8 @@ namespace Server
         #region Reports
         /// <summary>
         /// A report rendered as text: the fields of the document (the row keyed intDocId of the
-        /// business process in any stored table) and the steps of its workflow.
+        /// business process in a stored table of documents: rows with a business process and no
+        /// DocId) and the steps of its workflow.
         /// </summary>
         public returndbmlReport ReportGetByReportNameBPIdDocId(string strReportName, int intBPId, int intDocId)
         {
@@ -65,7 +66,7 @@ namespace Server
             {
                 StringBuilder sbText = new StringBuilder();
                 dbmlBusinessProcess rowProcess = Db.Table<dbmlBusinessProcess>().Find(intBPId);
-                foreach (Table objTable in Db.Tables.Where(t => t.ViewRows == null && t.KeyName != null && !Db.IsActivity(t.RowType)))
+                foreach (Table objTable in Db.Tables.Where(t => t.ViewRows == null && t.KeyName != null && !Db.IsActivity(t.RowType) && !Prop.Has(t.RowType, "DocId") && t.RowType != typeof(dbmlBusinessProcess)))
                 {
                     foreach (object row in objTable.Where(objTable.KeyName, intDocId, "BPId", intBPId).Where(r => objTable.Lookup(r, "BPId") != null))
                     {

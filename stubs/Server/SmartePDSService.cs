@@ -144,13 +144,6 @@ namespace Server
         /// <summary>The cards sent replace the document's chosen cards.</summary>
         public returndbmlBulkTransferRationcard BulkTransferRationcardEdit(returndbmlBulkTransferRationcard objreturndbmlBulkTransferRationcard)
         {
-            lock (Db.Sync)
-            {
-                foreach (dbmlBulkTransferRationcard row in objreturndbmlBulkTransferRationcard.objdbmlBulkTransferRationcard ?? new ObservableCollection<dbmlBulkTransferRationcard>())
-                {
-                    if (objreturndbmlBulkTransferRationcard.objdbmlBulkTransferRationcardDetail != null) Db.Table<dbmlBulkTransferRationcardDetail>().Delete("BullkTransHeaderId", row.BullkTransHeaderId);
-                }
-            }
             return Db.SaveDoc<returndbmlBulkTransferRationcard, dbmlBulkTransferRationcard>(objreturndbmlBulkTransferRationcard, "objdbmlBulkTransferRationcard");
         }
 

@@ -130,9 +130,14 @@ namespace Server
         /// <summary>Removes the rows that match the keys (name, value, ...); returns how many.</summary>
         public int Delete(params object[] keyValues)
         {
+            return Remove(Where(keyValues));
+        }
+
+        public int Remove(IEnumerable<object> rows)
+        {
             lock (Db.Sync)
             {
-                List<object> lstGone = Where(keyValues).ToList();
+                List<object> lstGone = rows.ToList();
                 foreach (object row in lstGone) { lstRows.Remove(row); dicTags.Remove(row); }
                 return lstGone.Count;
             }

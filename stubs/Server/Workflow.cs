@@ -93,7 +93,7 @@ namespace Server
         {
             if (objDocId == null || rowActive == null || intBPId == null) return;
             object objStatus = Prop.Get(rowActive, "StatusPropertyId");
-            foreach (Table objTable in Tables.Where(t => t.ViewRows == null && t.KeyName != null && !IsActivity(t.RowType) && Prop.Has(t.RowType, "StatusPropertyId")))
+            foreach (Table objTable in Tables.Where(t => t.ViewRows == null && t.KeyName != null && !IsActivity(t.RowType) && !Prop.Has(t.RowType, "DocId") && Prop.Has(t.RowType, "StatusPropertyId")))
             {
                 foreach (object row in objTable.Where(objTable.KeyName, objDocId, "BPId", intBPId))
                 {
