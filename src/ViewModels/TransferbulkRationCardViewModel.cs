@@ -1121,6 +1121,7 @@ namespace FPSModule.ViewModels
                     objActivity.FirstOrDefault().UserId = SecurityInfoClient.UserId;
                     objActivity.FirstOrDefault().Remark = HoldRemark;
                     strSubmitOperation = "changestatus";
+                    AgentCommon.WorkFlowActivityInsert(objActivity, WorkFlowActivityInsertCompleted);
                 }
                 else
                 {
