@@ -4,7 +4,6 @@ using Common.SmartePDSService;
 using DevExpress.Xpf.Core;
 using FPSModule.ChildWindow;
 using GalaSoft.MvvmLight.Command;
-using Microsoft.Practices.Unity;
 using System;
 using System.Collections.ObjectModel;
 using System.Data;

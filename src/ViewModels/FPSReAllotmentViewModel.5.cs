@@ -3,7 +3,6 @@ using Common.CustomControls;
 using Common.ServiceAgent.MasterWCFAgent;
 using Common.SmartePDSService;
 using DevExpress.Xpf.Core;
-using Microsoft.Practices.Unity;
 using System;
 using System.Data.Services.Client;
 using System.Linq;

@@ -6,7 +6,6 @@ using System.Reflection;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Regions;
-using Microsoft.Practices.Unity;
 using System.Data.Services.Client;
 using System.Linq;
 using DevExpress.Xpf.Core;
@@ -14,15 +13,8 @@ using DevExpress.Xpf.Grid;
 using Common;
 using Common.SmartePDSService;
 using Common.ServiceAgent.FPSWCFAgent;
-using Common.ServiceAgent.WorkFlowWCFAgent;
-using Common.ServiceAgent.NotificationWCFAgent;
-using Common.ServiceAgent.OperationsWCFAgent;
 using Common.ServiceAgent.MasterWCFAgent;
-using Common.ServiceAgent.CategoryWCFAgent;
 using Common.CustomControls;
-using FPS.Model;
-using FPS.Events;
-using EntityModuleInfo.Events;
 using System.Runtime.Serialization.Json;
 
 namespace FPSModule.ViewModels

@@ -6,7 +6,6 @@ using Common;
 using Common.SmartePDSService;
 using Common.ServiceAgent.FPSWCFAgent;
 using Common.CustomControls;
-using Common.ServiceAgent.SecurityWCFAgent;
 using Common.ServiceAgent.MasterWCFAgent;
 using Microsoft.Practices.Prism.Regions;
 using Microsoft.Practices.Prism.Interactivity.InteractionRequest;
