@@ -105,7 +105,8 @@ namespace Server
             Add<dbmlBusinessProcess>("BusinessProcessId", intBPId, "BusinessProcessName", strName, "ViewTitle", strName, "ViewTitleHindi", strNameHindi, "ViewName", strViewName);
 
             List<KeyValuePair<int, string>> lstSteps = new List<KeyValuePair<int, string>>();
-            lstSteps.Add(new KeyValuePair<int, string>(CommonHardCodeFunctions.CreateWorkFlowTypeId, "Create"));
+            // The first step is the applicant's submission; the re-allotment screen finds it by the name "Submit".
+            lstSteps.Add(new KeyValuePair<int, string>(CommonHardCodeFunctions.CreateWorkFlowTypeId, "Submit"));
             if (enmSteps == Steps.Shop) lstSteps.Add(new KeyValuePair<int, string>(CommonHardCodeFunctions.MarkWorkFlowTypeId, "Mark"));
             if (enmSteps != Steps.Plain) lstSteps.Add(new KeyValuePair<int, string>(CommonHardCodeFunctions.InspectionWorkFlowTypeId, "Inspection"));
             if (enmSteps == Steps.Shop) lstSteps.Add(new KeyValuePair<int, string>(CommonHardCodeFunctions.BankDetailWorkFlowTypeId, "Bank Detail"));
