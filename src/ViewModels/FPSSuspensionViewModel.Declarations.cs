@@ -247,6 +247,24 @@ namespace FPSModule.ViewModels
             set { _ShopNo = value; RaisePropertyChanged("ShopNo"); }
         }
 
+        private object _SelectedDestinationFPS;
+        /// <summary>
+        /// The destination shop row picked in the transfer tab (a row of DSQueryDestinationFPS).
+        /// Its name and number go to ShopName and ShopNo, which the moved cards show.
+        /// </summary>
+        public object SelectedDestinationFPS
+        {
+            get { return _SelectedDestinationFPS; }
+            set
+            {
+                _SelectedDestinationFPS = value;
+                RaisePropertyChanged("SelectedDestinationFPS");
+                Common.WCFDataServiceRefrence.edmxActiveFPSHeaderView rowDestinationFPS = value as Common.WCFDataServiceRefrence.edmxActiveFPSHeaderView;
+                ShopName = rowDestinationFPS != null ? rowDestinationFPS.ShopName : null;
+                ShopNo = rowDestinationFPS != null ? rowDestinationFPS.ShopNo : null;
+            }
+        }
+
         private DataServiceQuery<dbmlMasterCollection> _DSQueryPremisesType = null;
         public DataServiceQuery<dbmlMasterCollection> DSQueryPremisesType
         {
