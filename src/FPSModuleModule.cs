@@ -19,6 +19,7 @@ namespace FPSModule
         {
             #region Views
             container.RegisterType<object, Views.VendorRegistrationView>("VendorRegistrationView");
+            container.RegisterType<object, Views.VendorTerminationView>("VendorTerminationView");
             #endregion
         }
     }

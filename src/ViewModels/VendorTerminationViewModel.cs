@@ -10,7 +10,6 @@ using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Interactivity.InteractionRequest;
 using Microsoft.Practices.Prism.Regions;
-using Microsoft.Practices.Prism.ViewModel;
 
 using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Messaging;
@@ -1155,11 +1154,11 @@ namespace FPSModule.ViewModels
                         }
                     }
                 }
-                ShowHOFSearchWindow(false);
+                ShowActiveVendorWindow(false);
             }
             catch (Exception ex)
             {
-                ShowHOFSearchWindow(false);
+                ShowActiveVendorWindow(false);
                 ExceptionHandleClass.MessageBoxExceptionHandle(System.Reflection.Assembly.GetExecutingAssembly().GetName().Name, System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.Name.ToString(), System.Reflection.MethodBase.GetCurrentMethod().Name, ex.Message.ToString());
             }
         }
@@ -1852,8 +1851,7 @@ namespace FPSModule.ViewModels
                 }
                 objucButtonControl.EnableDisableActions("add");
 
-                // The active vendor window closes only after the chosen vendor's data has been
-                // applied.
+                // The active vendor window is closed when the vendor is picked, and again here.
                 ShowActiveVendorWindow(false);
             }
             catch (Exception)
@@ -2015,9 +2013,9 @@ namespace FPSModule.ViewModels
             {
                 DevExpress.Xpf.Core.DXTabControl tabCtrl = obj as DevExpress.Xpf.Core.DXTabControl;
                 DevExpress.Xpf.Core.DXTabItem tabItem = (DevExpress.Xpf.Core.DXTabItem)tabCtrl.SelectedItem;
-                // Tracking is loaded only on the main tab, and only for a record saved in this
-                // session that has at least one commodity row, because objreturndbmlVendor is set
-                // only by the insert and edit replies.
+                // Tracking is loaded only on the main tab, and only for the record shown when it
+                // has at least one commodity row. objreturndbmlVendor is set by the search, add,
+                // insert and edit replies.
                 if (tabItem.Name == "TabControlMain" && objreturndbmlVendor != null && objreturndbmlVendor.objdbmlVendorRegistration != null && objreturndbmlVendor.objdbmlVendorLinkCommodity.Count > 0)
                 {
                     objucTrack.LoadData(intBusinessProcessId, objreturndbmlVendor.objdbmlVendorRegistration.FirstOrDefault().VendorRegistrationId);
@@ -2043,6 +2041,7 @@ namespace FPSModule.ViewModels
                     // with no registration rows is treated as a failure as well.
                     if (objreturndbmlVendor != null && objreturndbmlVendor.objdbmlVendorRegistration.Count > 0 && objreturndbmlVendor.objdbmlStatus.StatusId == 1)
                     {
+                        this.objreturndbmlVendor = objreturndbmlVendor;
                         SetSearchedDocumentForAdd(objreturndbmlVendor);
                     }
                     else
@@ -2071,6 +2070,7 @@ namespace FPSModule.ViewModels
                     returndbmlVendor objreturndbmlVendor = e.Result;
                     if (objreturndbmlVendor != null && objreturndbmlVendor.objdbmlVendorRegistration.Count > 0 && objreturndbmlVendor.objdbmlStatus.StatusId == 1)
                     {
+                        this.objreturndbmlVendor = objreturndbmlVendor;
                         // A record with no workflow activity rows is not shown at all.
                         if (objreturndbmlVendor.objdbmlWorkFlowActivityView.Count > 0)
                         {
