@@ -32,11 +32,18 @@ namespace Common.CustomControls
             set
             {
                 _objdbmlAddressRow = value;
-                Rebind(() =>
+                try
                 {
-                    LoadTehsil();
-                    LoadArea();
-                });
+                    Rebind(() =>
+                    {
+                        LoadTehsil();
+                        LoadArea();
+                    });
+                }
+                catch (Exception ex)
+                {
+                    ExceptionHandleClass.MessageBoxExceptionHandle(Assembly.GetExecutingAssembly().GetName().Name, MethodBase.GetCurrentMethod().ReflectedType.Name.ToString(), MethodBase.GetCurrentMethod().Name, ex.Message.ToString());
+                }
                 SetMemoText();
             }
         }
