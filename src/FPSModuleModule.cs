@@ -19,6 +19,8 @@ namespace FPSModule
         {
             #region Views
             container.RegisterType<object, Views.FPSReAllotmentView>("FPSReAllotmentView");
+            container.RegisterType<object, Views.VendorRegistrationView>("VendorRegistrationView");
+            container.RegisterType<object, Views.VendorTerminationView>("VendorTerminationView");
             #endregion
         }
     }
