@@ -91,6 +91,8 @@ namespace Server
             Process(BulkTransferBPId, "Bulk Ration Card Transfer", "राशन कार्ड सामूहिक स्थानांतरण", "TransferbulkRationCardView", Steps.Plain);
             Process(CommonHardCodeFunctions.VendorRegistrationBPId, "Vendor Registration", "विक्रेता पंजीकरण", "VendorRegistrationView", Steps.Plain);
             Process(CommonHardCodeFunctions.VendorTerminationBPId, "Vendor Termination", "विक्रेता समाप्ति", "VendorTerminationView", Steps.Plain);
+            // The vendor-registration screen's own termination path (1158) has a menu row of its own.
+            Add<dbmlBusinessProcess>("BusinessProcessId", CommonHardCodeFunctions.VendorTerminationBPId, "BusinessProcessName", "Vendor Termination", "ViewTitle", "Vendor Termination (Registration)", "ViewTitleHindi", "विक्रेता समाप्ति (पंजीकरण)", "ViewName", "VendorRegistrationView");
         }
 
         private enum Steps { Shop, Inspection, Plain }
