@@ -20,6 +20,7 @@ namespace FPSModule
             #region Views
             container.RegisterType<object, Views.VendorRegistrationView>("VendorRegistrationView");
             container.RegisterType<object, Views.VendorTerminationView>("VendorTerminationView");
+            container.RegisterType<object, Views.FPSSuspensionView>("FPSSuspensionView");
             #endregion
         }
     }

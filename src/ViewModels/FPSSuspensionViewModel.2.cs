@@ -15,10 +15,8 @@ using System.Windows.Controls;
 
 using DevExpress.Xpf.Grid;
 using FPSModule.ChildWindow;
-using SmartePDS.Views;
 using Microsoft.Win32;
 using Common.WCFDataServiceRefrence;
-using Common.ServiceAgent.FTPServiceAgent;
 using Common.ServiceAgent.CommonWCFAgent;
 
 using Common.CustomControls;

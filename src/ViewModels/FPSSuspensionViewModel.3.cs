@@ -10,9 +10,7 @@ using Common.ServiceAgent.MasterWCFAgent;
 using FPSModule.ChildWindow;
 using System.Windows;
 
-using Common.AttachmentService;
 using GalaSoft.MvvmLight.Messaging;
-using FPSModule.GridChildWindow;
 using System.Windows.Controls;
 using DevExpress.Xpf.Editors;
 using DevExpress.Xpf.Grid;

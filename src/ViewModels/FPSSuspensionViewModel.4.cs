@@ -5,12 +5,10 @@ using System.Windows;
 using System.Windows.Controls;
 using Common;
 using Common.CustomControls;
-using Common.Queries;
 using Common.SmartePDSService;
 using Microsoft.Practices.Prism.Regions;
 using GalaSoft.MvvmLight;
 using System.ComponentModel;
-using Common.ApplicantService;
 using FPSModule.ChildWindow;
 
 

@@ -7,8 +7,6 @@ using System.Linq;
 using Microsoft.Practices.Prism.Regions;
 
 using Common;
-using Common.CustomControls.ViewModels;
-using Common.ExceptionHandle;
 using Common.SmartePDSService;
 using Common.ServiceAgent.MasterWCFAgent;
 using Common.ServiceAgent.FPSWCFAgent;

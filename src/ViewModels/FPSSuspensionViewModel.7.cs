@@ -9,14 +9,11 @@ using GalaSoft.MvvmLight.Messaging;
 using Microsoft.Practices.Prism.Regions;
 using System.Windows.Threading;
 using System.Net.NetworkInformation;
-using Microsoft.Practices.Unity;
 using System.Linq.Expressions;
 using DevExpress;
 using DevExpress.Xpf;
 using DevExpress.Xpf.Grid;
-using DevExpress.Xpf.Core.Native;
 
-using FMS.WPF;
 using Common.SmartePDSService;
 using FPSModule.Views;
 using Common;

@@ -7,18 +7,15 @@ using System.Windows.Controls;
 using System.Reflection;
 using System.Data.Services.Client;
 
-using Microsoft.Practices.Unity;
 using Common;
 using Common.SmartePDSService;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
 using Microsoft.Practices.Prism.Interactivity.InteractionRequest;
 using DevExpress.Xpf.Core;
-using Microsoft.Practices.Prism.Logging;
 using Microsoft.Practices.Prism.Regions;
 using Microsoft.Practices.Prism;
 using Microsoft.Practices.Prism.Interactivity;
-using DevExpress.Data.Filtering;
 
 #endregion
 namespace FPSModule.ViewModels

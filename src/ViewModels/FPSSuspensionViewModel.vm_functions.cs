@@ -14,7 +14,6 @@ using System.Reflection;
 using Common.CustomControls;
 using System.Linq;
 using GalaSoft.MvvmLight.Command;
-using FICModule.Views;
 namespace FPSModule.ViewModels
 {
     public partial class FPSSuspensionViewModel : VMbase
