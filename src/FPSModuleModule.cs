@@ -21,6 +21,7 @@ namespace FPSModule
             container.RegisterType<object, Views.FPSReAllotmentView>("FPSReAllotmentView");
             container.RegisterType<object, Views.VendorRegistrationView>("VendorRegistrationView");
             container.RegisterType<object, Views.VendorTerminationView>("VendorTerminationView");
+            container.RegisterType<object, Views.FPSSuspensionView>("FPSSuspensionView");
             #endregion
         }
     }
