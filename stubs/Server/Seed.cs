@@ -91,6 +91,8 @@ namespace Server
             Process(BulkTransferBPId, "Bulk Ration Card Transfer", "राशन कार्ड सामूहिक स्थानांतरण", "TransferbulkRationCardView", Steps.Plain);
             Process(CommonHardCodeFunctions.VendorRegistrationBPId, "Vendor Registration", "विक्रेता पंजीकरण", "VendorRegistrationView", Steps.Plain);
             Process(CommonHardCodeFunctions.VendorTerminationBPId, "Vendor Termination", "विक्रेता समाप्ति", "VendorTerminationView", Steps.Plain);
+            // The vendor-registration screen's own termination path (1158) has a menu row of its own.
+            Add<dbmlBusinessProcess>("BusinessProcessId", CommonHardCodeFunctions.VendorTerminationBPId, "BusinessProcessName", "Vendor Termination", "ViewTitle", "Vendor Termination (Registration)", "ViewTitleHindi", "विक्रेता समाप्ति (पंजीकरण)", "ViewName", "VendorRegistrationView");
         }
 
         private enum Steps { Shop, Inspection, Plain }
@@ -105,7 +107,8 @@ namespace Server
             Add<dbmlBusinessProcess>("BusinessProcessId", intBPId, "BusinessProcessName", strName, "ViewTitle", strName, "ViewTitleHindi", strNameHindi, "ViewName", strViewName);
 
             List<KeyValuePair<int, string>> lstSteps = new List<KeyValuePair<int, string>>();
-            lstSteps.Add(new KeyValuePair<int, string>(CommonHardCodeFunctions.CreateWorkFlowTypeId, "Create"));
+            // The first step is the applicant's submission; the re-allotment screen finds it by the name "Submit".
+            lstSteps.Add(new KeyValuePair<int, string>(CommonHardCodeFunctions.CreateWorkFlowTypeId, "Submit"));
             if (enmSteps == Steps.Shop) lstSteps.Add(new KeyValuePair<int, string>(CommonHardCodeFunctions.MarkWorkFlowTypeId, "Mark"));
             if (enmSteps != Steps.Plain) lstSteps.Add(new KeyValuePair<int, string>(CommonHardCodeFunctions.InspectionWorkFlowTypeId, "Inspection"));
             if (enmSteps == Steps.Shop) lstSteps.Add(new KeyValuePair<int, string>(CommonHardCodeFunctions.BankDetailWorkFlowTypeId, "Bank Detail"));
