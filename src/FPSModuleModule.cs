@@ -23,6 +23,7 @@ namespace FPSModule
             container.RegisterType<object, Views.TransferbulkRationCardView>("TransferbulkRationCardView");
             container.RegisterType<object, Views.VendorTerminationView>("VendorTerminationView");
             container.RegisterType<object, Views.FPSSuspensionView>("FPSSuspensionView");
+            container.RegisterType<object, Views.FPSWelfareInstitutionsLicenseView>("FPSWelfareInstitutionsLicenseView");
             #endregion
         }
     }

@@ -8,7 +8,6 @@ using Common;
 using Common.SmartePDSService;
 using System.Windows.Input;
 using GalaSoft.MvvmLight.Command;
-using DevExpress.Xpf.Bars;
 using System.Windows;
 using System.Globalization;
 

@@ -7,7 +7,6 @@ using Microsoft.Practices.Prism.Regions;
 using GalaSoft.MvvmLight.Command;
 using DevExpress.Xpf.Grid;
 using DevExpress.Xpf.Core;
-using FPSModule.Message;
 using Common;
 using Common.SmartePDSService;
 
