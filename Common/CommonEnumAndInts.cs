@@ -39,12 +39,14 @@ namespace Common
     }
 
     /// <summary>
-    /// Shop business processes that decide how the address panels are enabled.
+    /// The re-allotment screen's processes that decide how the address panels are enabled: the
+    /// owner photograph (1036) takes the new owner's details afresh, as a new shop does; the transfer
+    /// (1043) keeps the applicant and moves the shop address.
     /// </summary>
     public enum EnumFPS
     {
-        FPSNew = 1035,
-        FPSReAllotment = 1039,
+        FPSNew = 1036,
+        FPSReAllotment = 1043,
         FPSClosure = 1040
     }
 

@@ -528,7 +528,7 @@ namespace FPSModule.ViewModels
                         objucFPSAddress.DisableHouseNo(intBusinessProcessId);
                     }
 
-                    EnableControl = true;
+                    EnableControl = false;
                     GalaSoft.MvvmLight.Messaging.Messenger.Default.Send<string>("btnCancel", "FPSReAllotmentViewModel");
                     break;
                 case ((int)EnumFPS.FPSClosure):
@@ -626,8 +626,8 @@ namespace FPSModule.ViewModels
                 // Attachments are cleared again at the end of this method, so the call runs twice.
                 objucAttachment.ClearDocuments();
                 objucTrack.DSQueryTrack = null;
-                // The owner photo is cleared only for a new allotment; other processes may never
-                // have loaded the photo control.
+                // The owner photo is cleared only for the owner photograph (EnumFPS.FPSNew); other
+                // processes may never have loaded the photo control.
                 if (intBusinessProcessId == ((int)EnumFPS.FPSNew))
                 {
                     objucFPSOwnerPhoto.ClearImage();

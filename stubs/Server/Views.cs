@@ -14,7 +14,7 @@ namespace Server
         /// <summary>Allotted shops: new-allotment documents approved at the end of their workflow.</summary>
         public static IEnumerable<dbmlFPSHeader> AllottedShops()
         {
-            return Db.Table<dbmlFPSHeader>().Rows.Where(h => h.BPId == (int)EnumFPS.FPSNew && h.FPSUniqueId != null && h.StatusPropertyId == CommonHardCodeFunctions.ApproveStatus);
+            return Db.Table<dbmlFPSHeader>().Rows.Where(h => h.BPId == 1035 && h.FPSUniqueId != null && h.StatusPropertyId == CommonHardCodeFunctions.ApproveStatus);
         }
 
         /// <summary>Approved documents of a business process (suspension, revoke, cancellation).</summary>
