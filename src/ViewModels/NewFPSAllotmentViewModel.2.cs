@@ -71,10 +71,10 @@ namespace FPSModule.ViewModels
                                 // Reject always takes the second. Other actions take the first
                                 // path unless the chosen workflow's property is the
                                 // card-instruction type, or the current activity already belongs
-                                // to the electrical-distribution workflow.
+                                // to the card-instruction workflow.
                                 if ((!(ActionId == CommonHardCodeFunctions.GetRejectStatus())
                                         && (objdbmlWorkFlow.FirstOrDefault(itm => itm.WorkFlowId == WorkFlowId).PropertyId != CommonHardCodeFunctions.GetCardInstructionWorkFlowTypeId())
-                                        && (objdbmlWorkFlowActivityView.FirstOrDefault().WorkFlowId != objdbmlWorkFlow.Where(itm => itm.PropertyId == CommonHardCodeFunctions.GetElectricalDistributionTemplateTypeId()).FirstOrDefault().WorkFlowId))
+                                        && (objdbmlWorkFlowActivityView.FirstOrDefault().WorkFlowId != objdbmlWorkFlow.Where(itm => itm.PropertyId == CommonHardCodeFunctions.GetCardInstructionWorkFlowTypeId()).FirstOrDefault().WorkFlowId))
                                     || (ActionId == CommonHardCodeFunctions.GetRevertStatus()))
                                 {
                                     objdbmlWorkFlowActivityViewSubmit.WorkFlowActivityId = 0;

@@ -24,11 +24,10 @@ namespace FPSModule.ViewModels
             string strMsg = string.Empty;
             try
             {
-                // Looks up the create workflow type's row, so intWFTypeId ends up as that type's
-                // id. The stage checks below therefore always see the create type, unless no such
-                // row exists, in which case FirstOrDefault returns null and the catch turns the
-                // exception into a message and a false result.
-                intWFTypeId = objdbmlWorkFlow.Where(itm => itm.PropertyId == Common.CommonHardCodeFunctions.GetCreateWorkFlowTypeId()).FirstOrDefault().PropertyId.Value;
+                // The workflow type comes from the current activity's workflow step. If no step
+                // matches, FirstOrDefault returns null and the catch turns the exception into a
+                // message and a false result.
+                intWFTypeId = objdbmlWorkFlow.Where(itm => itm.WorkFlowId == objdbmlWorkFlowActivityView.FirstOrDefault().WorkFlowId).FirstOrDefault().PropertyId.Value;
                 // Stage checks and text alerts run only when the chosen action is forward or
                 // approve. Any other action, or no action, leaves the result true with nothing
                 // checked.

@@ -55,6 +55,8 @@ namespace FPSModule.ViewModels
                     // SMSLogInsert.
                     dbmlSMSLog objLog = new dbmlSMSLog();
                     ObservableCollection<dbmlSMS> objS = new ObservableCollection<dbmlSMS>();
+                    // Every log row is stamped with the server's date and time.
+                    objServerDateTime = Agent.GetServerDate();
                     // Inspector SMS on the Mark step. It needs a non-zero inspector id, so the
                     // Convert.ToInt32 below never sees null.
                     if (objreturndbmlSMS.objdbmlSMS.FirstOrDefault().SMSNo == CommonHardCodeFunctions.GetSMSForVisitOfficer() && rowFPSHeader.InspectionEmpId != null && rowFPSHeader.InspectionEmpId != 0 && intWFTypeId == CommonHardCodeFunctions.GetMarkWorkFlowTypeId())
@@ -194,8 +196,8 @@ namespace FPSModule.ViewModels
                         objLog.FilePath = ("/MailAttachment/") + filename;
                         this.IsMailSent = true;
                     }
-                    // Licence SMS. rowFPSLicense must already be loaded, because its number and
-                    // dates are concatenated as they stand.
+                    // Licence SMS. The licence control's rowFPSLicense must already be loaded,
+                    // because its number and dates are concatenated as they stand.
                     if (objreturndbmlSMS.objdbmlSMS.FirstOrDefault().SMSNo == CommonHardCodeFunctions.GetSMSForMailSentType())
                     {
                         if (objreturndbmlSMS.objdbmlSMS.FirstOrDefault().SMSNo == CommonHardCodeFunctions.GetSMSForMailSentType())
@@ -207,7 +209,7 @@ namespace FPSModule.ViewModels
                             objLog.SMSNo = objreturndbmlSMS.objdbmlSMS.FirstOrDefault().SMSNo;
                             objLog.SMSNatureId = objreturndbmlSMS.objdbmlSMS.FirstOrDefault().SMSNatureId;
                             objLog.SMSPriorityId = objreturndbmlSMS.objdbmlSMS.FirstOrDefault().SMSPriorityId;
-                            objLog.SMSMSG = "Your digitally signed Licence No. " + rowFPSLicense.LicenseNo + " dated " + rowFPSLicense.IssueDate + " has been sent to your registered email. License valid till " + rowFPSLicense.ValidityDate;
+                            objLog.SMSMSG = "Your digitally signed Licence No. " + objucFPSLicense.rowFPSLicense.LicenseNo + " dated " + objucFPSLicense.rowFPSLicense.IssueDate + " has been sent to your registered email. License valid till " + objucFPSLicense.rowFPSLicense.ValidityDate;
                             objLog.MobileNo = Convert.ToDecimal(rowFPSHeader.PhoneNo);
                             objLog.Email = rowFPSHeader.EmailId;
                             objLog.OutSend = "Out";
