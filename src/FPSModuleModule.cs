@@ -18,6 +18,7 @@ namespace FPSModule
         public void Initialize()
         {
             #region Views
+            container.RegisterType<object, Views.NewFPSAllotmentView>("NewFPSAllotmentView");
             #endregion
         }
     }

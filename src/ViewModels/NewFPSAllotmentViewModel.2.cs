@@ -1,7 +1,6 @@
 using System;
 using System.Reflection;
 using System.Collections.ObjectModel;
-using Microsoft.Practices.Unity;
 using Microsoft.Practices.Prism.Regions;
 using GalaSoft.MvvmLight.Command;
 using System.Windows;

@@ -1,8 +1,5 @@
 using Common;
-using Common.CommonViews;
 using Common.CustomControls;
-using Common.MVVMClasses;
-using Common.MVVMClasses.Interfaces;
 using Common.SmartePDSService;
 using DevExpress.Xpf.Grid;
 using Microsoft.Practices.Prism.Commands;

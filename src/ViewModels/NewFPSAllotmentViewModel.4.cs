@@ -14,9 +14,7 @@ using System.Windows;
 using System.Windows.Threading;
 using FPSModule.Views;
 using Microsoft.Win32;
-using Common.MasterCommonService;
 using Microsoft.Practices.Prism;
-using Common.Report;
 
 namespace FPSModule.ViewModels
 {

@@ -10,11 +10,8 @@ using Microsoft.Practices.Prism.Regions;
 using System.Windows.Input;
 using DevExpress.Xpf.Grid;
 using Microsoft.Win32;
-using DevExpress.Xpf.Bars;
 using Microsoft.Practices.Prism.Interactivity.InteractionRequest;
 using FPSModule.Views;
-using FPSModule.Models;
-using MenuModule.Models;
 using System.Windows;
 using System.Windows.Controls;
 

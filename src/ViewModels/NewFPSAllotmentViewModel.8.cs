@@ -9,13 +9,11 @@ using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Messaging;
 using Microsoft.Practices.Prism.Interactivity.InteractionRequest;
 using System.Windows;
-using DevExpress.Xpf.Bars;
 using Common;
 using Common.SmartePDSService;
 using Common.ServiceAgent.MasterWCFAgent;
 using FPSModule.ChildWindow;
 using Common.CustomControls;
-using Common.DAO;
 
 
 namespace FPSModule.ViewModels

@@ -16,7 +16,6 @@ using FPSModule.ChildWindow;
 using FPSModule.Views;
 using Microsoft.Practices.Prism.Interactivity;
 using Microsoft.Practices.Prism.Regions;
-using Microsoft.Practices.Unity;
 
 
 namespace FPSModule.ViewModels

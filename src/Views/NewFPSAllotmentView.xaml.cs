@@ -13,12 +13,10 @@ namespace FPSModule.Views
             InitializeComponent();
             this.Tag = objViewModel;
 
-            // The popups disable the form while they are shown.
+            // The search popups disable the form while they are shown (the submit, change-status
+            // and report dialogs disable the other children of the grid that hosts them).
             cwFPSNewAllotmentSearchWindow.SetParent(grdContent);
             cwActiveFPSSearch.SetParent(grdContent);
-            ucSubmitWindow.SetParent(grdContent);
-            ucChangeStatusWindow.SetParent(grdContent);
-            ucReportViewerView.SetParent(grdContent);
 
             // A double-click on a search grid's row loads that application.
             cwFPSNewAllotmentSearchWindow.grdFPS.MouseDoubleClick += (s, e) =>

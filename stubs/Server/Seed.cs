@@ -111,6 +111,7 @@ namespace Server
             if (enmSteps == Steps.Shop) lstSteps.Add(new KeyValuePair<int, string>(CommonHardCodeFunctions.BankDetailWorkFlowTypeId, "Bank Detail"));
             if (enmSteps == Steps.Shop) lstSteps.Add(new KeyValuePair<int, string>(CommonHardCodeFunctions.LicenseWorkFlowTypeId, "Licence"));
             lstSteps.Add(new KeyValuePair<int, string>(CommonHardCodeFunctions.ApproveWorkFlowTypeId, "Approve"));
+            if (enmSteps == Steps.Shop) lstSteps.Add(new KeyValuePair<int, string>(CommonHardCodeFunctions.CardInstructionWorkFlowTypeId, "Card Instruction"));
             lstSteps.Add(new KeyValuePair<int, string>(DynamicCodes.GetBookingPropertyId(), "Booking"));
 
             List<int> lstElements = new List<int>();
