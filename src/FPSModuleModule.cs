@@ -18,6 +18,12 @@ namespace FPSModule
         public void Initialize()
         {
             #region Views
+            container.RegisterType<object, Views.FPSReAllotmentView>("FPSReAllotmentView");
+            container.RegisterType<object, Views.VendorRegistrationView>("VendorRegistrationView");
+            container.RegisterType<object, Views.TransferbulkRationCardView>("TransferbulkRationCardView");
+            container.RegisterType<object, Views.VendorTerminationView>("VendorTerminationView");
+            container.RegisterType<object, Views.FPSSuspensionView>("FPSSuspensionView");
+            container.RegisterType<object, Views.FPSWelfareInstitutionsLicenseView>("FPSWelfareInstitutionsLicenseView");
             container.RegisterType<object, Views.NewFPSAllotmentView>("NewFPSAllotmentView");
             #endregion
         }
