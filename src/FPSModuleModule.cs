@@ -24,6 +24,7 @@ namespace FPSModule
             container.RegisterType<object, Views.VendorTerminationView>("VendorTerminationView");
             container.RegisterType<object, Views.FPSSuspensionView>("FPSSuspensionView");
             container.RegisterType<object, Views.FPSWelfareInstitutionsLicenseView>("FPSWelfareInstitutionsLicenseView");
+            container.RegisterType<object, Views.NewFPSAllotmentView>("NewFPSAllotmentView");
             #endregion
         }
     }
