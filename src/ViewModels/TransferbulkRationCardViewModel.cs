@@ -1609,7 +1609,7 @@ namespace FPSModule.ViewModels
                     {
                         // Only the focused source row is compared with the destination list. If it
                         // is already there, no row is moved at all.
-                        var Destcount = listDestinationRCTransferView.Where(item => item.RationCardId == rowSourceRCTransferView.RationCardId).Count();
+                        var Destcount = listDestinationRCTransferView.Where(item => rowSourceRCTransferView != null && item.RationCardId == rowSourceRCTransferView.RationCardId).Count();
                         if (Destcount >= 1)
                         {
                             commonStatic.MessageBoxInformation("Record already exist.");
