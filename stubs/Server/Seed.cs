@@ -118,7 +118,12 @@ namespace Server
             lstSteps.Add(new KeyValuePair<int, string>(DynamicCodes.GetBookingPropertyId(), "Booking"));
 
             List<int> lstElements = new List<int>();
-            for (int intElement = CommonHardCodeFunctions.FPSHeaderElement; intElement <= CommonHardCodeFunctions.FPSCancellationElement; intElement++) lstElements.Add(CommonHardCodeFunctions.GetElementId(intBPId, intElement));
+            // The revoke-ration-card element (the reallocation tab) belongs to the revoke process only:
+            // where it is linked, the suspension screen holds back submission until cards are reallocated.
+            for (int intElement = CommonHardCodeFunctions.FPSHeaderElement; intElement <= CommonHardCodeFunctions.FPSCancellationElement; intElement++)
+            {
+                if (intElement != CommonHardCodeFunctions.RevokeRationCardElement || intBPId == (int)CommonEnumAndInts.BPId.FPSRevoke) lstElements.Add(CommonHardCodeFunctions.GetElementId(intBPId, intElement));
+            }
             lstElements.Add(CommonHardCodeFunctions.GetWelfareInstitutionHeaderElementId(intBPId));
             lstElements.Add(CommonHardCodeFunctions.GetWelfareInstitutionAttachmentElementId(intBPId));
             lstElements.Add(CommonHardCodeFunctions.GetWelfareInstitutionInspectionElementId(intBPId));
@@ -259,6 +264,12 @@ namespace Server
             int intSuspensionBooking = BookingWorkFlowId(1041);
             Add<dbmlWorkFlowActivityView>("DocId", rowCase.HeaderId, "WorkFlowId", intSuspensionBooking, "StatusWorkflowId", intSuspensionBooking, "StatusPropertyId", CommonHardCodeFunctions.ApproveStatus,
                 "ActivityPropId", CommonHardCodeFunctions.SubmitActivityId, "Active", true, "OfficeId", OfficeId, "UserId", UserId, "PriorUserId", UserId, "Remark", "Suspended", "BPId", 1041);
+            // Its ration cards were moved to another shop of the tehsil, as a suspension requires before it
+            // passes inspection; a revoke of it reallocates them.
+            foreach (RationCard rowCard in Db.Table<RationCard>().Rows.Where(r => r.FPSUniqueId == rowShop.FPSUniqueId).ToList())
+            {
+                Add<dbmlFPSRCTransfer>("BPId", 1041, "DocId", rowCase.HeaderId, "FromFPSUniqueId", rowShop.FPSUniqueId, "ToFPSUniqueId", 1003, "RCId", rowCard.RCId);
+            }
 
             Add<dbmlVendorRegistration>("BusinessProcessId", CommonHardCodeFunctions.VendorRegistrationBPId, "OfficeId", OfficeId, "VendorCode", "V-001", "VendorName", "Annapurna Traders",
                 "VendorNameLL", "अन्नपूर्णा ट्रेडर्स", "ContactPerson", "Vijay Singh", "ContactNo", "9414012345", "RegistrationDate", DateTime.Today.AddYears(-1), "RecordMode", 1, "AcknowldgementId", 7001);
