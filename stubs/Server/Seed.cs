@@ -266,6 +266,11 @@ namespace Server
             int intVendorBooking = BookingWorkFlowId(CommonHardCodeFunctions.VendorRegistrationBPId);
             Add<dbmlWorkFlowActivityView>("DocId", rowVendor.VendorRegistrationId, "WorkFlowId", intVendorBooking, "StatusWorkflowId", intVendorBooking, "StatusPropertyId", CommonHardCodeFunctions.ApproveStatus,
                 "ActivityPropId", CommonHardCodeFunctions.SubmitActivityId, "Active", true, "OfficeId", OfficeId, "UserId", UserId, "PriorUserId", UserId, "Remark", "Registered", "BPId", CommonHardCodeFunctions.VendorRegistrationBPId);
+            // Its permanent address and a commodity it supplies: the screens save a vendor (and a termination of it) only with both.
+            Add<dbmlAddress>("DocId", rowVendor.VendorRegistrationId, "BPId", CommonHardCodeFunctions.VendorRegistrationBPId, "AddressTypePropId", CommonHardCodeFunctions.PermanentAddressTypeId,
+                "StateId", StateId, "State", "State", "DistrictId", 1, "TehsilId", 11, "Locality", "Shop 3, Grain Market");
+            Add<dbmlVendorLinkCommodity>("CommodityId", 1, "RecordMode", 1, "CreateId", UserId, "CreateDate", DateTime.Today.AddYears(-1),
+                "VendorRegistrationId", rowVendor.VendorRegistrationId, "BPId", CommonHardCodeFunctions.VendorRegistrationBPId);
         }
         #endregion
     }
