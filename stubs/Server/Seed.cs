@@ -261,7 +261,7 @@ namespace Server
                 "ActivityPropId", CommonHardCodeFunctions.SubmitActivityId, "Active", true, "OfficeId", OfficeId, "UserId", UserId, "PriorUserId", UserId, "Remark", "Suspended", "BPId", 1041);
 
             Add<dbmlVendorRegistration>("BusinessProcessId", CommonHardCodeFunctions.VendorRegistrationBPId, "OfficeId", OfficeId, "VendorCode", "V-001", "VendorName", "Annapurna Traders",
-                "VendorNameLL", "अन्नपूर्णा ट्रेडर्स", "ContactPerson", "Vijay Singh", "ContactNo", "9414012345", "RegistrationDate", DateTime.Today.AddYears(-1), "RecordMode", 1, "AcknowldgementId", 7001);
+                "VendorNameLL", "अन्नपूर्णा ट्रेडर्स", "ContactPerson", "Vijay Singh", "ContactPersonLL", "विजय सिंह", "ContactNo", "9414012345", "RegistrationDate", DateTime.Today.AddYears(-1), "RecordMode", 1, "AcknowldgementId", 7001);
             dbmlVendorRegistration rowVendor = Db.Table<dbmlVendorRegistration>().Rows.First();
             int intVendorBooking = BookingWorkFlowId(CommonHardCodeFunctions.VendorRegistrationBPId);
             Add<dbmlWorkFlowActivityView>("DocId", rowVendor.VendorRegistrationId, "WorkFlowId", intVendorBooking, "StatusWorkflowId", intVendorBooking, "StatusPropertyId", CommonHardCodeFunctions.ApproveStatus,
