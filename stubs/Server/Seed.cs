@@ -234,9 +234,9 @@ namespace Server
                     "StatusPropertyId", CommonHardCodeFunctions.ApproveStatus, "ApplicationDate", DateTime.Today.AddYears(-2), "CreateId", UserId, "CreateDate", DateTime.Today.AddYears(-2));
                 int intHeaderId = rowHeader.HeaderId;
                 Add<dbmlAddress>("DocId", intHeaderId, "BPId", 1035, "AddressTypePropId", CommonHardCodeFunctions.PresentAddressTypeId, "StateId", StateId, "State", "State",
-                    "DistrictId", 1, "TehsilId", intTehsilId, "Locality", "House " + i + ", " + strShops[i - 1] + " Lane", "HeaderId", intHeaderId);
+                    "DistrictId", 1, "TehsilId", intTehsilId, "VillageTownId", intTehsilId * 10 + 1, "Locality", "House " + i + ", " + strShops[i - 1] + " Lane", "LocalityHindi", "मकान " + i, "HeaderId", intHeaderId);
                 Add<dbmlAddress>("DocId", intHeaderId, "BPId", 1035, "AddressTypePropId", CommonHardCodeFunctions.FPSAddressTypeId, "StateId", StateId, "State", "State",
-                    "DistrictId", 1, "TehsilId", intTehsilId, "Locality", strShops[i - 1] + " Market", "HeaderId", intHeaderId);
+                    "DistrictId", 1, "TehsilId", intTehsilId, "VillageTownId", intTehsilId * 10 + 1, "Locality", strShops[i - 1] + " Market", "LocalityHindi", "बाज़ार " + i, "HeaderId", intHeaderId);
                 Add<dbmlFPSLicenseDetail>("FPSHeaderId", intHeaderId, "LicenseNo", "LIC/" + (100 + i), "IssueDate", DateTime.Today.AddYears(-2), "ValidityDate", DateTime.Today.AddYears(3),
                     "BankId", 1, "ChallanNo", "CH-" + i, "ChallanDate", DateTime.Today.AddYears(-2), "Amount", 500m, "CreateId", UserId, "CreateDate", DateTime.Today.AddYears(-2), "HeaderId", intHeaderId, "BPId", 1035);
                 Add<dbmlWorkFlowActivityView>("DocId", intHeaderId, "WorkFlowId", intBooking, "StatusWorkflowId", intBooking, "StatusPropertyId", CommonHardCodeFunctions.ApproveStatus,
