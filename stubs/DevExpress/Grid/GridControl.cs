@@ -4,6 +4,7 @@
 // field name, and VisibleRowCount. Rows of an instant-feedback source are read through their
 // proxy's properties.
 using System;
+using System.Collections;
 using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Windows;
@@ -70,6 +71,29 @@ namespace DevExpress.Xpf.Grid
                     intCount--;
                 }
                 return intCount;
+            }
+        }
+
+        /// <summary>
+        /// The grid's logical children and its View: the View (a content element outside the visual
+        /// tree) is reached through them when the grid's DataContext changes, so that its bindings
+        /// and triggers follow the view model the hosting view takes when it loads.
+        /// </summary>
+        protected override IEnumerator LogicalChildren
+        {
+            get
+            {
+                ArrayList lstChildren = new ArrayList();
+                IEnumerator objBase = base.LogicalChildren;
+                while (objBase != null && objBase.MoveNext())
+                {
+                    lstChildren.Add(objBase.Current);
+                }
+                if (this.View != null)
+                {
+                    lstChildren.Add(this.View);
+                }
+                return lstChildren.GetEnumerator();
             }
         }
 
