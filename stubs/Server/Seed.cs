@@ -239,9 +239,9 @@ namespace Server
                     "StatusPropertyId", CommonHardCodeFunctions.ApproveStatus, "ApplicationDate", DateTime.Today.AddYears(-2), "CreateId", UserId, "CreateDate", DateTime.Today.AddYears(-2));
                 int intHeaderId = rowHeader.HeaderId;
                 Add<dbmlAddress>("DocId", intHeaderId, "BPId", 1035, "AddressTypePropId", CommonHardCodeFunctions.PresentAddressTypeId, "StateId", StateId, "State", "State",
-                    "DistrictId", 1, "TehsilId", intTehsilId, "Locality", "House " + i + ", " + strShops[i - 1] + " Lane", "HeaderId", intHeaderId);
+                    "DistrictId", 1, "TehsilId", intTehsilId, "VillageTownId", intTehsilId * 10 + 1, "Locality", "House " + i + ", " + strShops[i - 1] + " Lane", "LocalityHindi", "मकान " + i, "HeaderId", intHeaderId);
                 Add<dbmlAddress>("DocId", intHeaderId, "BPId", 1035, "AddressTypePropId", CommonHardCodeFunctions.FPSAddressTypeId, "StateId", StateId, "State", "State",
-                    "DistrictId", 1, "TehsilId", intTehsilId, "Locality", strShops[i - 1] + " Market", "HeaderId", intHeaderId);
+                    "DistrictId", 1, "TehsilId", intTehsilId, "VillageTownId", intTehsilId * 10 + 1, "Locality", strShops[i - 1] + " Market", "LocalityHindi", "बाज़ार " + i, "HeaderId", intHeaderId);
                 Add<dbmlFPSLicenseDetail>("FPSHeaderId", intHeaderId, "LicenseNo", "LIC/" + (100 + i), "IssueDate", DateTime.Today.AddYears(-2), "ValidityDate", DateTime.Today.AddYears(3),
                     "BankId", 1, "ChallanNo", "CH-" + i, "ChallanDate", DateTime.Today.AddYears(-2), "Amount", 500m, "CreateId", UserId, "CreateDate", DateTime.Today.AddYears(-2), "HeaderId", intHeaderId, "BPId", 1035);
                 Add<dbmlWorkFlowActivityView>("DocId", intHeaderId, "WorkFlowId", intBooking, "StatusWorkflowId", intBooking, "StatusPropertyId", CommonHardCodeFunctions.ApproveStatus,
@@ -272,11 +272,16 @@ namespace Server
             }
 
             Add<dbmlVendorRegistration>("BusinessProcessId", CommonHardCodeFunctions.VendorRegistrationBPId, "OfficeId", OfficeId, "VendorCode", "V-001", "VendorName", "Annapurna Traders",
-                "VendorNameLL", "अन्नपूर्णा ट्रेडर्स", "ContactPerson", "Vijay Singh", "ContactNo", "9414012345", "RegistrationDate", DateTime.Today.AddYears(-1), "RecordMode", 1, "AcknowldgementId", 7001);
+                "VendorNameLL", "अन्नपूर्णा ट्रेडर्स", "ContactPerson", "Vijay Singh", "ContactPersonLL", "विजय सिंह", "ContactNo", "9414012345", "RegistrationDate", DateTime.Today.AddYears(-1), "RecordMode", 1, "AcknowldgementId", 7001);
             dbmlVendorRegistration rowVendor = Db.Table<dbmlVendorRegistration>().Rows.First();
             int intVendorBooking = BookingWorkFlowId(CommonHardCodeFunctions.VendorRegistrationBPId);
             Add<dbmlWorkFlowActivityView>("DocId", rowVendor.VendorRegistrationId, "WorkFlowId", intVendorBooking, "StatusWorkflowId", intVendorBooking, "StatusPropertyId", CommonHardCodeFunctions.ApproveStatus,
                 "ActivityPropId", CommonHardCodeFunctions.SubmitActivityId, "Active", true, "OfficeId", OfficeId, "UserId", UserId, "PriorUserId", UserId, "Remark", "Registered", "BPId", CommonHardCodeFunctions.VendorRegistrationBPId);
+            // Its permanent address and a commodity it supplies: the screens save a vendor (and a termination of it) only with both.
+            Add<dbmlAddress>("DocId", rowVendor.VendorRegistrationId, "BPId", CommonHardCodeFunctions.VendorRegistrationBPId, "AddressTypePropId", CommonHardCodeFunctions.PermanentAddressTypeId,
+                "StateId", StateId, "State", "State", "DistrictId", 1, "TehsilId", 11, "Locality", "Shop 3, Grain Market");
+            Add<dbmlVendorLinkCommodity>("CommodityId", 1, "RecordMode", 1, "CreateId", UserId, "CreateDate", DateTime.Today.AddYears(-1),
+                "VendorRegistrationId", rowVendor.VendorRegistrationId, "BPId", CommonHardCodeFunctions.VendorRegistrationBPId);
         }
         #endregion
     }
