@@ -118,7 +118,12 @@ namespace Server
             lstSteps.Add(new KeyValuePair<int, string>(DynamicCodes.GetBookingPropertyId(), "Booking"));
 
             List<int> lstElements = new List<int>();
-            for (int intElement = CommonHardCodeFunctions.FPSHeaderElement; intElement <= CommonHardCodeFunctions.FPSCancellationElement; intElement++) lstElements.Add(CommonHardCodeFunctions.GetElementId(intBPId, intElement));
+            // The revoke-ration-card element (the reallocation tab) belongs to the revoke process only:
+            // where it is linked, the suspension screen holds back submission until cards are reallocated.
+            for (int intElement = CommonHardCodeFunctions.FPSHeaderElement; intElement <= CommonHardCodeFunctions.FPSCancellationElement; intElement++)
+            {
+                if (intElement != CommonHardCodeFunctions.RevokeRationCardElement || intBPId == (int)CommonEnumAndInts.BPId.FPSRevoke) lstElements.Add(CommonHardCodeFunctions.GetElementId(intBPId, intElement));
+            }
             lstElements.Add(CommonHardCodeFunctions.GetWelfareInstitutionHeaderElementId(intBPId));
             lstElements.Add(CommonHardCodeFunctions.GetWelfareInstitutionAttachmentElementId(intBPId));
             lstElements.Add(CommonHardCodeFunctions.GetWelfareInstitutionInspectionElementId(intBPId));
@@ -234,9 +239,9 @@ namespace Server
                     "StatusPropertyId", CommonHardCodeFunctions.ApproveStatus, "ApplicationDate", DateTime.Today.AddYears(-2), "CreateId", UserId, "CreateDate", DateTime.Today.AddYears(-2));
                 int intHeaderId = rowHeader.HeaderId;
                 Add<dbmlAddress>("DocId", intHeaderId, "BPId", 1035, "AddressTypePropId", CommonHardCodeFunctions.PresentAddressTypeId, "StateId", StateId, "State", "State",
-                    "DistrictId", 1, "TehsilId", intTehsilId, "Locality", "House " + i + ", " + strShops[i - 1] + " Lane", "HeaderId", intHeaderId);
+                    "DistrictId", 1, "TehsilId", intTehsilId, "VillageTownId", intTehsilId * 10 + 1, "Locality", "House " + i + ", " + strShops[i - 1] + " Lane", "LocalityHindi", "मकान " + i, "HeaderId", intHeaderId);
                 Add<dbmlAddress>("DocId", intHeaderId, "BPId", 1035, "AddressTypePropId", CommonHardCodeFunctions.FPSAddressTypeId, "StateId", StateId, "State", "State",
-                    "DistrictId", 1, "TehsilId", intTehsilId, "Locality", strShops[i - 1] + " Market", "HeaderId", intHeaderId);
+                    "DistrictId", 1, "TehsilId", intTehsilId, "VillageTownId", intTehsilId * 10 + 1, "Locality", strShops[i - 1] + " Market", "LocalityHindi", "बाज़ार " + i, "HeaderId", intHeaderId);
                 Add<dbmlFPSLicenseDetail>("FPSHeaderId", intHeaderId, "LicenseNo", "LIC/" + (100 + i), "IssueDate", DateTime.Today.AddYears(-2), "ValidityDate", DateTime.Today.AddYears(3),
                     "BankId", 1, "ChallanNo", "CH-" + i, "ChallanDate", DateTime.Today.AddYears(-2), "Amount", 500m, "CreateId", UserId, "CreateDate", DateTime.Today.AddYears(-2), "HeaderId", intHeaderId, "BPId", 1035);
                 Add<dbmlWorkFlowActivityView>("DocId", intHeaderId, "WorkFlowId", intBooking, "StatusWorkflowId", intBooking, "StatusPropertyId", CommonHardCodeFunctions.ApproveStatus,
@@ -259,13 +264,24 @@ namespace Server
             int intSuspensionBooking = BookingWorkFlowId(1041);
             Add<dbmlWorkFlowActivityView>("DocId", rowCase.HeaderId, "WorkFlowId", intSuspensionBooking, "StatusWorkflowId", intSuspensionBooking, "StatusPropertyId", CommonHardCodeFunctions.ApproveStatus,
                 "ActivityPropId", CommonHardCodeFunctions.SubmitActivityId, "Active", true, "OfficeId", OfficeId, "UserId", UserId, "PriorUserId", UserId, "Remark", "Suspended", "BPId", 1041);
+            // Its ration cards were moved to another shop of the tehsil, as a suspension requires before it
+            // passes inspection; a revoke of it reallocates them.
+            foreach (RationCard rowCard in Db.Table<RationCard>().Rows.Where(r => r.FPSUniqueId == rowShop.FPSUniqueId).ToList())
+            {
+                Add<dbmlFPSRCTransfer>("BPId", 1041, "DocId", rowCase.HeaderId, "FromFPSUniqueId", rowShop.FPSUniqueId, "ToFPSUniqueId", 1003, "RCId", rowCard.RCId);
+            }
 
             Add<dbmlVendorRegistration>("BusinessProcessId", CommonHardCodeFunctions.VendorRegistrationBPId, "OfficeId", OfficeId, "VendorCode", "V-001", "VendorName", "Annapurna Traders",
-                "VendorNameLL", "अन्नपूर्णा ट्रेडर्स", "ContactPerson", "Vijay Singh", "ContactNo", "9414012345", "RegistrationDate", DateTime.Today.AddYears(-1), "RecordMode", 1, "AcknowldgementId", 7001);
+                "VendorNameLL", "अन्नपूर्णा ट्रेडर्स", "ContactPerson", "Vijay Singh", "ContactPersonLL", "विजय सिंह", "ContactNo", "9414012345", "RegistrationDate", DateTime.Today.AddYears(-1), "RecordMode", 1, "AcknowldgementId", 7001);
             dbmlVendorRegistration rowVendor = Db.Table<dbmlVendorRegistration>().Rows.First();
             int intVendorBooking = BookingWorkFlowId(CommonHardCodeFunctions.VendorRegistrationBPId);
             Add<dbmlWorkFlowActivityView>("DocId", rowVendor.VendorRegistrationId, "WorkFlowId", intVendorBooking, "StatusWorkflowId", intVendorBooking, "StatusPropertyId", CommonHardCodeFunctions.ApproveStatus,
                 "ActivityPropId", CommonHardCodeFunctions.SubmitActivityId, "Active", true, "OfficeId", OfficeId, "UserId", UserId, "PriorUserId", UserId, "Remark", "Registered", "BPId", CommonHardCodeFunctions.VendorRegistrationBPId);
+            // Its permanent address and a commodity it supplies: the screens save a vendor (and a termination of it) only with both.
+            Add<dbmlAddress>("DocId", rowVendor.VendorRegistrationId, "BPId", CommonHardCodeFunctions.VendorRegistrationBPId, "AddressTypePropId", CommonHardCodeFunctions.PermanentAddressTypeId,
+                "StateId", StateId, "State", "State", "DistrictId", 1, "TehsilId", 11, "Locality", "Shop 3, Grain Market");
+            Add<dbmlVendorLinkCommodity>("CommodityId", 1, "RecordMode", 1, "CreateId", UserId, "CreateDate", DateTime.Today.AddYears(-1),
+                "VendorRegistrationId", rowVendor.VendorRegistrationId, "BPId", CommonHardCodeFunctions.VendorRegistrationBPId);
         }
         #endregion
     }
