@@ -57,7 +57,8 @@ namespace Common
         public const int CardInstructionWorkFlowTypeId = 307;
         public const int ElectricalDistributionTemplateTypeId = 308;
         public const int FinalWorkFlowTypeId = 309;
-        public const int BookingPropertyId = 310;
+        // The booking step, where a case is finally decided in a single active row, is the approve step.
+        public const int BookingPropertyId = ApproveWorkFlowTypeId;
 
         public static int GetCreateWorkFlowTypeId() { return CreateWorkFlowTypeId; }
         public static int GetInspectionWorkFlowTypeId() { return InspectionWorkFlowTypeId; }
@@ -219,7 +220,7 @@ namespace Common
     public static class DynamicCodes
     {
         /// <summary>
-        /// Workflow step type of the booking step.
+        /// Workflow step type of the booking step (the approve step).
         /// </summary>
         public static int GetBookingPropertyId() { return CommonHardCodeFunctions.BookingPropertyId; }
     }

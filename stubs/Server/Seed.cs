@@ -99,7 +99,7 @@ namespace Server
 
         /// <summary>
         /// A business process, its workflow steps (id = process * 10 + sequence; the first is the
-        /// initial, primary one; the last is the booking step) and the signed-in user's rights to
+        /// initial, primary one; the approve step is the booking step) and the signed-in user's rights to
         /// every element of the process at every step.
         /// </summary>
         private static void Process(int intBPId, string strName, string strNameHindi, string strViewName, Steps enmSteps)
@@ -115,7 +115,6 @@ namespace Server
             if (enmSteps == Steps.Shop) lstSteps.Add(new KeyValuePair<int, string>(CommonHardCodeFunctions.LicenseWorkFlowTypeId, "Licence"));
             lstSteps.Add(new KeyValuePair<int, string>(CommonHardCodeFunctions.ApproveWorkFlowTypeId, "Approve"));
             if (enmSteps == Steps.Shop) lstSteps.Add(new KeyValuePair<int, string>(CommonHardCodeFunctions.CardInstructionWorkFlowTypeId, "Card Instruction"));
-            lstSteps.Add(new KeyValuePair<int, string>(DynamicCodes.GetBookingPropertyId(), "Booking"));
 
             List<int> lstElements = new List<int>();
             // The revoke-ration-card element (the reallocation tab) belongs to the revoke process only:
