@@ -58,7 +58,8 @@ namespace Server
                 lstSaved.Add(row);
                 MoveDocument(objDocId, intRowBPId, objActivity.Where("DocId", objDocId, "BPId", intRowBPId).LastOrDefault(r => Convert.ToBoolean(Prop.Get(r, "Active"))));
             }
-            return lstSaved;
+            // The active row (the document's current step) comes first: the screens take the first row of the answer as the current step.
+            return lstSaved.OrderByDescending(r => Convert.ToBoolean(Prop.Get(r, "Active"))).ToList();
         }
 
         /// <summary>
