@@ -99,7 +99,7 @@ namespace Server
 
         /// <summary>
         /// A business process, its workflow steps (id = process * 10 + sequence; the first is the
-        /// initial, primary one; the approve step is the booking step) and the signed-in user's rights to
+        /// initial, primary one; the approve step is the booking step; the last step is the forwarded one, where a case is decided) and the signed-in user's rights to
         /// every element of the process at every step.
         /// </summary>
         private static void Process(int intBPId, string strName, string strNameHindi, string strViewName, Steps enmSteps)
@@ -133,7 +133,7 @@ namespace Server
             {
                 int intWorkFlowId = intBPId * 10 + intSequence;
                 Add<dbmlWorkFlow>("WorkFlowId", intWorkFlowId, "BPId", intBPId, "Sequence", intSequence, "PropertyId", lstSteps[intSequence - 1].Key,
-                    "Taskname", lstSteps[intSequence - 1].Value, "IsInitial", intSequence == 1, "IsPrimary", intSequence == 1, "IsSubmit", true, "IsForwarded", intSequence > 1, "Active", true);
+                    "Taskname", lstSteps[intSequence - 1].Value, "IsInitial", intSequence == 1, "IsPrimary", intSequence == 1, "IsSubmit", true, "IsForwarded", intSequence == lstSteps.Count, "Active", true);
                 foreach (int intElementId in lstElements)
                 {
                     Add<dbmlBPWFElementLinkView>("ElementId", intElementId, "BPId", intBPId, "WorkFlowId", intWorkFlowId, "OfficeId", OfficeId, "UserId", UserId);
