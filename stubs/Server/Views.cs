@@ -1,5 +1,6 @@
 // Stand-in for the program's database views: rows computed from the tables on each read (shops in
 // force, suspended shops, search rows, ration cards with their shop, transfers with shop names).
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using Common;
@@ -92,6 +93,16 @@ namespace Server
         }
         #endregion
 
+        /// <summary>A vendor; a registration takes the termination date of its approved termination (1158), so it leaves the active vendors.</summary>
+        private static edmxVendorRegistrationView Vendor(dbmlVendorRegistration v)
+        {
+            edmxVendorRegistrationView row = Prop.Copy<edmxVendorRegistrationView>(v);
+            dbmlVendorRegistration rowTermination = Db.Table<dbmlVendorRegistration>().Rows.FirstOrDefault(t => t.BusinessProcessId == CommonHardCodeFunctions.VendorTerminationBPId && t.LinkId == v.VendorRegistrationId
+                && Db.Table<dbmlWorkFlowActivityView>().Where("DocId", t.VendorRegistrationId, "BPId", t.BusinessProcessId).Any(a => a.Active == true && a.StatusPropertyId == CommonHardCodeFunctions.ApproveStatus));
+            if (row.TerminationDate == null && rowTermination != null) row.TerminationDate = rowTermination.TerminationDate ?? DateTime.Today;
+            return row;
+        }
+
         /// <summary>Makes the tables of the view types computed views.</summary>
         public static void Define()
         {
@@ -102,7 +113,7 @@ namespace Server
             Db.View(() => SuspendedCases().Select(h => Prop.Copy<edmxSuspendedFPSHeaderSearchView>(h)));
             Db.View(() => ActiveShops().Select(h => Prop.Copy<dbmlActiveHeaderView>(h)));
             Db.View(() => ActiveShops().Select(h => Prop.Copy<edmxActiveFPSHeaderView>(h)));
-            Db.View(() => Db.Table<dbmlVendorRegistration>().Rows.Select(v => Prop.Copy<edmxVendorRegistrationView>(v)));
+            Db.View(() => Db.Table<dbmlVendorRegistration>().Rows.Select(v => Vendor(v)));
             Db.View(() => Db.Table<dbmlWelfareInstitutions>().Rows.Select(w => Prop.Copy<edmxWelfareInstitutionsView>(w)));
             Db.View(() => Db.Table<dbmlBulkTransferRationcard>().Rows.Select(b => Prop.Copy<dbmlBulkTransferSearchView>(b)));
             Db.View(() => Db.Table<dbmlFPSRCTransfer>().Rows.Select(t =>
