@@ -4,7 +4,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Data.Services.Client;
 using Common.ServiceAgent.FPSWCFAgent;
-using System.Threading;
 using System.Reflection;
 using Common;
 using Common.SmartePDSService;
@@ -67,17 +66,7 @@ namespace FPSModule.ChildWindow
             }
 
             _hideRequest = false;
-            while (!_hideRequest)
-            {
-                if (this.Dispatcher.HasShutdownStarted ||
-                    this.Dispatcher.HasShutdownFinished)
-                {
-                    break;
-                }
-                this.Dispatcher.Invoke(System.Windows.Threading.DispatcherPriority.Background,
-                                       new ThreadStart(delegate { }));
-                Thread.Sleep(20);
-            }
+            DialogLoop.Run(this.Dispatcher, () => _hideRequest);
 
             return _result;
         }

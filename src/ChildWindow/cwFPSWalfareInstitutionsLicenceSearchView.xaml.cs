@@ -1,7 +1,6 @@
 using System;
 using System.Data.Services.Client;
 using System.Reflection;
-using System.Threading;
 using System.Windows;
 using System.Windows.Controls;
 using Common;
@@ -60,18 +59,7 @@ namespace FPSModule.ChildWindow
             WelfareInstitutionsGetByBPId();
 
             _hideRequest = false;
-            // Nested message loop that makes the panel modal, as in cwActiveFPSSearch.
-            while (!_hideRequest)
-            {
-                if (this.Dispatcher.HasShutdownStarted ||
-                    this.Dispatcher.HasShutdownFinished)
-                {
-                    break;
-                }
-                this.Dispatcher.Invoke(System.Windows.Threading.DispatcherPriority.Background,
-                                       new ThreadStart(delegate { }));
-                Thread.Sleep(20);
-            }
+            DialogLoop.Run(this.Dispatcher, () => _hideRequest);
 
             // The next time the panel opens, the grid starts empty.
             grdWelfareInstitutions.ItemsSource = null;

@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Data.Services.Client;
-using System.Threading;
 using System.Reflection;
 using Common;
 using Common.ServiceAgent.FPSWCFAgent;
@@ -68,17 +67,7 @@ namespace FPSModule.ChildWindow
                 _parent.IsEnabled = false;
 
             _hideRequest = false;
-            while (!_hideRequest)
-            {
-                if (this.Dispatcher.HasShutdownStarted ||
-                    this.Dispatcher.HasShutdownFinished)
-                {
-                    break;
-                }
-                this.Dispatcher.Invoke(System.Windows.Threading.DispatcherPriority.Background,
-                                       new ThreadStart(delegate { }));
-                Thread.Sleep(20);
-            }
+            DialogLoop.Run(this.Dispatcher, () => _hideRequest);
 
             grdFPS.ItemsSource = null;
             return _result;

@@ -1,7 +1,6 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using System.Threading;
 
 namespace FPSModule.ChildWindow
 {
@@ -37,17 +36,7 @@ namespace FPSModule.ChildWindow
                 _parent.IsEnabled = false;
 
             _hideRequest = false;
-            while (!_hideRequest)
-            {
-                if (this.Dispatcher.HasShutdownStarted ||
-                    this.Dispatcher.HasShutdownFinished)
-                {
-                    break;
-                }
-                this.Dispatcher.Invoke(System.Windows.Threading.DispatcherPriority.Background,
-                                       new ThreadStart(delegate { }));
-                Thread.Sleep(20);
-            }
+            DialogLoop.Run(this.Dispatcher, () => _hideRequest);
             return _result;
         }
 
