@@ -37,7 +37,6 @@ namespace Common.SmartePDSService
         [OperationContract] returndbmlWelfareInstitutions WelfareInstitutionsDelete(int intBPId, int intOfficeId, int intWelfareInstitutionsId);
         [OperationContract] returndbmlWelfareInstitutions WelfareInstitutionsEdit(returndbmlWelfareInstitutions objreturndbmlWelfareInstitutions);
         [OperationContract] returndbmlWelfareInstitutions WelfareInstitutionsEditForInspection(returndbmlWelfareInstitutions objreturndbmlWelfareInstitutions);
-        [OperationContract] returndbmlWelfareInstitutions WelfareInstitutionsGetAll();
         [OperationContract] returndbmlWelfareInstitutions WelfareInstitutionsGetByPkId(int intWelfareInstitutionsId);
         [OperationContract] returndbmlWelfareInstitutions WelfareInstitutionsGetByWelfareInstitutionsId(int intBPId, int intOfficeId, int intWelfareInstitutionsId);
         [OperationContract] returndbmlWelfareInstitutions WelfareInstitutionsInsert(returndbmlWelfareInstitutions objreturndbmlWelfareInstitutions);
@@ -61,7 +60,6 @@ namespace Common.SmartePDSService
 
         [OperationContract] returndbmlBusinessProcess BusinessProcessGetAll();
         [OperationContract] returndbmlDocTypeDocTypeLinkView DocumentTypeLinkGetByBusinessProcessId(int intBusinessProcessId);
-        [OperationContract] returndbmlWMHeaderViewForReport WMHeaderViewForReportGetByWMHeaderId(int intWMHeaderId);
         [OperationContract] returndbmlWorkFlowActivity WorkFlowActivityEdit(ObservableCollection<dbmlWorkFlowActivityView> objdbmlWorkFlowActivityView);
         [OperationContract] returndbmlWorkFlowActivity WorkFlowActivityInsert(ObservableCollection<dbmlWorkFlowActivityView> objdbmlWorkFlowActivityView);
 

@@ -145,13 +145,6 @@ namespace Common.SmartePDSService
 
         public returndbmlWelfareInstitutions WelfareInstitutionsEditForInspection(returndbmlWelfareInstitutions objreturndbmlWelfareInstitutions) { return Channel.WelfareInstitutionsEditForInspection(objreturndbmlWelfareInstitutions); }
 
-        public returndbmlWelfareInstitutions WelfareInstitutionsGetAll() { return Channel.WelfareInstitutionsGetAll(); }
-        public event EventHandler<WelfareInstitutionsGetAllCompletedEventArgs> WelfareInstitutionsGetAllCompleted;
-        public void WelfareInstitutionsGetAllAsync()
-        {
-            InvokeAsync(() => Channel.WelfareInstitutionsGetAll(), (objResults, exError, objState) => WelfareInstitutionsGetAllCompleted?.Invoke(this, new WelfareInstitutionsGetAllCompletedEventArgs(objResults, exError, false, objState)));
-        }
-
         public returndbmlWelfareInstitutions WelfareInstitutionsGetByPkId(int intWelfareInstitutionsId) { return Channel.WelfareInstitutionsGetByPkId(intWelfareInstitutionsId); }
         public event EventHandler<WelfareInstitutionsGetByPkIdCompletedEventArgs> WelfareInstitutionsGetByPkIdCompleted;
         public void WelfareInstitutionsGetByPkIdAsync(int intWelfareInstitutionsId)
@@ -272,13 +265,6 @@ namespace Common.SmartePDSService
         public void DocumentTypeLinkGetByBusinessProcessIdAsync(int intBusinessProcessId)
         {
             InvokeAsync(() => Channel.DocumentTypeLinkGetByBusinessProcessId(intBusinessProcessId), (objResults, exError, objState) => DocumentTypeLinkGetByBusinessProcessIdCompleted?.Invoke(this, new DocumentTypeLinkGetByBusinessProcessIdCompletedEventArgs(objResults, exError, false, objState)));
-        }
-
-        public returndbmlWMHeaderViewForReport WMHeaderViewForReportGetByWMHeaderId(int intWMHeaderId) { return Channel.WMHeaderViewForReportGetByWMHeaderId(intWMHeaderId); }
-        public event EventHandler<WMHeaderViewForReportGetByWMHeaderIdCompletedEventArgs> WMHeaderViewForReportGetByWMHeaderIdCompleted;
-        public void WMHeaderViewForReportGetByWMHeaderIdAsync(int intWMHeaderId)
-        {
-            InvokeAsync(() => Channel.WMHeaderViewForReportGetByWMHeaderId(intWMHeaderId), (objResults, exError, objState) => WMHeaderViewForReportGetByWMHeaderIdCompleted?.Invoke(this, new WMHeaderViewForReportGetByWMHeaderIdCompletedEventArgs(objResults, exError, false, objState)));
         }
 
         public returndbmlWorkFlowActivity WorkFlowActivityEdit(ObservableCollection<dbmlWorkFlowActivityView> objdbmlWorkFlowActivityView) { return Channel.WorkFlowActivityEdit(objdbmlWorkFlowActivityView); }

@@ -9,10 +9,6 @@ namespace Microsoft.Practices.Prism
     {
         private readonly Dictionary<string, string> entries = new Dictionary<string, string>();
 
-        public UriQuery()
-        {
-        }
-
         /// <summary>Reads "a=1&amp;b=2" (a leading '?' is allowed); values are unescaped.</summary>
         public UriQuery(string query)
         {
@@ -41,22 +37,6 @@ namespace Microsoft.Practices.Prism
                 string strValue;
                 return this.entries.TryGetValue(key, out strValue) ? strValue : null;
             }
-            set { this.entries[key] = value; }
-        }
-
-        public void Add(string name, string value)
-        {
-            this.entries.Add(name, value);
-        }
-
-        public override string ToString()
-        {
-            List<string> lstPairs = new List<string>();
-            foreach (KeyValuePair<string, string> pair in this.entries)
-            {
-                lstPairs.Add(Uri.EscapeDataString(pair.Key) + "=" + Uri.EscapeDataString(pair.Value ?? string.Empty));
-            }
-            return lstPairs.Count == 0 ? string.Empty : "?" + string.Join("&", lstPairs);
         }
     }
 }

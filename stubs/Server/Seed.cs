@@ -191,7 +191,6 @@ namespace Server
             for (int i = 1; i <= strReasons.Length; i++)
             {
                 Add<dbmlMastersCollection>("MasterCollectionId", i, "Name", strReasons[i - 1], "BPId", TransferReasonBPId);
-                Add<dbmlMasterCollection>("MasterCollectionId", i, "Name", strReasons[i - 1], "BusinessProcessId", TransferReasonBPId);
             }
             Add<dbmlMasterCollection>("MasterCollectionId", 11, "Name", "Own", "BusinessProcessId", CommonHardCodeFunctions.PremiseTypeId);
             Add<dbmlMasterCollection>("MasterCollectionId", 12, "Name", "Rented", "BusinessProcessId", CommonHardCodeFunctions.PremiseTypeId);

@@ -201,11 +201,6 @@ namespace Server
         #endregion
 
         #region Welfare institution licence
-        public returndbmlWelfareInstitutions WelfareInstitutionsGetAll()
-        {
-            return Db.Answer<returndbmlWelfareInstitutions, dbmlWelfareInstitutions>(Db.Table<dbmlWelfareInstitutions>().Rows);
-        }
-
         public returndbmlWelfareInstitutions WelfareInstitutionsGetByPkId(int intWelfareInstitutionsId)
         {
             return Db.GetDoc<returndbmlWelfareInstitutions, dbmlWelfareInstitutions>(intWelfareInstitutionsId);
@@ -297,11 +292,6 @@ namespace Server
                 foreach (dbmlSMSLog row in objreturndbmlSMS.objdbmlSMSLog ?? new ObservableCollection<dbmlSMSLog>()) Db.Table<dbmlSMSLog>().Insert(row);
                 return Db.Status<dbmlStatus>(true, "OK");
             });
-        }
-
-        public returndbmlWMHeaderViewForReport WMHeaderViewForReportGetByWMHeaderId(int intWMHeaderId)
-        {
-            return Db.GetBy<returndbmlWMHeaderViewForReport>("WMHeaderId", intWMHeaderId);
         }
         #endregion
 

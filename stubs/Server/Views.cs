@@ -115,7 +115,6 @@ namespace Server
             Db.View(() => ActiveShops().Select(h => Prop.Copy<edmxActiveFPSHeaderView>(h)));
             Db.View(() => Db.Table<dbmlVendorRegistration>().Rows.Select(v => Vendor(v)));
             Db.View(() => Db.Table<dbmlWelfareInstitutions>().Rows.Select(w => Prop.Copy<edmxWelfareInstitutionsView>(w)));
-            Db.View(() => Db.Table<dbmlBulkTransferRationcard>().Rows.Select(b => Prop.Copy<dbmlBulkTransferSearchView>(b)));
             Db.View(() => Db.Table<dbmlFPSRCTransfer>().Rows.Select(t =>
             {
                 dbmlFPSRCTransferView row = Prop.Copy<dbmlFPSRCTransferView>(t);

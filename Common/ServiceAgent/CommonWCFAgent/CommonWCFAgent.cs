@@ -16,13 +16,6 @@ namespace Common.ServiceAgent.CommonWCFAgent
             objClient.DocumentTypeLinkGetByBusinessProcessIdAsync(intBusinessProcessId);
         }
 
-        public void WMHeaderViewForReportGetByWMHeaderId(int intWMHeaderId, EventHandler<WMHeaderViewForReportGetByWMHeaderIdCompletedEventArgs> callback)
-        {
-            SmartePDSServiceClient objClient = new SmartePDSServiceClient();
-            objClient.WMHeaderViewForReportGetByWMHeaderIdCompleted += callback;
-            objClient.WMHeaderViewForReportGetByWMHeaderIdAsync(intWMHeaderId);
-        }
-
         public void WorkFlowActivityEdit(ObservableCollection<dbmlWorkFlowActivityView> objdbmlWorkFlowActivityView, EventHandler<WorkFlowActivityEditCompletedEventArgs> callback)
         {
             SmartePDSServiceClient objClient = new SmartePDSServiceClient();

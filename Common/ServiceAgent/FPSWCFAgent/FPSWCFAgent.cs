@@ -122,13 +122,6 @@ namespace Common.ServiceAgent.FPSWCFAgent
             objClient.WelfareInstitutionsEditAsync(objreturndbmlWelfareInstitutions);
         }
 
-        public void WelfareInstitutionsGetAll(EventHandler<WelfareInstitutionsGetAllCompletedEventArgs> callback)
-        {
-            SmartePDSServiceClient objClient = new SmartePDSServiceClient();
-            objClient.WelfareInstitutionsGetAllCompleted += callback;
-            objClient.WelfareInstitutionsGetAllAsync();
-        }
-
         public void WelfareInstitutionsGetByPkId(int intWelfareInstitutionsId, EventHandler<WelfareInstitutionsGetByPkIdCompletedEventArgs> callback)
         {
             SmartePDSServiceClient objClient = new SmartePDSServiceClient();
