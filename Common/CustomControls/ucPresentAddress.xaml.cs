@@ -34,6 +34,13 @@ namespace Common.CustomControls
                 _objdbmlAddressRow = value;
                 try
                 {
+                    // A new address has no state yet: it takes the signed-in user's, which the form shows read-only.
+                    if (value != null && (value.StateId == null || value.StateId == 0))
+                    {
+                        value.StateId = SecurityInfoClient.StateId;
+                        value.StateHindi = SecurityInfoClient.StateHindi;
+                        value.State = SecurityInfoClient.StateEnglish;
+                    }
                     Rebind(() =>
                     {
                         LoadTehsil();

@@ -666,10 +666,10 @@ namespace Common.SmartePDSService
         [DataMember] public int? CreateId { get { return _CreateId; } set { SetProperty(ref _CreateId, value, "CreateId"); } }
         private DateTime? _DocumentDate;
         [DataMember] public DateTime? DocumentDate { get { return _DocumentDate; } set { SetProperty(ref _DocumentDate, value, "DocumentDate"); } }
-        private int? _FPSId;
-        [DataMember] public int? FPSId { get { return _FPSId; } set { SetProperty(ref _FPSId, value, "FPSId"); } }
-        private decimal? _FamilySize;
-        [DataMember] public decimal? FamilySize { get { return _FamilySize; } set { SetProperty(ref _FamilySize, value, "FamilySize"); } }
+        private int _FPSId;
+        [DataMember] public int FPSId { get { return _FPSId; } set { SetProperty(ref _FPSId, value, "FPSId"); } }
+        private decimal _FamilySize;
+        [DataMember] public decimal FamilySize { get { return _FamilySize; } set { SetProperty(ref _FamilySize, value, "FamilySize"); } }
         private int? _InspectByEmpId;
         [DataMember] public int? InspectByEmpId { get { return _InspectByEmpId; } set { SetProperty(ref _InspectByEmpId, value, "InspectByEmpId"); } }
         private string _InspectionRemarks;
@@ -678,8 +678,8 @@ namespace Common.SmartePDSService
         [DataMember] public DateTime? LastRenewalDate { get { return _LastRenewalDate; } set { SetProperty(ref _LastRenewalDate, value, "LastRenewalDate"); } }
         private int? _LinkId;
         [DataMember] public int? LinkId { get { return _LinkId; } set { SetProperty(ref _LinkId, value, "LinkId"); } }
-        private int? _NoOfInmates;
-        [DataMember] public int? NoOfInmates { get { return _NoOfInmates; } set { SetProperty(ref _NoOfInmates, value, "NoOfInmates"); } }
+        private int _NoOfInmates;
+        [DataMember] public int NoOfInmates { get { return _NoOfInmates; } set { SetProperty(ref _NoOfInmates, value, "NoOfInmates"); } }
         private bool? _NoOfInmatesVerified;
         [DataMember] public bool? NoOfInmatesVerified { get { return _NoOfInmatesVerified; } set { SetProperty(ref _NoOfInmatesVerified, value, "NoOfInmatesVerified"); } }
         private int? _OfficeId;
@@ -696,8 +696,8 @@ namespace Common.SmartePDSService
         [DataMember] public int? UpdateId { get { return _UpdateId; } set { SetProperty(ref _UpdateId, value, "UpdateId"); } }
         private DateTime? _ValidUpTo;
         [DataMember] public DateTime? ValidUpTo { get { return _ValidUpTo; } set { SetProperty(ref _ValidUpTo, value, "ValidUpTo"); } }
-        private decimal? _VirtualCard;
-        [DataMember] public decimal? VirtualCard { get { return _VirtualCard; } set { SetProperty(ref _VirtualCard, value, "VirtualCard"); } }
+        private decimal _VirtualCard;
+        [DataMember] public decimal VirtualCard { get { return _VirtualCard; } set { SetProperty(ref _VirtualCard, value, "VirtualCard"); } }
         private int _WelfareInstitutionsId;
         [DataMember] public int WelfareInstitutionsId { get { return _WelfareInstitutionsId; } set { SetProperty(ref _WelfareInstitutionsId, value, "WelfareInstitutionsId"); } }
         private string _WelfareInstitutionsName;
@@ -709,20 +709,20 @@ namespace Common.SmartePDSService
     [DataContract]
     public partial class dbmlWelfareInstitutionsCommodity : DataContractBase
     {
-        private int? _CommodityId;
-        [DataMember] public int? CommodityId { get { return _CommodityId; } set { SetProperty(ref _CommodityId, value, "CommodityId"); } }
+        private int _CommodityId;
+        [DataMember] public int CommodityId { get { return _CommodityId; } set { SetProperty(ref _CommodityId, value, "CommodityId"); } }
         private DateTime? _CreateDate;
         [DataMember] public DateTime? CreateDate { get { return _CreateDate; } set { SetProperty(ref _CreateDate, value, "CreateDate"); } }
         private int? _CreateId;
         [DataMember] public int? CreateId { get { return _CreateId; } set { SetProperty(ref _CreateId, value, "CreateId"); } }
-        private decimal? _Eligibility;
-        [DataMember] public decimal? Eligibility { get { return _Eligibility; } set { SetProperty(ref _Eligibility, value, "Eligibility"); } }
-        private int? _PerCardMemberPropertiesId;
-        [DataMember] public int? PerCardMemberPropertiesId { get { return _PerCardMemberPropertiesId; } set { SetProperty(ref _PerCardMemberPropertiesId, value, "PerCardMemberPropertiesId"); } }
-        private decimal? _Quota;
-        [DataMember] public decimal? Quota { get { return _Quota; } set { SetProperty(ref _Quota, value, "Quota"); } }
-        private int? _SchemeRateCategoryId;
-        [DataMember] public int? SchemeRateCategoryId { get { return _SchemeRateCategoryId; } set { SetProperty(ref _SchemeRateCategoryId, value, "SchemeRateCategoryId"); } }
+        private decimal _Eligibility;
+        [DataMember] public decimal Eligibility { get { return _Eligibility; } set { SetProperty(ref _Eligibility, value, "Eligibility"); } }
+        private int _PerCardMemberPropertiesId;
+        [DataMember] public int PerCardMemberPropertiesId { get { return _PerCardMemberPropertiesId; } set { SetProperty(ref _PerCardMemberPropertiesId, value, "PerCardMemberPropertiesId"); } }
+        private decimal _Quota;
+        [DataMember] public decimal Quota { get { return _Quota; } set { SetProperty(ref _Quota, value, "Quota"); } }
+        private int _SchemeRateCategoryId;
+        [DataMember] public int SchemeRateCategoryId { get { return _SchemeRateCategoryId; } set { SetProperty(ref _SchemeRateCategoryId, value, "SchemeRateCategoryId"); } }
         private int? _UOMId;
         [DataMember] public int? UOMId { get { return _UOMId; } set { SetProperty(ref _UOMId, value, "UOMId"); } }
         private DateTime? _UpdateDate;

@@ -67,8 +67,7 @@ namespace FPSModule.ChildWindow
         }
         bool _IsEnabledEdit = false;
         /// <summary>
-        /// This setter raises no PropertyChanged. Bindings on IsEnabledEdit will not refresh, but
-        /// the attachments control is set directly.
+        /// The Edit button binds to IsEnabledEdit, and the attachments control is set directly.
         /// </summary>
         public bool IsEnabledEdit
         {
@@ -79,6 +78,7 @@ namespace FPSModule.ChildWindow
             set
             {
                 _IsEnabledEdit = value;
+                RaisePropertyChanged("IsEnabledEdit");
                 objucMiscAttachments.EnabledControl = _IsEnabledEdit;
             }
         }

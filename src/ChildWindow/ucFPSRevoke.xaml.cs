@@ -67,8 +67,7 @@ namespace FPSModule.ChildWindow
         }
         bool _IsEnabledEdit = false;
         /// <summary>
-        /// The attachments control follows this value directly. No PropertyChanged is raised for
-        /// it.
+        /// The attachments control follows this value directly, and the Edit button binds to it.
         /// </summary>
         public bool IsEnabledEdit
         {
@@ -79,6 +78,7 @@ namespace FPSModule.ChildWindow
             set
             {
                 _IsEnabledEdit = value;
+                RaisePropertyChanged("IsEnabledEdit");
                 objucMiscAttachments.EnabledControl = _IsEnabledEdit;
             }
         }

@@ -176,6 +176,8 @@ namespace FPSModule.ViewModels
         {
             try
             {
+                // Reloads the areas of the chosen tehsil, as the area lookup does when it gets focus.
+                oncmdAreaLookupGotFocus(obj);
             }
             catch (Exception ex)
             {

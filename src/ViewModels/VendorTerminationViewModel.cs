@@ -1699,6 +1699,8 @@ namespace FPSModule.ViewModels
             try
             {
                 ClearControls();
+                // The form binds the row itself, so the row is replaced as the text fields are cleared.
+                objdbmlVendorRegistrationRow = new dbmlVendorRegistration();
                 objucPermanentAddress.objdbmlAddressRow = new dbmlAddress();
                 objdbmlVendorLinkCommodity = new ObservableCollection<dbmlVendorLinkCommodity>();
                 objucAttachment.ClearDocuments();

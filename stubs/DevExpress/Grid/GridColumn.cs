@@ -95,7 +95,13 @@ namespace DevExpress.Xpf.Grid
             }
             CheckBox objCheckBox = new CheckBox();
             objCheckBox.HorizontalAlignment = HorizontalAlignment.Center;
-            this.ApplyFieldBinding(objCheckBox, System.Windows.Controls.Primitives.ToggleButton.IsCheckedProperty);
+            // A tick reaches the row at once, as DevExpress's check column does; a default trigger
+            // would wait for the grid's row edit to commit (a row binding group updates explicitly).
+            if (!string.IsNullOrEmpty(this.FieldName))
+            {
+                BindingOperations.SetBinding(objCheckBox, System.Windows.Controls.Primitives.ToggleButton.IsCheckedProperty,
+                    new Binding(this.FieldName) { UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged });
+            }
             return objCheckBox;
         }
 
