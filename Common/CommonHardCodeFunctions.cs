@@ -56,7 +56,9 @@ namespace Common
         public const int MarkWorkFlowTypeId = 306;
         public const int CardInstructionWorkFlowTypeId = 307;
         public const int ElectricalDistributionTemplateTypeId = 308;
-        public const int FinalWorkFlowTypeId = 309;
+        // The final property of a document: an approved header carries the approve status as its
+        // StatusPropertyId (the new allotment's licence panel opens on it), and no step is of this type.
+        public const int FinalWorkFlowTypeId = ApproveStatus;
         // The booking step, where a case is finally decided in a single active row, is the approve step.
         public const int BookingPropertyId = ApproveWorkFlowTypeId;
 

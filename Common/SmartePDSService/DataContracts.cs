@@ -226,6 +226,14 @@ namespace Common.SmartePDSService
     {
         private int _HeaderId;
         [DataMember] public int HeaderId { get { return _HeaderId; } set { SetProperty(ref _HeaderId, value, "HeaderId"); } }
+        private int _AcknowledgementId;
+        [DataMember] public int AcknowledgementId { get { return _AcknowledgementId; } set { SetProperty(ref _AcknowledgementId, value, "AcknowledgementId"); } }
+        private string _ShopNo;
+        [DataMember] public string ShopNo { get { return _ShopNo; } set { SetProperty(ref _ShopNo, value, "ShopNo"); } }
+        private string _ShopName;
+        [DataMember] public string ShopName { get { return _ShopName; } set { SetProperty(ref _ShopName, value, "ShopName"); } }
+        private string _ShopOwnerName;
+        [DataMember] public string ShopOwnerName { get { return _ShopOwnerName; } set { SetProperty(ref _ShopOwnerName, value, "ShopOwnerName"); } }
     }
 
     [DataContract]

@@ -11,6 +11,7 @@ namespace Common.WCFDataServiceRefrence
         public DataServiceEntities(Uri serviceRoot) : base(serviceRoot)
         {
             this.IgnoreMissingProperties = true;
+            this.MergeOption = MergeOption.OverwriteChanges;
         }
 
         /// <summary>The address is the appSettings key "DataServiceUri" of the program's App.config.</summary>

@@ -50,6 +50,7 @@ namespace Common.WCFDataServiceRefrence
         public int VendorRegistrationId { get; set; }
         public int BusinessProcessId { get; set; }
         public int? OfficeId { get; set; }
+        public int? StatusPropertyId { get; set; }
         public DateTime? TerminationDate { get; set; }
         public string VendorCode { get; set; }
         public string VendorName { get; set; }
@@ -60,6 +61,8 @@ namespace Common.WCFDataServiceRefrence
     {
         public int WelfareInstitutionsId { get; set; }
         public int? BPId { get; set; }
+        public int? StatusPropertyId { get; set; }
+        public DateTime? TerminationDate { get; set; }
         public string WelfareInstitutionsName { get; set; }
     }
 

@@ -101,7 +101,7 @@ namespace FPSModule.ChildWindow
         /// </summary>
         public void WelfareInstitutionsGetByBPId()
         {
-            DSQueryWelfareInstitutions = AgentFPS.DSWelfareInstitutionsViewGetByBPId(1150) as DataServiceQuery;
+            DSQueryWelfareInstitutions = AgentFPS.DSIssuedWelfareInstitutionsViewGetAll() as DataServiceQuery;
             wcfIFBDSWelfareInstitutions.DataServiceContext = DSClient;
             wcfIFBDSWelfareInstitutions.Query = this.DSQueryWelfareInstitutions;
             grdAddRenewalTermination.ItemsSource = wcfIFBDSWelfareInstitutions.Data;

@@ -217,7 +217,7 @@ namespace FPSModule.ViewModels
                         objucFPSAddress.blnIsSearchedAddress = false;
 
                     }
-                    else if (intBusinessProcessId == (int)BusinessProcessEnum.FPSTransfer || intBusinessProcessId == (int)BusinessProcessEnum.FPSOwnerNameChange)
+                    else if (intBusinessProcessId == (int)BusinessProcessEnum.FPSTransfer || intBusinessProcessId == (int)BusinessProcessEnum.FPSOwnerNameChange || intBusinessProcessId == (int)EnumFPS.FPSClosure)
                     {
                         if (objreturndbmlFPSDetail.objdbmlHeader.FirstOrDefault() != null)
                         {

@@ -189,10 +189,16 @@ namespace Server
                 Table<TMain> objMain = Table<TMain>();
                 TMain rowMain = objMain.Find(intDocId);
                 if (rowMain == null) return Fail<TRet>("No record " + intDocId + " in " + typeof(TMain).Name);
-                object[] keys = { objMain.KeyName + "|DocId", intDocId, "BPId", ToInt(objMain.Lookup(rowMain, "BPId")) };
+                object[] keys = DocKeys(objMain, rowMain, intDocId);
                 return Packet<TRet>(t => t == typeof(TMain) ? new[] { rowMain }
                     : Table(t).Where(keys).Where(r => !Prop.Has(t, "Active") || !IsActivity(t) || Convert.ToBoolean(Prop.Get(r, "Active"))), intPKTableId ?? intDocId);
             });
+        }
+
+        /// <summary>The keys of the rows linked to a document (row rowMain of objMain): its key name, FPS+key name or DocId, and its business process.</summary>
+        public static object[] DocKeys(Table objMain, object rowMain, int intDocId)
+        {
+            return new object[] { objMain.KeyName + "|DocId", intDocId, "BPId", ToInt(objMain.Lookup(rowMain, "BPId")) };
         }
         #endregion
 
@@ -296,7 +302,7 @@ namespace Server
                 Table<TMain> objMain = Table<TMain>();
                 TMain rowMain = objMain.Find(intDocId);
                 if (rowMain == null) return Fail<TRet>("No record " + intDocId + " in " + typeof(TMain).Name);
-                object[] keys = { objMain.KeyName + "|DocId", intDocId, "BPId", ToInt(objMain.Lookup(rowMain, "BPId")) };
+                object[] keys = DocKeys(objMain, rowMain, intDocId);
                 foreach (Table objTable in Tables.Where(t => t != objMain && t.ViewRows == null)) objTable.Delete(keys);
                 objMain.Delete(objMain.KeyName, intDocId);
                 return Packet<TRet>(t => null, intDocId);

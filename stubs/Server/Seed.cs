@@ -82,6 +82,7 @@ namespace Server
             Process(1036, "FPS Owner Photograph", "दुकानदार फोटो", "FPSReAllotmentView", Steps.Shop);
             Process(1037, "FPS Owner Name Change", "दुकानदार नाम परिवर्तन", "FPSReAllotmentView", Steps.Shop);
             Process(1043, "FPS Transfer", "उचित मूल्य दुकान स्थानांतरण", "FPSReAllotmentView", Steps.Shop);
+            Process((int)EnumFPS.FPSClosure, "FPS Closure", "उचित मूल्य दुकान बंदी", "FPSReAllotmentView", Steps.Shop);
             Process(1041, "FPS Suspension", "उचित मूल्य दुकान निलंबन", "FPSSuspensionView", Steps.Inspection);
             Process(1042, "FPS Revoke", "उचित मूल्य दुकान निलंबन वापसी", "FPSSuspensionView", Steps.Inspection);
             Process(1044, "FPS Cancellation", "उचित मूल्य दुकान निरस्तीकरण", "FPSSuspensionView", Steps.Inspection);
@@ -91,6 +92,12 @@ namespace Server
             Process(BulkTransferBPId, "Bulk Ration Card Transfer", "राशन कार्ड सामूहिक स्थानांतरण", "TransferbulkRationCardView", Steps.Plain);
             Process(CommonHardCodeFunctions.VendorRegistrationBPId, "Vendor Registration", "विक्रेता पंजीकरण", "VendorRegistrationView", Steps.Plain);
             Process(CommonHardCodeFunctions.VendorTerminationBPId, "Vendor Termination", "विक्रेता समाप्ति", "VendorTerminationView", Steps.Plain);
+            // A correction edits an allotted shop in place, whose current step is the new allotment's
+            // booking step: the correction's rights of its first step hold there too.
+            foreach (int intElementId in Db.Table<dbmlBPWFElementLinkView>().Where("BPId", CommonHardCodeFunctions.FPSCorrectionBPId, "WorkFlowId", CommonHardCodeFunctions.FPSCorrectionBPId * 10 + 1).Select(r => r.ElementId).ToList())
+            {
+                Add<dbmlBPWFElementLinkView>("ElementId", intElementId, "BPId", CommonHardCodeFunctions.FPSCorrectionBPId, "WorkFlowId", BookingWorkFlowId(1035), "OfficeId", OfficeId, "UserId", UserId);
+            }
             // The vendor-registration screen's own termination path (1158) has a menu row of its own.
             Add<dbmlBusinessProcess>("BusinessProcessId", CommonHardCodeFunctions.VendorTerminationBPId, "BusinessProcessName", "Vendor Termination", "ViewTitle", "Vendor Termination (Registration)", "ViewTitleHindi", "विक्रेता समाप्ति (पंजीकरण)", "ViewName", "VendorRegistrationView");
         }
@@ -134,11 +141,26 @@ namespace Server
                 int intWorkFlowId = intBPId * 10 + intSequence;
                 Add<dbmlWorkFlow>("WorkFlowId", intWorkFlowId, "BPId", intBPId, "Sequence", intSequence, "PropertyId", lstSteps[intSequence - 1].Key,
                     "Taskname", lstSteps[intSequence - 1].Value, "IsInitial", intSequence == 1, "IsPrimary", intSequence == 1, "IsSubmit", true, "IsForwarded", intSequence == lstSteps.Count, "Active", true);
-                foreach (int intElementId in lstElements)
+                foreach (int intElementId in lstElements.Where(e => strViewName != "FPSReAllotmentView" || PanelOnStep(intBPId, e, lstSteps[intSequence - 1].Key)))
                 {
                     Add<dbmlBPWFElementLinkView>("ElementId", intElementId, "BPId", intBPId, "WorkFlowId", intWorkFlowId, "OfficeId", OfficeId, "UserId", UserId);
                 }
             }
+        }
+
+        /// <summary>
+        /// Whether the re-allotment screen links an element at a step of the given type: its
+        /// inspection, bank and licence panels only at their own steps, and only for the processes
+        /// that show them (FPSReAllotmentViewModel.BusinessProcessSettings: 1037 none, 1043 the
+        /// inspection alone); every other element at every step.
+        /// </summary>
+        private static bool PanelOnStep(int intBPId, int intElementId, int intStepType)
+        {
+            int[] intPanels = { CommonHardCodeFunctions.FPSInspectionElement, CommonHardCodeFunctions.FPSBankDetailElement, CommonHardCodeFunctions.FPSLicenseDetailElement };
+            int[] intStepTypes = { CommonHardCodeFunctions.InspectionWorkFlowTypeId, CommonHardCodeFunctions.BankDetailWorkFlowTypeId, CommonHardCodeFunctions.LicenseWorkFlowTypeId };
+            int intPanel = Array.IndexOf(intPanels.Select(p => CommonHardCodeFunctions.GetElementId(intBPId, p)).ToArray(), intElementId);
+            if (intPanel < 0) return true;
+            return intBPId != 1037 && (intBPId != 1043 || intPanel == 0) && intStepTypes[intPanel] == intStepType;
         }
         #endregion
 
@@ -196,7 +218,9 @@ namespace Server
             Add<dbmlMasterCollection>("MasterCollectionId", 12, "Name", "Rented", "BusinessProcessId", CommonHardCodeFunctions.PremiseTypeId);
 
             string[] strDocuments = { "Application", "Identity proof", "Address proof" };
-            for (int i = 1; i <= strDocuments.Length; i++) Add<dbmlDocTypeDocTypeLinkView>("DocumentTypeId", i, "DocumentTypeName", strDocuments[i - 1]);
+            // Each business process's document types (the attachment panel lists them): its BusinessProcessId is a tag.
+            foreach (int intBPId in Db.Table<dbmlBusinessProcess>().Rows.Select(r => r.BusinessProcessId).Distinct())
+                for (int i = 1; i <= strDocuments.Length; i++) Add<dbmlDocTypeDocTypeLinkView>("DocumentTypeId", i, "DocumentTypeName", strDocuments[i - 1], "BusinessProcessId", intBPId);
 
             Add<dbmlSMS>("SMSNo", CommonHardCodeFunctions.SMSForApplicantFPS, "SMSNatureId", 1, "SMSPriorityId", 1);
             Add<dbmlSMS>("SMSNo", CommonHardCodeFunctions.SMSForVisitOfficer, "SMSNatureId", 1, "SMSPriorityId", 1);
@@ -219,14 +243,14 @@ namespace Server
 
         #region Active shops with ration cards
         /// <summary>
-        /// Four shops allotted (new-allotment documents approved at their booking step), each with
-        /// its address, licence and three ration cards; the fourth is suspended (an approved
-        /// suspension document linked to it).
+        /// Five shops allotted (new-allotment documents approved at their booking step), each with
+        /// its address, licence and three ration cards, two in tehsil 11 and three in tehsil 12; the
+        /// fourth is suspended (an approved suspension document linked to it).
         /// </summary>
         private static void Shops()
         {
-            string[] strShops = { "Gandhi Nagar Store", "Station Road Store", "Ward 5 Store", "Old City Store" };
-            string[] strOwners = { "Mohan Lal", "Kamla Devi", "Abdul Rashid", "Harish Gupta" };
+            string[] strShops = { "Gandhi Nagar Store", "Station Road Store", "Ward 5 Store", "Old City Store", "Nehru Bazaar Store" };
+            string[] strOwners = { "Mohan Lal", "Kamla Devi", "Abdul Rashid", "Harish Gupta", "Sunita Verma" };
             int intBooking = BookingWorkFlowId(1035);
             for (int i = 1; i <= strShops.Length; i++)
             {

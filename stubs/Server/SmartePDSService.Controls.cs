@@ -58,7 +58,8 @@ namespace Server
         /// <summary>
         /// A report rendered as text: the fields of the document (the row keyed intDocId of the
         /// business process in a stored table of documents: rows with a business process and no
-        /// DocId) and the steps of its workflow.
+        /// DocId), the rows linked to it in the other stored tables (as GetDoc finds them) and the
+        /// steps of its workflow.
         /// </summary>
         public returndbmlReport ReportGetByReportNameBPIdDocId(string strReportName, int intBPId, int intDocId)
         {
@@ -66,9 +67,9 @@ namespace Server
             {
                 StringBuilder sbText = new StringBuilder();
                 dbmlBusinessProcess rowProcess = Db.Table<dbmlBusinessProcess>().Find(intBPId);
-                foreach (Table objTable in Db.Tables.Where(t => t.ViewRows == null && t.KeyName != null && !Db.IsActivity(t.RowType) && !Prop.Has(t.RowType, "DocId") && t.RowType != typeof(dbmlBusinessProcess)))
+                foreach (Table objTable in Db.Tables.Where(t => t.ViewRows == null && t.KeyName != null && !Db.IsActivity(t.RowType) && !Prop.Has(t.RowType, "DocId") && t.RowType != typeof(dbmlBusinessProcess) && Db.Aliases("BPId").Any(a => Prop.Has(t.RowType, a))))
                 {
-                    foreach (object row in objTable.Where(objTable.KeyName, intDocId, "BPId", intBPId).Where(r => objTable.Lookup(r, "BPId") != null))
+                    foreach (object row in objTable.Where(objTable.KeyName, intDocId, "BPId", intBPId).SelectMany(r => new[] { r }.Concat(Db.Tables.Where(t => t != objTable && t.ViewRows == null && !Db.IsActivity(t.RowType)).SelectMany(t => t.Where(Db.DocKeys(objTable, r, intDocId))))))
                     {
                         foreach (PropertyInfo p in Prop.All(row.GetType()).Where(p => Db.RowTypeOf(p) == null && p.PropertyType != typeof(byte[])).OrderBy(p => p.Name))
                         {

@@ -19,13 +19,18 @@ namespace Server
             return WithProposed(Db.GetDoc<returndbmlFPSDetail, dbmlFPSHeader>(intHeaderId));
         }
 
-        /// <summary>A new shop gets its FPSUniqueId here when the screen sends none.</summary>
+        /// <summary>A new shop gets its FPSUniqueId here when the screen sends none; a case linked to a shop (LinkId) takes the shop's.</summary>
         public returndbmlFPSDetail FPSHeaderInsert(returndbmlFPSDetail objreturndbmlFPSDetail)
         {
             lock (Db.Sync)
             {
                 foreach (dbmlFPSHeader rowHeader in objreturndbmlFPSDetail.objdbmlHeader ?? new ObservableCollection<dbmlFPSHeader>())
                 {
+                    dbmlFPSHeader rowShop = Db.Table<dbmlFPSHeader>().Find(rowHeader.LinkId ?? 0);
+                    if ((rowHeader.FPSUniqueId == null || rowHeader.FPSUniqueId == 0) && rowShop != null)
+                    {
+                        rowHeader.FPSUniqueId = rowShop.FPSUniqueId;
+                    }
                     if (rowHeader.FPSUniqueId == null || rowHeader.FPSUniqueId == 0)
                     {
                         rowHeader.FPSUniqueId = Db.Table<dbmlFPSHeader>().Rows.Select(h => h.FPSUniqueId ?? 0).DefaultIfEmpty(1000).Max() + 1;
@@ -179,9 +184,13 @@ namespace Server
             return Db.GetDoc<returndbmlVendor, dbmlVendorRegistration>(intVendorRegistrationId);
         }
 
+        /// <summary>The registration as a termination starts from it: a copy that carries the server's date as its termination date.</summary>
         public returndbmlVendor VendorRegistrationGetByVendorRegistrationIdForAdd(int intBPId, int intOfficeId, int intVendorRegistrationId)
         {
-            return Db.GetDoc<returndbmlVendor, dbmlVendorRegistration>(intVendorRegistrationId);
+            returndbmlVendor objreturndbmlVendor = Db.GetDoc<returndbmlVendor, dbmlVendorRegistration>(intVendorRegistrationId);
+            objreturndbmlVendor.objdbmlVendorRegistration = new ObservableCollection<dbmlVendorRegistration>(objreturndbmlVendor.objdbmlVendorRegistration.Select(v => Prop.Copy<dbmlVendorRegistration>(v)));
+            foreach (dbmlVendorRegistration row in objreturndbmlVendor.objdbmlVendorRegistration) row.TerminationDate = GetServerDate();
+            return objreturndbmlVendor;
         }
 
         public returndbmlVendor VendorRegistrationInsert(returndbmlVendor objreturndbmlVendor)
@@ -253,7 +262,7 @@ namespace Server
 
         public returndbmlMastersCollection MastersCollectionGetByBPIdForLookup(int intBPId) { return Db.GetBy<returndbmlMastersCollection>("BPId", intBPId); }
 
-        public returndbmlDocTypeDocTypeLinkView DocumentTypeLinkGetByBusinessProcessId(int intBusinessProcessId) { return Db.GetBy<returndbmlDocTypeDocTypeLinkView>(); }
+        public returndbmlDocTypeDocTypeLinkView DocumentTypeLinkGetByBusinessProcessId(int intBusinessProcessId) { return Db.GetBy<returndbmlDocTypeDocTypeLinkView>("BusinessProcessId", intBusinessProcessId); }
 
         public DateTime GetServerDate() { return DateTime.Now; }
         #endregion

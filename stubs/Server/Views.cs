@@ -31,10 +31,10 @@ namespace Server
             return Approved((int)CommonEnumAndInts.BPId.FPSSuspension).Where(s => !lstEnded.Any(e => e.FPSUniqueId == s.FPSUniqueId && e.HeaderId > s.HeaderId));
         }
 
-        /// <summary>Shops in force: allotted, and neither suspended nor cancelled.</summary>
+        /// <summary>Shops in force: allotted, and neither suspended, cancelled nor closed.</summary>
         public static IEnumerable<dbmlFPSHeader> ActiveShops()
         {
-            List<int?> lstOut = SuspendedCases().Select(h => h.FPSUniqueId).Concat(Approved((int)CommonEnumAndInts.BPId.FPSCancellation).Select(h => h.FPSUniqueId)).ToList();
+            List<int?> lstOut = SuspendedCases().Select(h => h.FPSUniqueId).Concat(Approved((int)CommonEnumAndInts.BPId.FPSCancellation).Concat(Approved((int)EnumFPS.FPSClosure)).Select(h => h.FPSUniqueId)).ToList();
             return AllottedShops().Where(h => !lstOut.Contains(h.FPSUniqueId));
         }
 
@@ -64,20 +64,26 @@ namespace Server
             return rows.Select(r => Card<TView>(r)).ToList();
         }
 
-        /// <summary>The cards of a shop, less those already chosen for a transfer away from it.</summary>
+        /// <summary>The cards of a shop, less those already chosen for a transfer away from it (a bulk transfer's until it is decided).</summary>
         public static IEnumerable<RationCard> CardsToTransfer(int intFPSUniqueId)
         {
             List<int> lstChosen = Db.Table<dbmlFPSRCTransfer>().Rows.Where(t => t.FromFPSUniqueId == intFPSUniqueId).Select(t => t.RCId)
-                .Concat(Db.Table<dbmlBulkTransferRationcardDetail>().Rows.Select(d => d.RationcardId)).ToList();
+                .Concat(CardsOfPendingTransfers(h => true)).ToList();
             return Db.Table<RationCard>().Rows.Where(r => r.FPSUniqueId == intFPSUniqueId && !lstChosen.Contains(r.RCId));
         }
 
-        /// <summary>The cards chosen in bulk transfers to a shop.</summary>
+        /// <summary>The cards chosen in bulk transfers to a shop that are not decided yet.</summary>
         public static IEnumerable<RationCard> CardsTransferredTo(int intFPSUniqueId)
         {
-            List<int> lstHeaders = Db.Table<dbmlBulkTransferRationcard>().Rows.Where(h => h.DestinationFPSUniqueId == intFPSUniqueId).Select(h => h.BullkTransHeaderId).ToList();
-            List<int> lstCards = Db.Table<dbmlBulkTransferRationcardDetail>().Rows.Where(d => lstHeaders.Contains(d.BullkTransHeaderId)).Select(d => d.RationcardId).ToList();
+            List<int> lstCards = CardsOfPendingTransfers(h => h.DestinationFPSUniqueId == intFPSUniqueId).ToList();
             return Db.Table<RationCard>().Rows.Where(r => lstCards.Contains(r.RCId));
+        }
+
+        /// <summary>The cards in the details of the bulk transfers (of those chosen) that are neither approved nor rejected.</summary>
+        private static IEnumerable<int> CardsOfPendingTransfers(Func<dbmlBulkTransferRationcard, bool> fnChosen)
+        {
+            List<int> lstHeaders = Db.Table<dbmlBulkTransferRationcard>().Rows.Where(h => fnChosen(h) && !Decided(h.BullkTransHeaderId, h.BPId)).Select(h => h.BullkTransHeaderId).ToList();
+            return Db.Table<dbmlBulkTransferRationcardDetail>().Rows.Where(d => lstHeaders.Contains(d.BullkTransHeaderId)).Select(d => d.RationcardId);
         }
 
         /// <summary>The cards proposed for a new shop.</summary>
@@ -93,15 +99,92 @@ namespace Server
         }
         #endregion
 
-        /// <summary>A vendor; a registration takes the termination date of its approved termination (1158), so it leaves the active vendors.</summary>
+        /// <summary>
+        /// A vendor with the status of its current step; a registration takes the termination date
+        /// of its approved termination (1158), so it leaves the active vendors.
+        /// </summary>
         private static edmxVendorRegistrationView Vendor(dbmlVendorRegistration v)
         {
             edmxVendorRegistrationView row = Prop.Copy<edmxVendorRegistrationView>(v);
+            row.StatusPropertyId = StatusOf(v.VendorRegistrationId, v.BusinessProcessId);
             dbmlVendorRegistration rowTermination = Db.Table<dbmlVendorRegistration>().Rows.FirstOrDefault(t => t.BusinessProcessId == CommonHardCodeFunctions.VendorTerminationBPId && t.LinkId == v.VendorRegistrationId
-                && Db.Table<dbmlWorkFlowActivityView>().Where("DocId", t.VendorRegistrationId, "BPId", t.BusinessProcessId).Any(a => a.Active == true && a.StatusPropertyId == CommonHardCodeFunctions.ApproveStatus));
-            if (row.TerminationDate == null && rowTermination != null) row.TerminationDate = rowTermination.TerminationDate ?? DateTime.Today;
+                && StatusOf(t.VendorRegistrationId, t.BusinessProcessId) == CommonHardCodeFunctions.ApproveStatus);
+            if (row.TerminationDate == null && rowTermination != null) row.TerminationDate = rowTermination.TerminationDate;
             return row;
         }
+
+        /// <summary>
+        /// A welfare institution with its status; a licence (1150) takes the termination date of its
+        /// approved termination (1159), so it is no longer offered for renewal or termination.
+        /// </summary>
+        private static edmxWelfareInstitutionsView WelfareInstitution(dbmlWelfareInstitutions w)
+        {
+            edmxWelfareInstitutionsView row = Prop.Copy<edmxWelfareInstitutionsView>(w);
+            dbmlWelfareInstitutions rowTermination = Db.Table<dbmlWelfareInstitutions>().Rows.FirstOrDefault(t => t.BPId == 1159 && t.LinkId == w.WelfareInstitutionsId && t.StatusPropertyId == CommonHardCodeFunctions.ApproveStatus);
+            if (row.TerminationDate == null && rowTermination != null) row.TerminationDate = rowTermination.TerminationDate;
+            return row;
+        }
+
+        #region Decisions
+        /// <summary>The status of a document: that of its active workflow activity (its current step); null before it has one.</summary>
+        public static int? StatusOf(int intDocId, int? intBPId)
+        {
+            dbmlWorkFlowActivityView rowActive = Db.Table<dbmlWorkFlowActivityView>().Where("DocId", intDocId, "BPId", intBPId).LastOrDefault(a => a.Active == true);
+            return rowActive == null ? null : (int?)rowActive.StatusPropertyId;
+        }
+
+        private static bool Decided(int intDocId, int? intBPId)
+        {
+            int? intStatus = StatusOf(intDocId, intBPId);
+            return intStatus == CommonHardCodeFunctions.ApproveStatus || intStatus == CommonHardCodeFunctions.RejectStatus;
+        }
+
+        /// <summary>
+        /// What an approved case changes beyond its own status: a bulk transfer moves its cards to
+        /// the target shop; a new shop gets its shop number and tehsil; an owner photograph, owner-name
+        /// change or transfer gives its shop (LinkId) what the screen let the user change.
+        /// </summary>
+        public static void Approve(int intDocId, int? intBPId)
+        {
+            if (intBPId == Seed.BulkTransferBPId)
+            {
+                dbmlBulkTransferRationcard rowTransfer = Db.Table<dbmlBulkTransferRationcard>().Find(intDocId);
+                foreach (dbmlBulkTransferRationcardDetail rowDetail in Db.Table<dbmlBulkTransferRationcardDetail>().Where("BullkTransHeaderId", intDocId))
+                {
+                    RationCard rowCard = Db.Table<RationCard>().Find(rowDetail.RationcardId);
+                    if (rowCard != null) rowCard.FPSUniqueId = rowTransfer.DestinationFPSUniqueId;
+                }
+                return;
+            }
+            dbmlFPSHeader rowCase = Db.Table<dbmlFPSHeader>().Find(intDocId);
+            if (rowCase == null || rowCase.BPId != intBPId) return;
+            if (intBPId == 1035)
+            {
+                dbmlAddress rowShopAddress = Db.Table<dbmlAddress>().Where("DocId", intDocId, "BPId", 1035, "AddressTypePropId", CommonHardCodeFunctions.FPSAddressTypeId).FirstOrDefault();
+                if (string.IsNullOrEmpty(rowCase.ShopNo)) rowCase.ShopNo = "FPS-" + rowCase.FPSUniqueId;
+                if (rowShopAddress != null) rowCase.TehsilId = rowShopAddress.TehsilId;
+            }
+            else if (Enum.IsDefined(typeof(BusinessProcessEnum), intBPId) && Db.Table<dbmlFPSHeader>().Find(rowCase.LinkId ?? 0) != null)
+            {
+                dbmlFPSHeader rowShop = Db.Table<dbmlFPSHeader>().Find(rowCase.LinkId.Value);
+                foreach (string strName in new[] { "ShopName", "ShopNameHindi", "ShopOwnerName", "ShopOwnerNameHindi", "PhoneNo", "EmailId", "FPSTypePropId", "PremisesTypeId" })
+                {
+                    object value = Prop.Get(rowCase, strName);
+                    if (value != null && !string.Empty.Equals(value)) Prop.Set(rowShop, strName, value);
+                }
+                foreach (dbmlAddress rowAddress in Db.Table<dbmlAddress>().Where("DocId", rowCase.HeaderId, "BPId", rowCase.BPId))
+                {
+                    dbmlAddress rowShopAddress = Db.Table<dbmlAddress>().Where("DocId", rowShop.HeaderId, "BPId", rowShop.BPId, "AddressTypePropId", rowAddress.AddressTypePropId).FirstOrDefault();
+                    if (rowShopAddress == null) continue;
+                    int intAddressId = rowShopAddress.AddressId;
+                    Prop.CopyInto(rowAddress, rowShopAddress);
+                    rowShopAddress.AddressId = intAddressId;
+                    rowShopAddress.DocId = rowShop.HeaderId;
+                    rowShopAddress.BPId = rowShop.BPId;
+                }
+            }
+        }
+        #endregion
 
         /// <summary>Makes the tables of the view types computed views.</summary>
         public static void Define()
@@ -114,7 +197,7 @@ namespace Server
             Db.View(() => ActiveShops().Select(h => Prop.Copy<dbmlActiveHeaderView>(h)));
             Db.View(() => ActiveShops().Select(h => Prop.Copy<edmxActiveFPSHeaderView>(h)));
             Db.View(() => Db.Table<dbmlVendorRegistration>().Rows.Select(v => Vendor(v)));
-            Db.View(() => Db.Table<dbmlWelfareInstitutions>().Rows.Select(w => Prop.Copy<edmxWelfareInstitutionsView>(w)));
+            Db.View(() => Db.Table<dbmlWelfareInstitutions>().Rows.Select(w => WelfareInstitution(w)));
             Db.View(() => Db.Table<dbmlFPSRCTransfer>().Rows.Select(t =>
             {
                 dbmlFPSRCTransferView row = Prop.Copy<dbmlFPSRCTransferView>(t);

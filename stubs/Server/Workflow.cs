@@ -41,7 +41,8 @@ namespace Server
             {
                 int? intRowBPId = intBPId ?? BPIdOfWorkFlow(Prop.Get(row, "WorkFlowId")) ?? BPIdOfWorkFlow(Prop.Get(row, "StatusWorkflowId"));
                 object objDocId = Prop.Get(row, "DocId");
-                if (objActivity.KeyOf(row) == 0)
+                bool blnNew = objActivity.KeyOf(row) == 0;
+                if (blnNew)
                 {
                     if (!blnDeactivated)
                     {
@@ -53,10 +54,14 @@ namespace Server
                 }
                 else
                 {
+                    Prop.Set(row, "ActivityDate", Prop.Get(objActivity.Where(objActivity.KeyName, objActivity.KeyOf(row)).FirstOrDefault(), "ActivityDate") ?? Prop.Get(row, "ActivityDate"));
                     objActivity.Edit(row, "BPId", intRowBPId);
                 }
                 lstSaved.Add(row);
-                MoveDocument(objDocId, intRowBPId, objActivity.Where("DocId", objDocId, "BPId", intRowBPId).LastOrDefault(r => Convert.ToBoolean(Prop.Get(r, "Active"))));
+                object rowActive = objActivity.Where("DocId", objDocId, "BPId", intRowBPId).LastOrDefault(r => Convert.ToBoolean(Prop.Get(r, "Active")));
+                MoveDocument(objDocId, intRowBPId, rowActive);
+                // A new step that approves the case carries out what the case decides.
+                if (blnNew && rowActive == row && ToInt(Prop.Get(row, "StatusPropertyId")) == Common.CommonHardCodeFunctions.ApproveStatus) Views.Approve(Convert.ToInt32(objDocId), intRowBPId);
             }
             // The active row (the document's current step) comes first: the screens take the first row of the answer as the current step.
             return lstSaved.OrderByDescending(r => Convert.ToBoolean(Prop.Get(r, "Active"))).ToList();

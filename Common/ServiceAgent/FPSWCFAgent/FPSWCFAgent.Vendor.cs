@@ -15,10 +15,10 @@ namespace Common.ServiceAgent.FPSWCFAgent
             return (DataServiceQuery<edmxVendorRegistrationView>)DSClient.VendorRegistrationView.Where(x => x.BusinessProcessId == intBPId);
         }
 
-        /// <summary>The registered vendors that are not terminated, through the data service.</summary>
+        /// <summary>The approved vendor registrations that are not terminated, through the data service.</summary>
         public DataServiceQuery<edmxVendorRegistrationView> DSActiveVendorRegistrationViewGetAll()
         {
-            return (DataServiceQuery<edmxVendorRegistrationView>)DSClient.VendorRegistrationView.Where(x => x.BusinessProcessId == CommonHardCodeFunctions.VendorRegistrationBPId && x.TerminationDate == null);
+            return (DataServiceQuery<edmxVendorRegistrationView>)DSClient.VendorRegistrationView.Where(x => x.BusinessProcessId == CommonHardCodeFunctions.VendorRegistrationBPId && x.StatusPropertyId == CommonHardCodeFunctions.ApproveStatus && x.TerminationDate == null);
         }
 
         #endregion

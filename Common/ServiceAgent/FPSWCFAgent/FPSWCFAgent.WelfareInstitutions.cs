@@ -15,6 +15,12 @@ namespace Common.ServiceAgent.FPSWCFAgent
             return (DataServiceQuery<edmxWelfareInstitutionsView>)DSClient.WelfareInstitutionsView.Where(x => x.BPId == intBPId);
         }
 
+        /// <summary>The issued licences: approved licence cases (1150) that no approved termination has ended.</summary>
+        public DataServiceQuery<edmxWelfareInstitutionsView> DSIssuedWelfareInstitutionsViewGetAll()
+        {
+            return (DataServiceQuery<edmxWelfareInstitutionsView>)DSClient.WelfareInstitutionsView.Where(x => x.BPId == 1150 && x.StatusPropertyId == CommonHardCodeFunctions.ApproveStatus && x.TerminationDate == null);
+        }
+
         #endregion
     }
 }
