@@ -158,15 +158,15 @@ namespace Server
             }
             dbmlFPSHeader rowCase = Db.Table<dbmlFPSHeader>().Find(intDocId);
             if (rowCase == null || rowCase.BPId != intBPId) return;
+            dbmlFPSHeader rowShop = Db.Table<dbmlFPSHeader>().Find(rowCase.LinkId ?? 0);
             if (intBPId == 1035)
             {
                 dbmlAddress rowShopAddress = Db.Table<dbmlAddress>().Where("DocId", intDocId, "BPId", 1035, "AddressTypePropId", CommonHardCodeFunctions.FPSAddressTypeId).FirstOrDefault();
                 if (string.IsNullOrEmpty(rowCase.ShopNo)) rowCase.ShopNo = "FPS-" + rowCase.FPSUniqueId;
                 if (rowShopAddress != null) rowCase.TehsilId = rowShopAddress.TehsilId;
             }
-            else if (Enum.IsDefined(typeof(BusinessProcessEnum), intBPId) && Db.Table<dbmlFPSHeader>().Find(rowCase.LinkId ?? 0) != null)
+            else if (Enum.IsDefined(typeof(BusinessProcessEnum), intBPId) && rowShop != null)
             {
-                dbmlFPSHeader rowShop = Db.Table<dbmlFPSHeader>().Find(rowCase.LinkId.Value);
                 foreach (string strName in new[] { "ShopName", "ShopNameHindi", "ShopOwnerName", "ShopOwnerNameHindi", "PhoneNo", "EmailId", "FPSTypePropId", "PremisesTypeId" })
                 {
                     object value = Prop.Get(rowCase, strName);
