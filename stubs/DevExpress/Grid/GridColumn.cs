@@ -87,6 +87,22 @@ namespace DevExpress.Xpf.Grid
             return null;
         }
 
+        /// <summary>
+        /// Posts the editor's value to its row as the cell's edit ends, as DevExpress does when an
+        /// editor closes: inside a row the field binding joins the row's binding group and would
+        /// otherwise update only when the row commits, after ValidateRow and HiddenEditor.
+        /// </summary>
+        protected override bool CommitCellEdit(FrameworkElement editingElement)
+        {
+            BindingExpression objExpression = editingElement.GetBindingExpression(editingElement is ComboBox
+                ? System.Windows.Controls.Primitives.Selector.SelectedValueProperty : TextBox.TextProperty);
+            if (objExpression != null)
+            {
+                objExpression.UpdateSource();
+            }
+            return base.CommitCellEdit(editingElement);
+        }
+
         private CheckBox GenerateCheckBox()
         {
             if (!(this.EditSettings is CheckEditSettings))

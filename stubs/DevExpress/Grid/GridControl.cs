@@ -186,7 +186,7 @@ namespace DevExpress.Xpf.Grid
             base.OnCellEditEnding(e);
             if (e.EditAction == DataGridEditAction.Commit && !e.Cancel && this.View != null)
             {
-                // The cell's value reaches the row after this event, so the view hears of it afterwards.
+                // The column posts the cell's value to the row after this event, so the view hears of it afterwards.
                 object objRow = e.Row.Item;
                 DataViewBase objView = this.View;
                 this.Dispatcher.BeginInvoke(DispatcherPriority.Background,
