@@ -55,7 +55,6 @@ namespace Common
         public const int ApproveWorkFlowTypeId = 305;
         public const int MarkWorkFlowTypeId = 306;
         public const int CardInstructionWorkFlowTypeId = 307;
-        public const int ElectricalDistributionTemplateTypeId = 308;
         // The final property of a document: an approved header carries the approve status as its
         // StatusPropertyId (the new allotment's licence panel opens on it), and no step is of this type.
         public const int FinalWorkFlowTypeId = ApproveStatus;
@@ -69,7 +68,6 @@ namespace Common
         public static int GetApproveWorkTypeFlowId() { return ApproveWorkFlowTypeId; }
         public static int GetMarkWorkFlowTypeId() { return MarkWorkFlowTypeId; }
         public static int GetCardInstructionWorkFlowTypeId() { return CardInstructionWorkFlowTypeId; }
-        public static int GetElectricalDistributionTemplateTypeId() { return ElectricalDistributionTemplateTypeId; }
         public static int GetFinalWorkFlowTypeId() { return FinalWorkFlowTypeId; }
         #endregion
 

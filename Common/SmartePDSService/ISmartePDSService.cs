@@ -20,7 +20,6 @@ namespace Common.SmartePDSService
         [OperationContract] returndbmlFPSDetail FPSHeaderEdit(returndbmlFPSDetail objreturndbmlFPSDetail);
         [OperationContract] returndbmlFPSDetail FPSHeaderGetByHeaderId(int intHeaderId);
         [OperationContract] returndbmlFPSDetail FPSHeaderInsert(returndbmlFPSDetail objreturndbmlFPSDetail);
-        [OperationContract] returndbmlFPSLicenseDetail FPSLicenseDetailGetByFPSHeaderId(int intFPSHeaderId);
         [OperationContract] dbmlStatus FPSRCTransferDelete(ObservableCollection<dbmlFPSRCTransfer> objdbmlFPSRCTransfer);
         [OperationContract] dbmlStatus FPSRCTransferInsert(ObservableCollection<dbmlFPSRCTransfer> objdbmlFPSRCTransfer);
         [OperationContract] returndbmlRCTransfer FPSRCTransferViewGetByBPIdDocId(int intBPId, int intDocId);

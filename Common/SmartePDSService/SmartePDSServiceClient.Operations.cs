@@ -66,13 +66,6 @@ namespace Common.SmartePDSService
             InvokeAsync(() => Channel.FPSHeaderInsert(objreturndbmlFPSDetail), (objResults, exError, objState) => FPSHeaderInsertCompleted?.Invoke(this, new FPSHeaderInsertCompletedEventArgs(objResults, exError, false, objState)));
         }
 
-        public returndbmlFPSLicenseDetail FPSLicenseDetailGetByFPSHeaderId(int intFPSHeaderId) { return Channel.FPSLicenseDetailGetByFPSHeaderId(intFPSHeaderId); }
-        public event EventHandler<FPSLicenseDetailGetByFPSHeaderIdCompletedEventArgs> FPSLicenseDetailGetByFPSHeaderIdCompleted;
-        public void FPSLicenseDetailGetByFPSHeaderIdAsync(int intFPSHeaderId)
-        {
-            InvokeAsync(() => Channel.FPSLicenseDetailGetByFPSHeaderId(intFPSHeaderId), (objResults, exError, objState) => FPSLicenseDetailGetByFPSHeaderIdCompleted?.Invoke(this, new FPSLicenseDetailGetByFPSHeaderIdCompletedEventArgs(objResults, exError, false, objState)));
-        }
-
         public dbmlStatus FPSRCTransferDelete(ObservableCollection<dbmlFPSRCTransfer> objdbmlFPSRCTransfer) { return Channel.FPSRCTransferDelete(objdbmlFPSRCTransfer); }
 
         public dbmlStatus FPSRCTransferInsert(ObservableCollection<dbmlFPSRCTransfer> objdbmlFPSRCTransfer) { return Channel.FPSRCTransferInsert(objdbmlFPSRCTransfer); }

@@ -286,11 +286,20 @@ namespace Server
             int intSuspensionBooking = BookingWorkFlowId(1041);
             Add<dbmlWorkFlowActivityView>("DocId", rowCase.HeaderId, "WorkFlowId", intSuspensionBooking, "StatusWorkflowId", intSuspensionBooking, "StatusPropertyId", CommonHardCodeFunctions.ApproveStatus,
                 "ActivityPropId", CommonHardCodeFunctions.SubmitActivityId, "Active", true, "OfficeId", OfficeId, "UserId", UserId, "PriorUserId", UserId, "Remark", "Suspended", "BPId", 1041);
+            // It carries the shop's addresses, as a suspension screen saves them with the case.
+            foreach (dbmlAddress rowAddress in Db.Table<dbmlAddress>().Where("DocId", rowShop.HeaderId, "BPId", 1035).ToList())
+            {
+                dbmlAddress rowCaseAddress = Prop.Copy<dbmlAddress>(rowAddress);
+                rowCaseAddress.AddressId = 0;
+                Db.Link(rowCaseAddress, "HeaderId", rowCase.HeaderId, 1041);
+                Db.Table<dbmlAddress>().Insert(rowCaseAddress, "HeaderId", rowCase.HeaderId, "BPId", 1041);
+            }
             // Its ration cards were moved to another shop of the tehsil, as a suspension requires before it
-            // passes inspection; a revoke of it reallocates them.
+            // passes inspection, and stand there since it was approved; a revoke of it reallocates them.
             foreach (RationCard rowCard in Db.Table<RationCard>().Rows.Where(r => r.FPSUniqueId == rowShop.FPSUniqueId).ToList())
             {
                 Add<dbmlFPSRCTransfer>("BPId", 1041, "DocId", rowCase.HeaderId, "FromFPSUniqueId", rowShop.FPSUniqueId, "ToFPSUniqueId", 1003, "RCId", rowCard.RCId);
+                rowCard.FPSUniqueId = 1003;
             }
 
             Add<dbmlVendorRegistration>("BusinessProcessId", CommonHardCodeFunctions.VendorRegistrationBPId, "OfficeId", OfficeId, "VendorCode", "V-001", "VendorName", "Annapurna Traders",

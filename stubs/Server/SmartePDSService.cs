@@ -44,9 +44,12 @@ namespace Server
             return WithProposed(Db.SaveDoc<returndbmlFPSDetail, dbmlFPSHeader>(objreturndbmlFPSDetail, "objdbmlHeader"));
         }
 
+        /// <summary>An edited shop (a correction) takes the tehsil of its shop address.</summary>
         public returndbmlFPSDetail FPSHeaderEdit(returndbmlFPSDetail objreturndbmlFPSDetail)
         {
-            return WithProposed(Db.SaveDoc<returndbmlFPSDetail, dbmlFPSHeader>(objreturndbmlFPSDetail, "objdbmlHeader"));
+            returndbmlFPSDetail objSaved = Db.SaveDoc<returndbmlFPSDetail, dbmlFPSHeader>(objreturndbmlFPSDetail, "objdbmlHeader");
+            lock (Db.Sync) foreach (dbmlFPSHeader rowHeader in objSaved.objdbmlHeader) Views.TehsilOfShopAddress(rowHeader);
+            return WithProposed(objSaved);
         }
 
         public returndbmlFPSDetail FPSHeaderDelete(int intHeaderId)
@@ -62,11 +65,6 @@ namespace Server
                 objreturndbmlFPSDetail.objdbmlPraposedRationCardView = new ObservableCollection<dbmlPraposedRationCardView>(Views.Proposed(objreturndbmlFPSDetail.objdbmlHeader.First().FPSUniqueId));
             }
             return objreturndbmlFPSDetail;
-        }
-
-        public returndbmlFPSLicenseDetail FPSLicenseDetailGetByFPSHeaderId(int intFPSHeaderId)
-        {
-            return Db.GetBy<returndbmlFPSLicenseDetail>("FPSHeaderId", intFPSHeaderId);
         }
 
         public returndbmlFPSActiveHeaderSearchView FPSActiveHeaderSearchViewGetByAcknowledgementId(int intAcknowledgementId)
@@ -101,15 +99,10 @@ namespace Server
             return Db.SaveToDoc<returndbmlFPSSuspension, dbmlFPSHeader>(objreturndbmlFPSSuspension, "objdbmlFPSSuspension", "FPSHeaderId");
         }
 
-        /// <summary>The cards of a shop that can still be moved, and the moves chosen in the document.</summary>
+        /// <summary>The cards of a shop that can still be moved.</summary>
         public returndbmlRCTransfer ActiveRCViewForTransferGetByFPSId(int intFPSUniqueId, int intHeaderId)
         {
-            return Db.Run(() =>
-            {
-                returndbmlRCTransfer objreturndbmlRCTransfer = Db.Answer<returndbmlRCTransfer, dbmlActiveRCViewForTransfer>(Views.CardsOf<dbmlActiveRCViewForTransfer>(Views.CardsToTransfer(intFPSUniqueId)));
-                objreturndbmlRCTransfer.objdbmlFPSRCTransferView = new ObservableCollection<dbmlFPSRCTransferView>(Db.Table<dbmlFPSRCTransferView>().Where("DocId", intHeaderId, "FromFPSUniqueId", intFPSUniqueId));
-                return objreturndbmlRCTransfer;
-            });
+            return Db.Answer<returndbmlRCTransfer, dbmlActiveRCViewForTransfer>(Views.CardsOf<dbmlActiveRCViewForTransfer>(Views.CardsToTransfer(intFPSUniqueId)));
         }
 
         public returndbmlRCTransfer FPSRCTransferViewGetByBPIdDocId(int intBPId, int intDocId)

@@ -64,10 +64,10 @@ namespace Server
             return rows.Select(r => Card<TView>(r)).ToList();
         }
 
-        /// <summary>The cards of a shop, less those already chosen for a transfer away from it (a bulk transfer's until it is decided).</summary>
+        /// <summary>The cards of a shop, less those chosen for a transfer away from it that is not decided yet.</summary>
         public static IEnumerable<RationCard> CardsToTransfer(int intFPSUniqueId)
         {
-            List<int> lstChosen = Db.Table<dbmlFPSRCTransfer>().Rows.Where(t => t.FromFPSUniqueId == intFPSUniqueId).Select(t => t.RCId)
+            List<int> lstChosen = Db.Table<dbmlFPSRCTransfer>().Rows.Where(t => t.FromFPSUniqueId == intFPSUniqueId && !Decided(t.DocId, t.BPId)).Select(t => t.RCId)
                 .Concat(CardsOfPendingTransfers(h => true)).ToList();
             return Db.Table<RationCard>().Rows.Where(r => r.FPSUniqueId == intFPSUniqueId && !lstChosen.Contains(r.RCId));
         }
@@ -141,7 +141,8 @@ namespace Server
 
         /// <summary>
         /// What an approved case changes beyond its own status: a bulk transfer moves its cards to
-        /// the target shop; a new shop gets its shop number and tehsil; an owner photograph, owner-name
+        /// the target shop, and a suspension, revoke or cancellation each card of its transfer rows to
+        /// the row's shop; a new shop gets its shop number and tehsil; an owner photograph, owner-name
         /// change or transfer gives its shop (LinkId) what the screen let the user change.
         /// </summary>
         public static void Approve(int intDocId, int? intBPId)
@@ -151,19 +152,18 @@ namespace Server
                 dbmlBulkTransferRationcard rowTransfer = Db.Table<dbmlBulkTransferRationcard>().Find(intDocId);
                 foreach (dbmlBulkTransferRationcardDetail rowDetail in Db.Table<dbmlBulkTransferRationcardDetail>().Where("BullkTransHeaderId", intDocId))
                 {
-                    RationCard rowCard = Db.Table<RationCard>().Find(rowDetail.RationcardId);
-                    if (rowCard != null) rowCard.FPSUniqueId = rowTransfer.DestinationFPSUniqueId;
+                    MoveCard(rowDetail.RationcardId, rowTransfer.DestinationFPSUniqueId);
                 }
                 return;
             }
+            foreach (dbmlFPSRCTransfer rowMove in Db.Table<dbmlFPSRCTransfer>().Where("DocId", intDocId, "BPId", intBPId)) MoveCard(rowMove.RCId, rowMove.ToFPSUniqueId);
             dbmlFPSHeader rowCase = Db.Table<dbmlFPSHeader>().Find(intDocId);
             if (rowCase == null || rowCase.BPId != intBPId) return;
             dbmlFPSHeader rowShop = Db.Table<dbmlFPSHeader>().Find(rowCase.LinkId ?? 0);
             if (intBPId == 1035)
             {
-                dbmlAddress rowShopAddress = Db.Table<dbmlAddress>().Where("DocId", intDocId, "BPId", 1035, "AddressTypePropId", CommonHardCodeFunctions.FPSAddressTypeId).FirstOrDefault();
                 if (string.IsNullOrEmpty(rowCase.ShopNo)) rowCase.ShopNo = "FPS-" + rowCase.FPSUniqueId;
-                if (rowShopAddress != null) rowCase.TehsilId = rowShopAddress.TehsilId;
+                TehsilOfShopAddress(rowCase);
             }
             else if (Enum.IsDefined(typeof(BusinessProcessEnum), intBPId) && rowShop != null)
             {
@@ -182,16 +182,28 @@ namespace Server
                     rowShopAddress.DocId = rowShop.HeaderId;
                     rowShopAddress.BPId = rowShop.BPId;
                 }
+                TehsilOfShopAddress(rowShop);
             }
+        }
+
+        private static void MoveCard(int intRCId, int intFPSUniqueId)
+        {
+            RationCard rowCard = Db.Table<RationCard>().Find(intRCId);
+            if (rowCard != null) rowCard.FPSUniqueId = intFPSUniqueId;
+        }
+
+        /// <summary>A shop (or case) takes the tehsil of its shop address, when it has one.</summary>
+        public static void TehsilOfShopAddress(dbmlFPSHeader rowHeader)
+        {
+            dbmlAddress rowShopAddress = Db.Table<dbmlAddress>().Where("DocId", rowHeader.HeaderId, "BPId", rowHeader.BPId, "AddressTypePropId", CommonHardCodeFunctions.FPSAddressTypeId).FirstOrDefault();
+            if (rowShopAddress != null) rowHeader.TehsilId = rowShopAddress.TehsilId;
         }
         #endregion
 
         /// <summary>Makes the tables of the view types computed views.</summary>
         public static void Define()
         {
-            Db.View(() => Db.Table<dbmlFPSHeader>().Rows.Select(h => Prop.Copy<dbmlFPSHeaderSearchView>(h)));
             Db.View(() => Db.Table<dbmlFPSHeader>().Rows.Select(h => Prop.Copy<edmxFPSHeaderSearchView>(h)));
-            Db.View(() => ActiveShops().Select(h => Prop.Copy<dbmlFPSActiveHeaderSearchView>(h)));
             Db.View(() => ActiveShops().Select(h => Prop.Copy<edmxFPSActiveHeaderSearchView>(h)));
             Db.View(() => SuspendedCases().Select(h => Prop.Copy<edmxSuspendedFPSHeaderSearchView>(h)));
             Db.View(() => ActiveShops().Select(h => Prop.Copy<dbmlActiveHeaderView>(h)));

@@ -58,13 +58,6 @@ namespace Common.ServiceAgent.FPSWCFAgent
             objClient.FPSHeaderInsertAsync(objreturndbmlFPSDetail);
         }
 
-        public void FPSLicenseDetailGetByFPSHeaderId(int intFPSHeaderId, EventHandler<FPSLicenseDetailGetByFPSHeaderIdCompletedEventArgs> callback)
-        {
-            SmartePDSServiceClient objClient = new SmartePDSServiceClient();
-            objClient.FPSLicenseDetailGetByFPSHeaderIdCompleted += callback;
-            objClient.FPSLicenseDetailGetByFPSHeaderIdAsync(intFPSHeaderId);
-        }
-
         public void FPSSuspensionGetByFPSHeaderId(int intBPId, int intOfficeId, int intFPSHeaderId, EventHandler<FPSSuspensionGetByFPSHeaderIdCompletedEventArgs> callback)
         {
             SmartePDSServiceClient objClient = new SmartePDSServiceClient();
