@@ -145,8 +145,12 @@ namespace Common.SmartePDSService
         [DataMember] public int DestinationFPSUniqueId { get { return _DestinationFPSUniqueId; } set { SetProperty(ref _DestinationFPSUniqueId, value, "DestinationFPSUniqueId"); } }
         private DateTime? _DocumentDate;
         [DataMember] public DateTime? DocumentDate { get { return _DocumentDate; } set { SetProperty(ref _DocumentDate, value, "DocumentDate"); } }
+        private int? _EmployeeId;
+        [DataMember] public int? EmployeeId { get { return _EmployeeId; } set { SetProperty(ref _EmployeeId, value, "EmployeeId"); } }
         private int _OfficeId;
         [DataMember] public int OfficeId { get { return _OfficeId; } set { SetProperty(ref _OfficeId, value, "OfficeId"); } }
+        private int? _ReasonId;
+        [DataMember] public int? ReasonId { get { return _ReasonId; } set { SetProperty(ref _ReasonId, value, "ReasonId"); } }
         private string _Remark;
         [DataMember] public string Remark { get { return _Remark; } set { SetProperty(ref _Remark, value, "Remark"); } }
         private int _SourceFPSUniqueId;

@@ -102,11 +102,14 @@ namespace FPSModule.ViewModels
                                 CommonHardCodeFunctions.GetFPSRevokeElementId(intBusinessProcessId)).ToList().Count > 0)
                         {
                             objucFPSRevoke.IsEnabledEdit = true;
+                            // The panel saves with its own copy of the case's current activity, so it reloads after the step changed.
+                            objucFPSRevoke.LoadData(intPKFPSHeaderId, intBusinessProcessId);
                         }
                         if (objdbmlBPWFElementLinkView.Where(itm => itm.ElementId ==
                                 CommonHardCodeFunctions.GetFPSCancellationElementId(intBusinessProcessId)).ToList().Count > 0)
                         {
                             objucFPSCancellation.IsEnabledEdit = true;
+                            objucFPSCancellation.LoadData(intPKFPSHeaderId, intBusinessProcessId);
                         }
                         // The string picks which action buttons the button control shows for an
                         // open activity owned by this user.
