@@ -96,7 +96,7 @@ namespace DevExpress.Xpf.Grid
         {
             BindingExpression objExpression = editingElement.GetBindingExpression(editingElement is ComboBox
                 ? System.Windows.Controls.Primitives.Selector.SelectedValueProperty : TextBox.TextProperty);
-            if (objExpression != null)
+            if (objExpression != null && objExpression.IsDirty)
             {
                 objExpression.UpdateSource();
             }
