@@ -1,6 +1,8 @@
 // Stand-in for DevExpress 13.1's TextEdit (DevExpress.Xpf.Editors): a WPF TextBox whose EditValue
 // (two-way by default) follows its Text and the other way round, with EditValueChanged.
-// MaskType="Numeric" lets only digits, a sign and a decimal point be typed.
+// MaskType="Numeric" lets only digits, a sign and a decimal point be typed, and its EditValue is
+// the text's decimal value, or null while the text is not yet a number (such as "-").
+using System.Globalization;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
@@ -63,9 +65,17 @@ namespace DevExpress.Xpf.Editors
             if (!this.blnSyncing)
             {
                 this.blnSyncing = true;
-                this.SetCurrentValue(EditValueProperty, string.IsNullOrEmpty(this.Text) ? null : this.Text);
+                this.SetCurrentValue(EditValueProperty, this.MaskType == MaskType.Numeric ? (object)this.NumericText()
+                                     : string.IsNullOrEmpty(this.Text) ? null : this.Text);
                 this.blnSyncing = false;
             }
+        }
+
+        private decimal? NumericText()
+        {
+            decimal decValue;
+            return decimal.TryParse(this.Text, NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint,
+                                    CultureInfo.InvariantCulture, out decValue) ? decValue : (decimal?)null;
         }
 
         protected override void OnPreviewTextInput(TextCompositionEventArgs e)

@@ -88,9 +88,10 @@ namespace DevExpress.Xpf.Grid
         }
 
         /// <summary>
-        /// Posts the editor's value to its row as the cell's edit ends, as DevExpress does when an
-        /// editor closes: inside a row the field binding joins the row's binding group and would
-        /// otherwise update only when the row commits, after ValidateRow and HiddenEditor.
+        /// Posts the editor's value to its row as the cell's edit ends, then raises the view's
+        /// HiddenEditor, as DevExpress does when an editor closes: inside a row the field binding
+        /// joins the row's binding group and would otherwise update only when the row commits, and
+        /// the row is validated (ValidateRow) only after its editor has closed.
         /// </summary>
         protected override bool CommitCellEdit(FrameworkElement editingElement)
         {
@@ -100,7 +101,16 @@ namespace DevExpress.Xpf.Grid
             {
                 objExpression.UpdateSource();
             }
-            return base.CommitCellEdit(editingElement);
+            if (!base.CommitCellEdit(editingElement))
+            {
+                return false;
+            }
+            GridControl objGrid = this.DataGridOwner as GridControl;
+            if (objGrid != null && objGrid.View != null)
+            {
+                objGrid.View.RaiseHiddenEditor(new EditorEventArgs(editingElement.DataContext));
+            }
+            return true;
         }
 
         private CheckBox GenerateCheckBox()

@@ -10,7 +10,6 @@ using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
-using System.Windows.Threading;
 
 namespace DevExpress.Xpf.Grid
 {
@@ -178,19 +177,6 @@ namespace DevExpress.Xpf.Grid
                 {
                     e.Cancel = true;
                 }
-            }
-        }
-
-        protected override void OnCellEditEnding(DataGridCellEditEndingEventArgs e)
-        {
-            base.OnCellEditEnding(e);
-            if (e.EditAction == DataGridEditAction.Commit && !e.Cancel && this.View != null)
-            {
-                // The column posts the cell's value to the row after this event, so the view hears of it afterwards.
-                object objRow = e.Row.Item;
-                DataViewBase objView = this.View;
-                this.Dispatcher.BeginInvoke(DispatcherPriority.Background,
-                                            new Action(() => objView.RaiseHiddenEditor(new EditorEventArgs(objRow))));
             }
         }
 
