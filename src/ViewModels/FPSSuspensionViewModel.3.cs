@@ -305,6 +305,8 @@ namespace FPSModule.ViewModels
             IsEnableGridRationCardRevoke = false;
             IsEnablebtnReAllocated = false;
             objucFPSSuspension.EnableControl = false;
+            objucFPSRevoke.EnableControl = false;
+            objucFPSCancellation.EnableControl = false;
         }
         /// <summary>
         /// Reloads element rights for the current workflow step; on failure the old rights list is
