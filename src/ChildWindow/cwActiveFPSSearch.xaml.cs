@@ -233,7 +233,7 @@ namespace FPSModule.ChildWindow
                 }
                 else
                 {
-                    commonStatic.MessageBoxError(result.objdbmlStatus.Status);
+                    commonStatic.MessageBoxError(result != null ? result.objdbmlStatus.Status : "No result from the server.");
                 }
             }
             else
@@ -267,7 +267,7 @@ namespace FPSModule.ChildWindow
                 }
                 else
                 {
-                    commonStatic.MessageBoxError(result.objdbmlStatus.Status);
+                    commonStatic.MessageBoxError(result != null ? result.objdbmlStatus.Status : "No result from the server.");
                 }
             }
             else
@@ -338,27 +338,32 @@ namespace FPSModule.ChildWindow
 
         /// <summary>
         /// Enter in a text box moves focus to the next element, which is the adjacent Go button.
-        /// Focusing the button therefore runs the search, so Enter in any field triggers its search
-        /// the same way a click does.
+        /// Focusing the button by Enter therefore runs the search, so Enter in any field triggers
+        /// its search the same way a click does. Focus taken by a click or by Tab runs nothing:
+        /// the click runs the search once itself.
         /// </summary>
         private void btnGetDataByAckNo_GotFocus(object sender, RoutedEventArgs e)
         {
-            GetDataByAckNo();
+            if (Keyboard.IsKeyDown(Key.Return))
+                GetDataByAckNo();
         }
 
         private void btnGetDataByShopNo_GotFocus(object sender, RoutedEventArgs e)
         {
-            GetDataByShopNo();
+            if (Keyboard.IsKeyDown(Key.Return))
+                GetDataByShopNo();
         }
 
         private void btnGetDataByShopName_GotFocus(object sender, RoutedEventArgs e)
         {
-            GetDataByShopName();
+            if (Keyboard.IsKeyDown(Key.Return))
+                GetDataByShopName();
         }
 
         private void btnGetDataByShopOwnerName_GotFocus(object sender, RoutedEventArgs e)
         {
-            GetDataByShopOwnerName();
+            if (Keyboard.IsKeyDown(Key.Return))
+                GetDataByShopOwnerName();
         }
     }
 }

@@ -31,8 +31,8 @@ namespace FPSModule.ChildWindow
         MasterWCFagent MasterAgent = new MasterWCFagent();
         
         /// <summary>
-        /// Holds the last successful server response for this header. Cancel restores from it, and
-        /// it is never refreshed after a save.
+        /// Holds the last successful server response for this header, or the record as last saved.
+        /// Cancel restores from it.
         /// </summary>
         returndbmlFPSSuspension objreturndbmlFPSSuspension;
         string _dateFormat = SecurityInfoClient.DateFormat;
@@ -161,9 +161,6 @@ namespace FPSModule.ChildWindow
                             {
                                 rowFPSSuspension.UpdateId = SecurityInfoClient.UserId;
                                 rowFPSSuspension.UpdateDate = DateTime.Now;
-                                // The edit branch also overwrites CreateDate with the current
-                                // time.
-                                rowFPSSuspension.CreateDate = DateTime.Now;
                                 wtypesa.Add(rowFPSSuspension);
                                 returndbmlFPSSuspension.objdbmlWorkFlowActivityView = objdbmlWorkFlowActivityView;
                                 returndbmlFPSSuspension.objdbmlFPSSuspension = wtypesa;
@@ -190,9 +187,9 @@ namespace FPSModule.ChildWindow
                 EnableControl = false;
                 if (objreturndbmlFPSSuspension != null && objreturndbmlFPSSuspension.objdbmlFPSSuspension != null && objreturndbmlFPSSuspension.objdbmlFPSSuspension.Count > 0)
                 {
-                    // Copies the cached server values into the same instance, so no
-                    // rowFPSSuspension change is raised for the object itself. After a save, this
-                    // restores the values loaded originally, not the ones just saved.
+                    // Copies the cached values into the same instance, so no rowFPSSuspension change
+                    // is raised for the object itself. After a save, this restores the values just
+                    // saved.
                     GeneralColl<dbmlFPSSuspension>.CopyObject(objreturndbmlFPSSuspension.objdbmlFPSSuspension.FirstOrDefault(), rowFPSSuspension);
                 }
                 else
@@ -257,13 +254,16 @@ namespace FPSModule.ChildWindow
         {
             try
             {
-                // StatusId 1 is the only value treated as success. If the result is null, the else
-                // branch dereferences it, and the catch reports the exception instead of a server
-                // status.
+                // StatusId 1 is the only value treated as success. A null result is reported in the
+                // else branch.
                 if (returndbmlFPSSuspensionTemp != null && returndbmlFPSSuspensionTemp.objdbmlStatus.StatusId== 1)
                 {
                     // Writing back the generated key lets BtnSave take the edit path next time.
                     rowFPSSuspension.SuspensionId = returndbmlFPSSuspensionTemp.objPKTable.PKTableId;
+                    // The saved record is what Cancel restores from now on.
+                    dbmlFPSSuspension rowSavedFPSSuspension = new dbmlFPSSuspension();
+                    GeneralColl<dbmlFPSSuspension>.CopyObject(rowFPSSuspension, rowSavedFPSSuspension);
+                    objreturndbmlFPSSuspension = new returndbmlFPSSuspension() { objdbmlFPSSuspension = new ObservableCollection<dbmlFPSSuspension>() { rowSavedFPSSuspension } };
                         // Takes the server's workflow rows, so the next save rewrites those rows
                         // rather than the ones just sent.
                         objdbmlWorkFlowActivityView = returndbmlFPSSuspensionTemp.objdbmlWorkFlowActivityView;
@@ -273,7 +273,7 @@ namespace FPSModule.ChildWindow
                 }
                 else
                 {
-                    commonStatic.MessageBoxError(returndbmlFPSSuspensionTemp.objdbmlStatus.Status);          
+                    commonStatic.MessageBoxError(returndbmlFPSSuspensionTemp != null ? returndbmlFPSSuspensionTemp.objdbmlStatus.Status : "No result from the server.");          
                 }
             }
             catch (Exception Ex)
@@ -305,8 +305,7 @@ namespace FPSModule.ChildWindow
                 }
                 else
                 {
-                    // A null result reaches this line and throws. The catch then reports it.
-                    commonStatic.MessageBoxError(returndbmlFPSSuspensionTemp.objdbmlStatus.Status);
+                    commonStatic.MessageBoxError(returndbmlFPSSuspensionTemp != null ? returndbmlFPSSuspensionTemp.objdbmlStatus.Status : "No result from the server.");
                 }
             }
             catch (Exception Ex)

@@ -31,8 +31,8 @@ namespace FPSModule.ChildWindow
         MasterWCFagent MasterAgent = new MasterWCFagent();
         
         /// <summary>
-        /// This is the server response from the last successful load. Cancel copies from it, and
-        /// saving never updates it.
+        /// This is the server response from the last successful load, or the record as last saved.
+        /// Cancel copies from it.
         /// </summary>
         returndbmlFPSSuspension objreturndbmlFPSSuspension;
         string _dateFormat = SecurityInfoClient.DateFormat;
@@ -161,8 +161,6 @@ namespace FPSModule.ChildWindow
                             {
                                 rowFPSSuspension.UpdateId = SecurityInfoClient.UserId;
                                 rowFPSSuspension.UpdateDate = DateTime.Now;
-                                // Edits also reset CreateDate to now, the same as inserts.
-                                rowFPSSuspension.CreateDate = DateTime.Now;
                                 wtypesa.Add(rowFPSSuspension);
                                 returndbmlFPSSuspension.objdbmlWorkFlowActivityView = objdbmlWorkFlowActivityView;
                                 returndbmlFPSSuspension.objdbmlFPSSuspension = wtypesa;
@@ -188,8 +186,7 @@ namespace FPSModule.ChildWindow
                 EnableControl = false;
                 if (objreturndbmlFPSSuspension != null && objreturndbmlFPSSuspension.objdbmlFPSSuspension != null && objreturndbmlFPSSuspension.objdbmlFPSSuspension.Count > 0)
                 {
-                    // Restores the loaded values into the existing instance. Values saved during
-                    // this session are not what comes back.
+                    // Restores the last loaded or saved values into the existing instance.
                     GeneralColl<dbmlFPSSuspension>.CopyObject(objreturndbmlFPSSuspension.objdbmlFPSSuspension.FirstOrDefault(), rowFPSSuspension);
                 }
                 else
@@ -265,13 +262,16 @@ namespace FPSModule.ChildWindow
         {
             try
             {
-                // StatusId 1 is treated as success. A null result falls into the else branch and
-                // throws there, and the catch reports it.
+                // StatusId 1 is treated as success. A null result is reported in the else branch.
                 if (returndbmlFPSSuspensionTemp != null && returndbmlFPSSuspensionTemp.objdbmlStatus.StatusId== 1)
                 {
                     // Storing the server key switches later saves on this record from insert to
                     // edit.
                     rowFPSSuspension.SuspensionId = returndbmlFPSSuspensionTemp.objPKTable.PKTableId;
+                    // The saved record is what Cancel restores from now on.
+                    dbmlFPSSuspension rowSavedFPSSuspension = new dbmlFPSSuspension();
+                    GeneralColl<dbmlFPSSuspension>.CopyObject(rowFPSSuspension, rowSavedFPSSuspension);
+                    objreturndbmlFPSSuspension = new returndbmlFPSSuspension() { objdbmlFPSSuspension = new ObservableCollection<dbmlFPSSuspension>() { rowSavedFPSSuspension } };
                         // Replaces the sent workflow rows with the server's, which the next save
                         // rewrites.
                         objdbmlWorkFlowActivityView = returndbmlFPSSuspensionTemp.objdbmlWorkFlowActivityView;
@@ -281,7 +281,7 @@ namespace FPSModule.ChildWindow
                 }
                 else
                 {
-                    commonStatic.MessageBoxError(returndbmlFPSSuspensionTemp.objdbmlStatus.Status);          
+                    commonStatic.MessageBoxError(returndbmlFPSSuspensionTemp != null ? returndbmlFPSSuspensionTemp.objdbmlStatus.Status : "No result from the server.");          
                 }
             }
             catch (Exception Ex)
@@ -313,8 +313,7 @@ namespace FPSModule.ChildWindow
                 }
                 else
                 {
-                    // If the result is null, this dereference throws and the catch handles it.
-                    commonStatic.MessageBoxError(returndbmlFPSSuspensionTemp.objdbmlStatus.Status);
+                    commonStatic.MessageBoxError(returndbmlFPSSuspensionTemp != null ? returndbmlFPSSuspensionTemp.objdbmlStatus.Status : "No result from the server.");
                 }
             }
             catch (Exception Ex)

@@ -347,10 +347,10 @@ namespace FPSModule.ViewModels
                             if (ActionId == CommonHardCodeFunctions.GetRevertStatus() || ActionId == CommonHardCodeFunctions.GetRejectStatus())
                             {
                                 // DisableControls runs before the remark check, so it still runs
-                                // when the user is then told to enter a remark. The check is only
-                                // for null, so an empty remark passes.
+                                // when the user is then told to enter a remark. A remark of only
+                                // spaces counts as missing.
                                 DisableControls();
-                                if (Remark == null)
+                                if (string.IsNullOrWhiteSpace(Remark))
                                 {
                                     commonStatic.MessageBoxInformation("enter Remark");
                                     return;
@@ -479,10 +479,11 @@ namespace FPSModule.ViewModels
                 if (HoldRemark != null && HoldRemark.Trim() != "")
                 {
                     ObservableCollection<dbmlWorkFlowActivityView> objdbmlWorkFlowActivityViews = new ObservableCollection<dbmlWorkFlowActivityView>();
-                    // This assigns the loaded activity collection itself, not a copy. The edits
-                    // below change the first loaded activity in place, and that same object is
-                    // what gets sent.
-                    objdbmlWorkFlowActivityViews = objdbmlWorkFlowActivityView;
+                    // A copy of the first loaded activity is changed below and sent alone, so the
+                    // loaded activity stays as it was if the insert fails.
+                    dbmlWorkFlowActivityView objdbmlWorkFlowActivityViewStatus = new dbmlWorkFlowActivityView();
+                    GeneralColl<dbmlWorkFlowActivityView>.CopyObject(objdbmlWorkFlowActivityView.FirstOrDefault(), objdbmlWorkFlowActivityViewStatus);
+                    objdbmlWorkFlowActivityViews.Add(objdbmlWorkFlowActivityViewStatus);
                     objdbmlWorkFlowActivityViews.FirstOrDefault().WorkFlowActivityId = 0;
                     objdbmlWorkFlowActivityViews.FirstOrDefault().AuditId = 0;
                     objdbmlWorkFlowActivityViews.FirstOrDefault().OfficeId = SecurityInfoClient.OfficeId;

@@ -71,12 +71,10 @@ namespace FPSModule.ViewModels
                         if (intBusinessProcessId == (int)CommonEnumAndInts.BPId.FPSSuspension)
                         {
                             // For suspension, a null list also blocks forwarding, and any card
-                            // still listed as active means transfer is incomplete; this assignment
-                            // replaces all inspection messages gathered above rather than
-                            // appending.
+                            // still listed as active means transfer is incomplete.
                             if (listActiveRCViewForTransfer == null || listActiveRCViewForTransfer.Count > 0)
                             {
-                                strError = "Transfer Ration card ->All Ration Cards  are not transferred from Suspended FPS. \n";
+                                strError = strError + "Transfer Ration card ->All Ration Cards  are not transferred from Suspended FPS. \n";
                             }
                         }
                         if (intBusinessProcessId == (int)CommonEnumAndInts.BPId.FPSRevoke)
@@ -95,10 +93,7 @@ namespace FPSModule.ViewModels
                                 }
                                 if (intcnt > 0)
                                 {
-                                    // Like the suspension check, this overwrites earlier messages,
-                                    // so the user sees only the transfer error even if inspection
-                                    // fields are also blank.
-                                    strError = "Revoke FIC ->All Ration Cards  are not transferred . \n";
+                                    strError = strError + "Revoke FIC ->All Ration Cards  are not transferred . \n";
                                 }
                             }
                         }
@@ -323,9 +318,7 @@ namespace FPSModule.ViewModels
             }
             else
             {
-                // If the service returned null, this line throws a null reference instead of
-                // showing a message.
-                commonStatic.MessageBoxError(objreturndbmlBPWFElementLinkView.objdbmlStatus.Status);
+                commonStatic.MessageBoxError(objreturndbmlBPWFElementLinkView != null ? objreturndbmlBPWFElementLinkView.objdbmlStatus.Status : "No result from the server.");
             }
             // Shops are reloaded only for a positive tehsil id.
             if (rowFPSHeader != null && rowFPSHeader.TehsilId!=null && rowFPSHeader.TehsilId>0)

@@ -297,6 +297,10 @@ namespace FPSModule.ViewModels
 
                         IsCheckedDestination = false;
                     }
+                    else
+                    {
+                        commonStatic.MessageBoxError(objdbmlStatus != null ? objdbmlStatus.Status : "No result from the server.");
+                    }
                 }
             }
             catch (Exception err)
@@ -329,7 +333,7 @@ namespace FPSModule.ViewModels
             }
             else
             {
-                commonStatic.MessageBoxError(objreturndbmlRCTransfer.objdbmlStatus.Status);
+                commonStatic.MessageBoxError(objreturndbmlRCTransfer != null ? objreturndbmlRCTransfer.objdbmlStatus.Status : "No result from the server.");
             }
 
         }
@@ -345,7 +349,7 @@ namespace FPSModule.ViewModels
             }
             else
             {
-                commonStatic.MessageBoxError(objreturndbmlRCTransfer.objdbmlStatus.Status);
+                commonStatic.MessageBoxError(objreturndbmlRCTransfer != null ? objreturndbmlRCTransfer.objdbmlStatus.Status : "No result from the server.");
             }
         }
 
@@ -360,7 +364,7 @@ namespace FPSModule.ViewModels
             }
             else
             {
-                commonStatic.MessageBoxError(returndbmlRCView.objdbmlStatus.Status);
+                commonStatic.MessageBoxError(returndbmlRCView != null ? returndbmlRCView.objdbmlStatus.Status : "No result from the server.");
             }
         }
         /// <summary>
@@ -414,7 +418,7 @@ namespace FPSModule.ViewModels
                 }
                 else
                 {
-                    commonStatic.MessageBoxError(returndbmlRCView.objdbmlStatus.Status);
+                    commonStatic.MessageBoxError(returndbmlRCView != null ? returndbmlRCView.objdbmlStatus.Status : "No result from the server.");
                 }
             }
             catch (Exception err)
@@ -464,7 +468,7 @@ namespace FPSModule.ViewModels
                 }
                 else
                 {
-                    commonStatic.MessageBoxError(returndbmlRCView.objdbmlStatus.Status);
+                    commonStatic.MessageBoxError(returndbmlRCView != null ? returndbmlRCView.objdbmlStatus.Status : "No result from the server.");
                 }
             }
             catch (Exception err)

@@ -174,7 +174,7 @@ namespace FPSModule.ViewModels
                     {
                         // A failed rights lookup is reported but does not stop loading, so the
                         // previous rights list stays in use.
-                        commonStatic.MessageBoxError(objreturndbmlBPWFElementLinkView.objdbmlStatus.Status);
+                        commonStatic.MessageBoxError(objreturndbmlBPWFElementLinkView != null ? objreturndbmlBPWFElementLinkView.objdbmlStatus.Status : "No result from the server.");
                     }
                     SetSearchedDocument();
                     // The loaded result is copied into working rows and their "Global" copies,

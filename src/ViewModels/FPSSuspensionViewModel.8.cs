@@ -155,7 +155,7 @@ namespace FPSModule.ViewModels
                 try
                 {                   
                     // If no process matches, CurrentItem is null and the next line throws into the
-                    // empty catch, so commands and tabs are not set up.
+                    // catch, which reports it; commands and tabs are not set up.
                     base.CurrentItem = commonStatic.dbmlBusinessProcessList.FirstOrDefault(item => item.BusinessProcessId == Convert.ToInt32(id));                                     
 
                     // Both titles give "Hindi / English", e.g. "X / Y"; otherwise whichever is
@@ -174,9 +174,9 @@ namespace FPSModule.ViewModels
                     InitializeCommands();
                     EnableTabBPWise();
                 }
-                catch
+                catch (Exception Ex)
                 {
-
+                    ExceptionHandleClass.MessageBoxExceptionHandle(System.Reflection.Assembly.GetExecutingAssembly().GetName().Name, System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.Name.ToString(), System.Reflection.MethodBase.GetCurrentMethod().Name, Ex.Message.ToString());
                 }
 
             }

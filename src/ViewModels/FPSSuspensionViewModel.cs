@@ -49,8 +49,9 @@ namespace FPSModule.ViewModels
                     {
                         // Unchecking does not restore the earlier shop address. It replaces the
                         // row with a new empty dbmlAddress, so anything typed before the copy is
-                        // lost.
-                        objucFPSAddress.objdbmlAddressRow = new dbmlAddress();
+                        // lost; the row keeps its identity, type and document.
+                        dbmlAddress rowFPSAddress = objucFPSAddress.objdbmlAddressRow;
+                        objucFPSAddress.objdbmlAddressRow = new dbmlAddress() { AddressId = rowFPSAddress.AddressId, AddressTypePropId = rowFPSAddress.AddressTypePropId, BPId = rowFPSAddress.BPId, DocId = rowFPSAddress.DocId };
                     }
                 }
             }

@@ -113,19 +113,19 @@ namespace FPSModule.ViewModels
                     if (objucAttachment != null && objucFPSAddress != null && objucApplicantAddress != null
                         && objucAttachment != null)
                     {
-                        // A null collection marks the workflow as not yet requested; it is set to
-                        // an empty collection before the async call so a later control load does
-                        // not issue the request a second time.
+                        // A null collection marks the workflow and header as not yet requested; it
+                        // is set to an empty collection before the async calls so a later control
+                        // load does not issue the requests a second time.
                         if (objdbmlWorkFlow == null)
                         {
                             objdbmlWorkFlow = new ObservableCollection<dbmlWorkFlow>();
                             Agent.WorkFlowGetByBPId(intBusinessProcessId, WorkFlowGetByBPIdCompleted);
-                        }
-                        // A header id greater than zero means the screen opened on an existing
-                        // record, so its header is loaded; zero means a new entry.
-                        if (intNavFPSHeaderId > 0)
-                        {
-                            FPSAgent.FPSHeaderGetByHeaderId(intNavFPSHeaderId, FPSHeaderGetByHeaderIdCompleted);
+                            // A header id greater than zero means the screen opened on an existing
+                            // record, so its header is loaded; zero means a new entry.
+                            if (intNavFPSHeaderId > 0)
+                            {
+                                FPSAgent.FPSHeaderGetByHeaderId(intNavFPSHeaderId, FPSHeaderGetByHeaderIdCompleted);
+                            }
                         }
 
                     }
@@ -183,8 +183,8 @@ namespace FPSModule.ViewModels
         }
 
         /// <summary>
-        /// Only suspension shows the extra news item print button; revoke and cancellation change
-        /// the caption only. Any other process id leaves both values untouched.
+        /// Only suspension shows the extra news item print button; revoke and cancellation hide it
+        /// and change the caption. Any other process id leaves both values untouched.
         /// </summary>
         void SetPrintButtonVisibleandCaption()
         {
@@ -198,11 +198,13 @@ namespace FPSModule.ViewModels
                     break;
                 case (int)FPSBusinessProcess.Revoke://1042:
                     {
+                        IsVisiblebtnSusItem = Visibility.Collapsed;
                         PrintbtnCaptionName = "Revoke Order";
                     }
                     break;
                 case (int)FPSBusinessProcess.Cancellation://1044:
                     {
+                        IsVisiblebtnSusItem = Visibility.Collapsed;
                         PrintbtnCaptionName = "Cancellation Order";
                     }
                     break;
