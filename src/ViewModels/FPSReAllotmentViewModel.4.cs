@@ -38,9 +38,10 @@ namespace FPSModule.ViewModels
                 objucFPSInspection.IsEditHaeder = true;
 
                 objucFPSLicense.IsEnabledBtnPrintLicense = false;
-                // This runs before the user and status checks, so any viewer gets attachments
-                // enabled when the attachment element is linked to this process.
-                if (objdbmlBPWFElementLinkView.Where(itm => itm.ElementId == CommonHardCodeFunctions.GetFPSAttachmentElementId(intBusinessProcessId)).ToList().Count > 0)
+                // Attachments are enabled here only when the attachment element is linked and the
+                // saved document's current step belongs to the logged-in user and is open.
+                if (objdbmlBPWFElementLinkView.Where(itm => itm.ElementId == CommonHardCodeFunctions.GetFPSAttachmentElementId(intBusinessProcessId)).ToList().Count > 0
+                    && objreturndbmlFPSDetail.objdbmlWorkFlowActivityView.FirstOrDefault().UserId == SecurityInfoClient.UserId && objreturndbmlFPSDetail.objdbmlWorkFlowActivityView.FirstOrDefault().StatusPropertyId == CommonHardCodeFunctions.GetOpenStatus())
                 {
                     objucAttachment.EnabledControl = true;
                 }

@@ -144,15 +144,15 @@ namespace FPSModule.ViewModels
             int intWorkFlowId = objdbmlWorkFlowActivityView.FirstOrDefault().WorkFlowId;
 
             returndbmlBPWFElementLinkView returnBPWFElementLinkView = Agent.ElementsRightsViewGetByBPIdWorkFlowIdOfficeIdUserId(intBusinessProcessId, intWorkFlowId);
-            // StatusId 1 means success. On failure the previous rights list is kept and only an
-            // error message is shown. A null result reaches the else branch and throws there.
+            // StatusId 1 means success. On failure, or with no result, the previous rights list
+            // is kept and only an error message is shown.
             if (returnBPWFElementLinkView != null && returnBPWFElementLinkView.objdbmlStatus.StatusId == 1)
             {
                 objdbmlBPWFElementLinkView = returnBPWFElementLinkView.objdbmlBPWFElementLinkView;
             }
             else
             {
-                commonStatic.MessageBoxError(returnBPWFElementLinkView.objdbmlStatus.Status);
+                commonStatic.MessageBoxError(returnBPWFElementLinkView != null ? returnBPWFElementLinkView.objdbmlStatus.Status : "No result from the server.");
             }
 
             // Button actions are reset for the page load even when loading the rights failed.

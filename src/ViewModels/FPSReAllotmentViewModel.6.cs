@@ -24,9 +24,9 @@ namespace FPSModule.ViewModels
         #region Functions
         /// <summary>
         /// Builds one outgoing notice row from the first configured SMS entry and the workflow type
-        /// or action, then sends it through SMSLogInsert. If no branch below matches, a row that
-        /// only has its default values is still inserted. If more than one branch matches, the
-        /// later branch overwrites the fields that the earlier one set.
+        /// or action, then sends it through SMSLogInsert. If no branch below matches, nothing is
+        /// inserted. If more than one branch matches, the later branch overwrites the fields that
+        /// the earlier one set.
         /// </summary>
         private void SMSInsertModificaation()
         {
@@ -48,16 +48,16 @@ namespace FPSModule.ViewModels
                     if (objreturndbmlSMS.objdbmlSMS.FirstOrDefault().SMSNo == CommonHardCodeFunctions.GetSMSForVisitOfficer() && (rowFPSHeader.InspectionEmpId != null && rowFPSHeader.InspectionEmpId != 0) && intWFTypeId == CommonHardCodeFunctions.GetMarkWorkFlowTypeId())
                     {
                         returndbmlEmployee objreturndbmlEmployee = Agent.EmployeeGetByEmployeeId(Convert.ToInt32(rowFPSHeader.InspectionEmpId));
-                        // When the lookup fails, an error message is shown but the row is still
-                        // filled from the returndbmlEmployee field, so it uses whatever employee
-                        // that field already held.
+                        // When the lookup fails, an error message is shown and no row is
+                        // inserted, so no earlier employee is addressed.
                         if (objreturndbmlEmployee != null && objreturndbmlEmployee.objdbmlStatus.StatusId == 1)
                         {
                             returndbmlEmployee = objreturndbmlEmployee;
                         }
                         else
                         {
-                            commonStatic.MessageBoxError(returndbmlEmployee.objdbmlStatus.Status);
+                            commonStatic.MessageBoxError(objreturndbmlEmployee != null ? objreturndbmlEmployee.objdbmlStatus.Status : "No result from the server.");
+                            return;
                         }
 
                         rowdbmlSMSLog.SMSLogId = 0;
@@ -90,7 +90,8 @@ namespace FPSModule.ViewModels
                         }
                         else
                         {
-                            commonStatic.MessageBoxError(returndbmlEmployee.objdbmlStatus.Status);
+                            commonStatic.MessageBoxError(objreturndbmlEmployee != null ? objreturndbmlEmployee.objdbmlStatus.Status : "No result from the server.");
+                            return;
                         }
 
                         rowdbmlSMSLog.SMSLogId = 0;
@@ -174,6 +175,11 @@ namespace FPSModule.ViewModels
                         rowdbmlSMSLog.OutDateTime = objServerDateTime;
                     }
 
+                    // No branch matched, so there is no notice to log and the SMS set is kept.
+                    if (rowdbmlSMSLog.Flag == null)
+                    {
+                        return;
+                    }
                     objdbmlSMSLog.Add(rowdbmlSMSLog);
                     objreturndbmlSMS.objdbmlSMSLog = objdbmlSMSLog;
                     objreturndbmlSMS.objdbmlSMS = objSMS;
@@ -182,7 +188,7 @@ namespace FPSModule.ViewModels
                     dbmlStatus objdbmlStatus = Agent.SMSLogInsert(objreturndbmlSMS);
                     if (objdbmlStatus == null || objdbmlStatus.StatusId != 1)
                     {
-                        commonStatic.MessageBoxError(objdbmlStatus.Status);
+                        commonStatic.MessageBoxError(objdbmlStatus != null ? objdbmlStatus.Status : "No result from the server.");
                     }
 
                 }
@@ -264,13 +270,13 @@ namespace FPSModule.ViewModels
                         }
                         else
                         {
-                            commonStatic.MessageBoxError(objreturndbmlBPWFElementLinkView.objdbmlStatus.Status);
+                            commonStatic.MessageBoxError(objreturndbmlBPWFElementLinkView != null ? objreturndbmlBPWFElementLinkView.objdbmlStatus.Status : "No result from the server.");
                         }
                     }
                 }
                 else
                 {
-                    commonStatic.MessageBoxError(objreturndbmlWorkFlow.objdbmlStatus.Status);
+                    commonStatic.MessageBoxError(e.Result != null ? e.Result.objdbmlStatus.Status : "No result from the server.");
                 }
             }
             catch (Exception exp)
@@ -344,7 +350,7 @@ namespace FPSModule.ViewModels
                 }
                 else
                 {
-                    commonStatic.MessageBoxError(objdbmlWorkFlowActivity.objdbmlStatus.Status);
+                    commonStatic.MessageBoxError(e.Result != null ? e.Result.objdbmlStatus.Status : "No result from the server.");
                 }
             }
             catch (Exception exp)
@@ -383,7 +389,7 @@ namespace FPSModule.ViewModels
                 }
                 else
                 {
-                    commonStatic.MessageBoxError(objdbmlWorkFlowActivity.objdbmlStatus.Status);
+                    commonStatic.MessageBoxError(e.Result != null ? e.Result.objdbmlStatus.Status : "No result from the server.");
                 }
             }
             catch (Exception exp)

@@ -57,7 +57,7 @@ namespace FPSModule.ViewModels
                         }
                         else
                         {
-                            commonStatic.MessageBoxError(objreturndbmlBPWFElementLinkView.objdbmlStatus.Status);
+                            commonStatic.MessageBoxError(objreturndbmlBPWFElementLinkView != null ? objreturndbmlBPWFElementLinkView.objdbmlStatus.Status : "No result from the server.");
                         }
 
                         SetSearchedDocument();
@@ -284,7 +284,7 @@ namespace FPSModule.ViewModels
                 }
                 else
                 {
-                    commonStatic.MessageBoxError(objreturndbmlFPSDetail.objdbmlStatus.Status);
+                    commonStatic.MessageBoxError(e.Result != null ? e.Result.objdbmlStatus.Status : "No result from the server.");
                 }
             }
             catch (Exception ex)
@@ -375,7 +375,7 @@ namespace FPSModule.ViewModels
             {
                 int getId;
                 // A BusinessProcessId that does not parse becomes 0. The lookup below then finds
-                // no match, and CurrentItem is null.
+                // no match, CurrentItem is null and the title is left as it was.
                 int.TryParse(id, out getId);
                 intBusinessProcessId = getId;
 
@@ -387,12 +387,12 @@ namespace FPSModule.ViewModels
                 // The title is Hindi and English joined with " / " when both exist. Otherwise it
                 // uses whichever one exists, and falls back to the process name. Example: "X" and
                 // "Y" give "X / Y".
-                if (!string.IsNullOrEmpty(CurrentItem.ViewTitleHindi) && !string.IsNullOrEmpty(CurrentItem.ViewTitle))
+                if (CurrentItem != null && !string.IsNullOrEmpty(CurrentItem.ViewTitleHindi) && !string.IsNullOrEmpty(CurrentItem.ViewTitle))
                 {
                     ViewTitle = Convert.ToString(CurrentItem.ViewTitleHindi) + " / " + Convert.ToString(CurrentItem.ViewTitle);
                     ViewTitleSMS = Convert.ToString(CurrentItem.ViewTitle);
                 }
-                else
+                else if (CurrentItem != null)
                 {
                     ViewTitle = !string.IsNullOrEmpty(CurrentItem.ViewTitleHindi)
                                    ? Convert.ToString(CurrentItem.ViewTitleHindi)

@@ -87,9 +87,10 @@ namespace FPSModule.ViewModels
                 objucFPSInspection.IsEditHaeder = true;
                 IsEnabledCopyAddressess = false;
                 objucFPSLicense.IsEnabledBtnPrintLicense = false;
-                // The attachment section opens whenever the business process links the attachment
-                // element, even before the user and status checks.
-                if (objdbmlBPWFElementLinkView.Where(itm => itm.ElementId == CommonHardCodeFunctions.GetFPSAttachmentElementId(intBusinessProcessId)).ToList().Count > 0)
+                // The attachment section opens only when the business process links the attachment
+                // element and the saved document's activity is held by this user and open.
+                if (objdbmlBPWFElementLinkView.Where(itm => itm.ElementId == CommonHardCodeFunctions.GetFPSAttachmentElementId(intBusinessProcessId)).ToList().Count > 0
+                    && objreturndbmlFPSDetail.objdbmlWorkFlowActivityView.FirstOrDefault().UserId == SecurityInfoClient.UserId && objreturndbmlFPSDetail.objdbmlWorkFlowActivityView.FirstOrDefault().StatusPropertyId == CommonHardCodeFunctions.GetOpenStatus())
                 {
                     objucAttachment.EnabledControl = true;
                 }

@@ -399,9 +399,7 @@ namespace FPSModule.ViewModels
             }
             else
             {
-                // A null result from the service also reaches this line, and reading its status
-                // then throws.
-                commonStatic.MessageBoxError(objdbmlBPWFElementLinkViewRoot.objdbmlStatus.Status);
+                commonStatic.MessageBoxError(objdbmlBPWFElementLinkViewRoot != null ? objdbmlBPWFElementLinkViewRoot.objdbmlStatus.Status : "No result from the server.");
             }
             objucButtonControl.EnableDisableActionsPageLoad(intBusinessProcessId, objdbmlWorkFlowActivityView.FirstOrDefault().WorkFlowId);
         }

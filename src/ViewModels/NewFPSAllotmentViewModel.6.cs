@@ -51,7 +51,7 @@ namespace FPSModule.ViewModels
                     // so when more than one matches, the later block's values overwrite the
                     // earlier ones on the same objLog.
                     ObservableCollection<dbmlSMSLog> objSMSLog = new ObservableCollection<dbmlSMSLog>();
-                    // If no block matches, this blank log row is still added and sent to
+                    // If no block matches, this log row stays blank and nothing is sent to
                     // SMSLogInsert.
                     dbmlSMSLog objLog = new dbmlSMSLog();
                     ObservableCollection<dbmlSMS> objS = new ObservableCollection<dbmlSMS>();
@@ -62,15 +62,16 @@ namespace FPSModule.ViewModels
                     if (objreturndbmlSMS.objdbmlSMS.FirstOrDefault().SMSNo == CommonHardCodeFunctions.GetSMSForVisitOfficer() && rowFPSHeader.InspectionEmpId != null && rowFPSHeader.InspectionEmpId != 0 && intWFTypeId == CommonHardCodeFunctions.GetMarkWorkFlowTypeId())
                     {
                         returndbmlEmployee objEmployee = Agent.EmployeeGetByEmployeeId(Convert.ToInt32(rowFPSHeader.InspectionEmpId));
-                        // On a failed lookup, returndbmlEmployee keeps whatever it held before,
-                        // and the message below is built from that earlier value.
+                        // On a failed lookup the error is shown and nothing is logged, so no
+                        // message is built from an earlier employee.
                         if (objEmployee != null && objEmployee.objdbmlStatus.StatusId == 1)
                         {
                             returndbmlEmployee = objEmployee;
                         }
                         else
                         {
-                            commonStatic.MessageBoxError(returndbmlEmployee.objdbmlStatus.Status);
+                            commonStatic.MessageBoxError(objEmployee != null ? objEmployee.objdbmlStatus.Status : "No result from the server.");
+                            return;
                         }
                         objLog.SMSLogId = 0;
                         objLog.BPId = intBusinessProcessId;
@@ -89,9 +90,8 @@ namespace FPSModule.ViewModels
                         objLog.Flag = "SMS";
                         objLog.OutDateTime = objServerDateTime;
                     }
-                    // Inspector mail on the Mark step. The block at the for-mail check further
-                    // down matches the same SMSNo with no workflow condition, so its applicant
-                    // contact and FPSBankDetail file path are the ones that stand.
+                    // Inspector mail on the Mark step. The for-mail block further down skips this
+                    // case, so the inspector's contact and FPSCertificate file path stand.
                     if (objreturndbmlSMS.objdbmlSMS.FirstOrDefault().SMSNo == CommonHardCodeFunctions.GetForMailType() && rowFPSHeader.InspectionEmpId != null && rowFPSHeader.InspectionEmpId != 0 && intWFTypeId == CommonHardCodeFunctions.GetMarkWorkFlowTypeId())
                     {
                         returndbmlEmployee objEmployee = Agent.EmployeeGetByEmployeeId(Convert.ToInt32(rowFPSHeader.InspectionEmpId));
@@ -101,7 +101,8 @@ namespace FPSModule.ViewModels
                         }
                         else
                         {
-                            commonStatic.MessageBoxError(returndbmlEmployee.objdbmlStatus.Status);
+                            commonStatic.MessageBoxError(objEmployee != null ? objEmployee.objdbmlStatus.Status : "No result from the server.");
+                            return;
                         }
                         objLog.SMSLogId = 0;
                         objLog.BPId = intBusinessProcessId;
@@ -176,9 +177,10 @@ namespace FPSModule.ViewModels
                         objLog.Flag = "SMS";
                         objLog.OutDateTime = objServerDateTime;
                     }
-                    // Any mail-type row lands here whatever the workflow step is. The attachment
-                    // name follows the same pattern as above, with the FPSBankDetail prefix.
-                    if (objreturndbmlSMS.objdbmlSMS.FirstOrDefault().SMSNo == CommonHardCodeFunctions.GetForMailType())
+                    // Any other mail-type row lands here, whatever the workflow step is. The
+                    // attachment name follows the same pattern as above, with the FPSBankDetail
+                    // prefix.
+                    if (objreturndbmlSMS.objdbmlSMS.FirstOrDefault().SMSNo == CommonHardCodeFunctions.GetForMailType() && !(rowFPSHeader.InspectionEmpId != null && rowFPSHeader.InspectionEmpId != 0 && intWFTypeId == CommonHardCodeFunctions.GetMarkWorkFlowTypeId()))
                     {
                         objLog.SMSLogId = 0;
                         objLog.BPId = intBusinessProcessId;
@@ -218,6 +220,11 @@ namespace FPSModule.ViewModels
                         }
                     }
 
+                    // No block matched, so there is no notice to log and the SMS set is kept.
+                    if (objLog.Flag == null)
+                    {
+                        return;
+                    }
                     objSMSLog.Add(objLog);
                     // The SMS template list is swapped for an empty one, so only the log row goes
                     // to the server. Afterwards objdbmlSMS.Count is 0, and a second call does
@@ -231,7 +238,7 @@ namespace FPSModule.ViewModels
                     }
                     else
                     {
-                        commonStatic.MessageBoxError(objanotherStatus.Status);
+                        commonStatic.MessageBoxError(objanotherStatus != null ? objanotherStatus.Status : "No result from the server.");
                     }
                 }
             }

@@ -148,9 +148,7 @@ namespace FPSModule.ViewModels
             {
                 returndbmlWorkFlow objreturndbmlWorkFlow = e.Result;
 
-                // A null result skips to the else branch, where
-                // objreturndbmlWorkFlow.objdbmlStatus is read on a null reference; the throw ends
-                // up in the catch handler, not in MessageBoxError.
+                // A null result skips to the else branch, which reports that no result came back.
                 if (objreturndbmlWorkFlow != null && objreturndbmlWorkFlow.objdbmlStatus.StatusId == 1)
                 {
                     objdbmlWorkFlow = objreturndbmlWorkFlow.objdbmlWorkFlow;
@@ -177,13 +175,13 @@ namespace FPSModule.ViewModels
                         }
                         else
                         {
-                            commonStatic.MessageBoxError(objreturndbmlBPWFElementLinkView.objdbmlStatus.Status);
+                            commonStatic.MessageBoxError(objreturndbmlBPWFElementLinkView != null ? objreturndbmlBPWFElementLinkView.objdbmlStatus.Status : "No result from the server.");
                         }
                     }
                 }
                 else
                 {
-                    commonStatic.MessageBoxError(objreturndbmlWorkFlow.objdbmlStatus.Status);
+                    commonStatic.MessageBoxError(e.Result != null ? e.Result.objdbmlStatus.Status : "No result from the server.");
                 }
             }
             catch (Exception ex)
@@ -255,7 +253,7 @@ namespace FPSModule.ViewModels
                 }
                 else
                 {
-                    commonStatic.MessageBoxError(objreturndbmlWorkFlowActivity.objdbmlStatus.Status);
+                    commonStatic.MessageBoxError(e.Result != null ? e.Result.objdbmlStatus.Status : "No result from the server.");
                 }
             }
             catch (Exception ex)
@@ -290,7 +288,7 @@ namespace FPSModule.ViewModels
                 }
                 else
                 {
-                    commonStatic.MessageBoxError(objreturndbmlWorkFlowActivity.objdbmlStatus.Status);
+                    commonStatic.MessageBoxError(e.Result != null ? e.Result.objdbmlStatus.Status : "No result from the server.");
                 }
             }
             catch (Exception ex)
@@ -335,7 +333,7 @@ namespace FPSModule.ViewModels
                     }
                     else
                     {
-                        commonStatic.MessageBoxError(objreturndbmlBPWFElementLinkView.objdbmlStatus.Status);
+                        commonStatic.MessageBoxError(objreturndbmlBPWFElementLinkView != null ? objreturndbmlBPWFElementLinkView.objdbmlStatus.Status : "No result from the server.");
                     }
                     // SetSearchedDocument runs only after the rights list has been refreshed,
                     // whether or not the rights call succeeded.
@@ -613,13 +611,13 @@ namespace FPSModule.ViewModels
                 // When both titles are present, the Hindi title goes on screen and the English
                 // title is used for SMS. Otherwise the screen uses whichever title exists, then
                 // the process name. If no business process matches the id, CurrentItem is null and
-                // this line throws.
-                if (!string.IsNullOrEmpty(this.CurrentItem.ViewTitleHindi) && !string.IsNullOrEmpty(this.CurrentItem.ViewTitle))
+                // the titles are left as they were.
+                if (this.CurrentItem != null && !string.IsNullOrEmpty(this.CurrentItem.ViewTitleHindi) && !string.IsNullOrEmpty(this.CurrentItem.ViewTitle))
                 {
                     this.ViewTitle = Convert.ToString(this.CurrentItem.ViewTitleHindi);
                     this.ViewTitleSMS = Convert.ToString(this.CurrentItem.ViewTitle);
                 }
-                else
+                else if (this.CurrentItem != null)
                 {
                     this.ViewTitle = !string.IsNullOrEmpty(this.CurrentItem.ViewTitleHindi) ? Convert.ToString(this.CurrentItem.ViewTitleHindi) :
                        !string.IsNullOrEmpty(this.CurrentItem.ViewTitle) ? Convert.ToString(this.CurrentItem.ViewTitle) : this.CurrentItem.BusinessProcessName;

@@ -127,7 +127,7 @@ namespace FPSModule.ViewModels
                 }
                 else
                 {
-                    commonStatic.MessageBoxError(objreturndbmlFPSDetail.objdbmlStatus.Status);
+                    commonStatic.MessageBoxError(e.Result != null ? e.Result.objdbmlStatus.Status : "No result from the server.");
                 }
             }
             catch (Exception exc)
