@@ -338,19 +338,19 @@ namespace FPSModule.ViewModels
                     }
                     // Workflow and header loading waits until the attachment control and both
                     // address controls exist, because the later data load fills those controls.
-                    // The null check keeps the workflow list from being requested twice.
+                    // The null check keeps the workflow list and the header from being requested
+                    // twice.
                     if (objucAttachment != null && objucFPSAddress != null && objucApplicantAddress != null)
                     {
                         if (objdbmlWorkFlow == null)
                         {
                             objdbmlWorkFlow = new ObservableCollection<dbmlWorkFlow>();
                             Agent.WorkFlowGetByBPId(intBusinessProcessId, WorkFlowGetByBPIdCompleted);
-                        }
-                        // This runs on every control load after the three are present, so an
-                        // existing header can be fetched more than once.
-                        if (intNavFPSHeaderId > 0)
-                        {
-                            GetFPSDeatilByAckId();
+                            // The header of an existing record is fetched once, with the workflow.
+                            if (intNavFPSHeaderId > 0)
+                            {
+                                GetFPSDeatilByAckId();
+                            }
                         }
                     }
                 }

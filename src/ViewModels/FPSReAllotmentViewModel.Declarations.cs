@@ -364,7 +364,10 @@ namespace FPSModule.ViewModels
                     }
                     else
                     {
-                        objucFPSAddress.objdbmlAddressRow = new dbmlAddress();
+                        // Unticking empties the shop address; the row keeps its identity, type
+                        // and document.
+                        dbmlAddress rowFPSAddress = objucFPSAddress.objdbmlAddressRow;
+                        objucFPSAddress.objdbmlAddressRow = new dbmlAddress() { AddressId = rowFPSAddress.AddressId, AddressTypePropId = rowFPSAddress.AddressTypePropId, BPId = rowFPSAddress.BPId, DocId = rowFPSAddress.DocId };
                     }
                 }
             }

@@ -255,7 +255,12 @@ namespace FPSModule.ViewModels
                         objucFPSAddress.objdbmlAddressRow.AddressTypePropId = AddressTypePropId;
                     }
                     else
-                        objucFPSAddress.objdbmlAddressRow = new dbmlAddress();
+                    {
+                        // Unticking empties the shop address; the row keeps its identity, type
+                        // and document.
+                        dbmlAddress rowFPSAddress = objucFPSAddress.objdbmlAddressRow;
+                        objucFPSAddress.objdbmlAddressRow = new dbmlAddress() { AddressId = rowFPSAddress.AddressId, AddressTypePropId = rowFPSAddress.AddressTypePropId, BPId = rowFPSAddress.BPId, DocId = rowFPSAddress.DocId };
+                    }
                 }
             }
             catch (Exception ex)
