@@ -252,10 +252,10 @@ namespace FPSModule.ViewModels
                         }
                         else if (IsEditHeader)
                         {
-                            // The collection assigned here is the same instance as
-                            // objdbmlWorkFlowActivityView, so the field changes below alter the
-                            // view model's current workflow row too, not a separate copy.
-                            objTempdbmlWorkFlowActivityViewCollection = objdbmlWorkFlowActivityView;
+                            // The collection gets copies of the rows of objdbmlWorkFlowActivityView,
+                            // so the field changes below leave the view model's current workflow
+                            // row as it is if the server refuses the edit.
+                            GeneralColl<dbmlWorkFlowActivityView>.CopyCollection(objdbmlWorkFlowActivityView, objTempdbmlWorkFlowActivityViewCollection);
                             // Zeroing WorkFlowActivityId and AuditId marks the first activity row
                             // as a new record for the edit call; FirstOrDefault returns null on an
                             // empty collection, so an empty workflow list throws here and lands in

@@ -279,7 +279,9 @@ namespace FPSModule.ViewModels
              {
                  if (obj.Key == Key.Escape)
                  {
-                     if (this.objdbmlWelfareInstitutionsCommodityList != null && this.objdbmlWelfareInstitutionsCommodityList.Count > 0)
+                     // As with the Delete Row command, rows can only be removed while the header
+                     // is being added or edited.
+                     if ((IsAddHeader == true || IsEditHeader == true) && this.objdbmlWelfareInstitutionsCommodityList != null && this.objdbmlWelfareInstitutionsCommodityList.Count > 0)
                      {
                          // Escape removes the focused row even if it was already saved, not only a
                          // new unsaved row. Remove does nothing if the row is not in the list.
@@ -380,9 +382,8 @@ namespace FPSModule.ViewModels
                      NoOfInmates = Convert.ToInt32(e.NewValue);
 
                      // With no family size yet, the card count cannot be worked out, so only
-                     // NoOfInmates is stored. This dereference comes before the null check below,
-                     // so a null row throws here. There is no try/catch in this handler.
-                     if (objdbmlWelfareInstitutionsRow.FamilySize == 0)
+                     // NoOfInmates is stored.
+                     if (objdbmlWelfareInstitutionsRow != null && objdbmlWelfareInstitutionsRow.FamilySize == 0)
                      {
                          return;
                      }
@@ -429,7 +430,7 @@ namespace FPSModule.ViewModels
 
                      // With no inmates yet, the card count cannot be worked out, so only
                      // VirtualFamilySize is kept.
-                     if (objdbmlWelfareInstitutionsRow.NoOfInmates == 0)
+                     if (objdbmlWelfareInstitutionsRow != null && objdbmlWelfareInstitutionsRow.NoOfInmates == 0)
                      {
                          return;
                      }

@@ -132,11 +132,11 @@ namespace FPSModule.ViewModels
                 objdbmlWelfareInstitutionsRow.UpdateId = SecurityInfoClient.UserId;
                 objdbmlWelfareInstitutionsRow.UpdateDate = DateTime.Now;
 
-                // This is the screen's own activity collection, so the changes below also alter
-                // what the screen holds. It needs at least one item. If it is empty,
-                // FirstOrDefault returns null, the first assignment throws, and the catch block
-                // reports the error.
-                objdbmlWorkFlowActivityViewGlobal = this.objdbmlWorkFlowActivityView;
+                // These are copies of the screen's own activity rows, so the changes below leave
+                // what the screen holds as it is if the server refuses them. It needs at least one
+                // item. If it is empty, FirstOrDefault returns null, the first assignment throws,
+                // and the catch block reports the error.
+                GeneralColl<dbmlWorkFlowActivityView>.CopyCollection(this.objdbmlWorkFlowActivityView, objdbmlWorkFlowActivityViewGlobal);
 
                 // Zero ids together with the edit activity id describe a new edit activity for the
                 // current user and office, rather than an update of the loaded one.
@@ -336,6 +336,7 @@ namespace FPSModule.ViewModels
                             if (intBusinessProcessId == 1159 && IsRightsForAdd())
                             {
                                 objdbmlWelfareInstitutionsRow.TerminationDate = Agent.GetServerDate();
+                                IsVisibleGrpBox = Visibility.Visible;
                             }
 
                             // This sets the same value a second time, as line 266 did.
@@ -449,9 +450,9 @@ namespace FPSModule.ViewModels
                         objdbmlWelfareInstitutionsRow.InspectionRemarks = null;
                         objdbmlWelfareInstitutionsRow.NoOfInmatesVerified = null;
 
-                        // The visibility check runs before the termination date for process 1159
-                        // is filled in at line 400. A record that is only being terminated now
-                        // therefore keeps the group box hidden.
+                        // The group box shows a termination date the source record already has.
+                        // A record that is only being terminated now gets its date, and the group
+                        // box, in the 1159 branch below.
                         if (objdbmlWelfareInstitutionsRow.TerminationDate != null)
                         {
                             IsVisibleGrpBox = Visibility.Visible;
@@ -475,6 +476,7 @@ namespace FPSModule.ViewModels
                         if (intBusinessProcessId == 1159 && IsRightsForAdd())
                         {
                             objdbmlWelfareInstitutionsRow.TerminationDate = Agent.GetServerDate();
+                            IsVisibleGrpBox = Visibility.Visible;
                         }
 
                         objdbmlWelfareInstitutionsRow.BPId = intBusinessProcessId;

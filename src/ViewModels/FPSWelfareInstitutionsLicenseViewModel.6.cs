@@ -315,20 +315,29 @@ namespace FPSModule.ViewModels
             }
         }
 
-        /// <summary>
-        /// This handler has no try/catch, so a null result or an exception here is not reported
-        /// through ExceptionHandleClass.
-        /// </summary>
         private void DistinctRateCategoryGetAllCompleted(object sender, DistinctRateCategoryGetAllCompletedEventArgs e)
         {
-            var objreturnRateCategory = e.Result;
-            if (objreturnRateCategory.objdbmlStatus.StatusId == 1)
+            try
             {
-                objdbmlRateCategoryList = objreturnRateCategory.objdbmlRateCategory;
+                var objreturnRateCategory = e.Result;
+                if (objreturnRateCategory != null && objreturnRateCategory.objdbmlStatus.StatusId == 1)
+                {
+                    objdbmlRateCategoryList = objreturnRateCategory.objdbmlRateCategory;
+                }
+                else
+                {
+                    commonStatic.MessageBoxError(objreturnRateCategory != null ? objreturnRateCategory.objdbmlStatus.Status : "No result from the server.");
+                }
             }
-            else
+            catch (Exception ex)
             {
-                commonStatic.MessageBoxError(objreturnRateCategory.objdbmlStatus.Status);
+                ExceptionHandleClass.MessageBoxExceptionHandle
+                    (
+                        Assembly.GetExecutingAssembly().GetName().Name,
+                        MethodBase.GetCurrentMethod().ReflectedType.Name.ToString(),
+                        MethodBase.GetCurrentMethod().Name,
+                        ex.Message.ToString()
+                    );
             }
         }
 

@@ -388,9 +388,10 @@ namespace FPSModule.ViewModels
                 if (HoldRemark != null && HoldRemark.Trim() != "")
                 {
                     ObservableCollection<dbmlWorkFlowActivityView> objdbmlWorkFlowActivityViews = new ObservableCollection<dbmlWorkFlowActivityView>();
-                    // The loaded activity collection itself is sent: its first row becomes the
-                    // new change-status activity of the current user and office.
-                    objdbmlWorkFlowActivityViews = objdbmlWorkFlowActivityView;
+                    // A copy of the loaded activity collection is sent: its first row becomes the
+                    // new change-status activity of the current user and office, and the loaded
+                    // rows stay as they are if the server refuses it.
+                    GeneralColl<dbmlWorkFlowActivityView>.CopyCollection(objdbmlWorkFlowActivityView, objdbmlWorkFlowActivityViews);
                     objdbmlWorkFlowActivityViews.FirstOrDefault().WorkFlowActivityId = 0;
                     objdbmlWorkFlowActivityViews.FirstOrDefault().AuditId = 0;
                     objdbmlWorkFlowActivityViews.FirstOrDefault().OfficeId = SecurityInfoClient.OfficeId;

@@ -500,9 +500,8 @@ namespace FPSModule.ViewModels
             // the given process and workflow.
             returndbmlBPWFElementLinkView objreturndbmlBPWFElementLinkView = this.Agent.ElementsRightsViewGetByBPIdWorkFlowIdOfficeIdUserId(intBusinessProcessId, intWorkFlowId);
 
-            // Rights are replaced only on a success status. On failure the old
-            // objdbmlBPWFElementLinkView is kept and the error is shown. If the result itself is
-            // null, the else branch throws when it reads objdbmlStatus.
+            // Rights are replaced only on a success status. On failure, or with no result, the old
+            // objdbmlBPWFElementLinkView is kept and the error is shown.
             if (objreturndbmlBPWFElementLinkView != null && objreturndbmlBPWFElementLinkView.objdbmlStatus.StatusId == (int)WorkFlowStatusCodes.Success)
             {
                 objdbmlBPWFElementLinkView = objreturndbmlBPWFElementLinkView.objdbmlBPWFElementLinkView;
@@ -510,7 +509,7 @@ namespace FPSModule.ViewModels
             else
             {
                 this.isBusy = false;
-                commonStatic.MessageBoxError(objreturndbmlBPWFElementLinkView.objdbmlStatus.Status);
+                commonStatic.MessageBoxError(objreturndbmlBPWFElementLinkView != null ? objreturndbmlBPWFElementLinkView.objdbmlStatus.Status : "No result from the server.");
             }
 
             // Buttons are reset for the current workflow whether or not the rights call succeeded.
