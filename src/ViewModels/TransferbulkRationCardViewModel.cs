@@ -697,11 +697,11 @@ namespace FPSModule.ViewModels
                         else if (IsEditHeader)
                         {
                             isBusy = true;
-                            // objActivity is made to refer to objdbmlWorkFlowActivityView itself,
-                            // so the lines below change the loaded activity in place before the
-                            // server answers. An Edit activity with zeroed identifiers and the
-                            // current user is stamped onto it.
-                            objActivity = this.objdbmlWorkFlowActivityView;
+                            // objActivity gets copies of the loaded activity rows, so the loaded
+                            // activity stays as it is if the server refuses the edit. An Edit
+                            // activity with zeroed identifiers and the current user is stamped
+                            // onto the copy.
+                            GeneralColl<dbmlWorkFlowActivityView>.CopyCollection(this.objdbmlWorkFlowActivityView, objActivity);
                             objActivity.FirstOrDefault().WorkFlowActivityId = 0;
                             objActivity.FirstOrDefault().AuditId = 0;
                             objActivity.FirstOrDefault().OfficeId = SecurityInfoClient.OfficeId;
@@ -1096,7 +1096,7 @@ namespace FPSModule.ViewModels
 
         /// <summary>
         /// Applies the Hold pop-up. It requires a remark that is not blank (whitespace alone counts
-        /// as blank) and writes a change-status activity onto the current activity record.
+        /// as blank) and sends a change-status activity built from the current activity record.
         /// </summary>
         private void oncmdDocStatusChange(object obj)
         {
@@ -1106,10 +1106,10 @@ namespace FPSModule.ViewModels
                 if (HoldRemark != null && HoldRemark.Trim() != "")
                 {
                     ObservableCollection<dbmlWorkFlowActivityView> objActivity = new ObservableCollection<dbmlWorkFlowActivityView>();
-                    // The same in-place pattern as in the save path: objActivity refers to the
-                    // loaded activity collection, so the hold values are written onto the current
-                    // activity itself.
-                    objActivity = this.objdbmlWorkFlowActivityView;
+                    // As in the save path, objActivity gets copies of the loaded activity rows,
+                    // so the hold values are written onto a copy of the current activity and the
+                    // loaded one stays as it is if the server refuses the change.
+                    GeneralColl<dbmlWorkFlowActivityView>.CopyCollection(this.objdbmlWorkFlowActivityView, objActivity);
                     objActivity.FirstOrDefault().WorkFlowActivityId = 0;
                     objActivity.FirstOrDefault().AuditId = 0;
                     objActivity.FirstOrDefault().OfficeId = SecurityInfoClient.OfficeId;
@@ -1523,7 +1523,9 @@ namespace FPSModule.ViewModels
 
         /// <summary>
         /// Rebuilds the destination grid from the saved transfer details, looked up by the
-        /// destination shop id. Six display fields are copied into each dbmlRCTransferView row, and
+        /// destination shop id and kept to the cards in this transfer's detail rows
+        /// (listBulkTransferRationcardDetail), as the shop also lists the cards of its other
+        /// transfers. Six display fields are copied into each dbmlRCTransferView row, and
         /// its other fields keep their defaults. Rows are appended, so the list has to be emptied
         /// first, as SetSearchedDocument does through ClearAll.
         /// </summary>
@@ -1539,7 +1541,7 @@ namespace FPSModule.ViewModels
                     {
                         listbulkTransDetailView = RCTransferHeader.objdbmlbulkTransDetailView;
 
-                        foreach (var item in listbulkTransDetailView)
+                        foreach (var item in listbulkTransDetailView.Where(itm => listBulkTransferRationcardDetail.Any(row => row.RationcardId == itm.RationCardId)))
                         {
                             listDestinationRCTransferView.Add(new dbmlRCTransferView { RationCardId = item.RationCardId,
                                 RationcardNo = item.RationcardNo,
@@ -1970,10 +1972,9 @@ namespace FPSModule.ViewModels
 
                 GeneralColl<dbmlBulkTransferRationcardDetail>.CopyCollection(objreturndbmlBulkTransferRationcard.objdbmlBulkTransferRationcardDetail, listBulkTransferRationcardDetail);
 
-                // The header id is taken from the first detail row, so a loaded transfer needs at
-                // least one detail row. With none, FirstOrDefault returns null and the catch below
-                // reports it before the workflow, attachments and card lists are set up.
-                this.intPKBulkTransHeaderId = objreturndbmlBulkTransferRationcard.objdbmlBulkTransferRationcardDetail.FirstOrDefault().BullkTransHeaderId;
+                // The header id is taken from the loaded header row, so a transfer with no
+                // detail rows loads as well.
+                this.intPKBulkTransHeaderId = rowBulkTransferRationcard.BullkTransHeaderId;
                 this.objdbmlWorkFlowActivityView = objreturndbmlBulkTransferRationcard.objdbmlWorkFlowActivityView;
                 objucWorkFlow.SetWorkFlowByBPIdDocIdWorkFlowIdDocStatusIdUserId(BusinessProcessId, intPKBulkTransHeaderId,
                                     objdbmlWorkFlowActivityView.FirstOrDefault().WorkFlowId,
