@@ -417,10 +417,10 @@ namespace FPSModule.ViewModels
                 if (HoldRemark != null && HoldRemark.Trim() != "")
                 {
                     ObservableCollection<dbmlWorkFlowActivityView> objdbmlWorkFlowActivityView1 = new ObservableCollection<dbmlWorkFlowActivityView>();
-                    // This assigns the existing list rather than copying it. The fields below
-                    // change the loaded current activity row itself, and they stay changed if the
-                    // insert fails.
-                    objdbmlWorkFlowActivityView1 = this.objdbmlWorkFlowActivityView;
+                    // The loaded activity rows are copied, so the fields below change a copy of
+                    // the current activity row and the loaded one stays as it is if the insert
+                    // fails.
+                    GeneralColl<dbmlWorkFlowActivityView>.CopyCollection(this.objdbmlWorkFlowActivityView, objdbmlWorkFlowActivityView1);
 
                     objdbmlWorkFlowActivityView1.FirstOrDefault().WorkFlowActivityId = 0;
                     objdbmlWorkFlowActivityView1.FirstOrDefault().AuditId = 0;
@@ -1093,10 +1093,10 @@ namespace FPSModule.ViewModels
                                 objdbmlVendorRegistrationRow.RecordMode = 2;
                                 objObdbmlVendorRegistration.Add(objdbmlVendorRegistrationRow);
 
-                                // The edit activity is written onto the first row of the loaded
-                                // activity list in place, so that list already holds the edit
-                                // values before the server answers.
-                                objdbmlWorkFlowActivityView1 = this.objdbmlWorkFlowActivityView;
+                                // The edit activity is written onto a copy of the first row of the
+                                // loaded activity list, so that list stays as it is if the server
+                                // refuses the edit.
+                                GeneralColl<dbmlWorkFlowActivityView>.CopyCollection(this.objdbmlWorkFlowActivityView, objdbmlWorkFlowActivityView1);
                                 objdbmlWorkFlowActivityView1.FirstOrDefault().WorkFlowActivityId = 0;
                                 objdbmlWorkFlowActivityView1.FirstOrDefault().AuditId = 0;
                                 objdbmlWorkFlowActivityView1.FirstOrDefault().OfficeId = SecurityInfoClient.OfficeId;

@@ -946,10 +946,10 @@ namespace FPSModule.ViewModels
                 if (HoldRemark != null && HoldRemark.Trim() != "")
                 {
                     ObservableCollection<dbmlWorkFlowActivityView> objdbmlWorkFlowActivityViewNew = new ObservableCollection<dbmlWorkFlowActivityView>();
-                    // This variable refers to the same collection as objdbmlWorkFlowActivityView,
-                    // so the changes below alter the loaded first row directly, before the service
-                    // has replied.
-                    objdbmlWorkFlowActivityViewNew = objdbmlWorkFlowActivityView;
+                    // This variable gets copies of the rows of objdbmlWorkFlowActivityView, so the
+                    // changes below leave the loaded first row as it is if the service refuses
+                    // them.
+                    GeneralColl<dbmlWorkFlowActivityView>.CopyCollection(objdbmlWorkFlowActivityView, objdbmlWorkFlowActivityViewNew);
                     objdbmlWorkFlowActivityViewNew.FirstOrDefault().WorkFlowActivityId = 0;
                     objdbmlWorkFlowActivityViewNew.FirstOrDefault().AuditId = 0;
                     objdbmlWorkFlowActivityViewNew.FirstOrDefault().OfficeId = SecurityInfoClient.OfficeId;
@@ -1264,7 +1264,7 @@ namespace FPSModule.ViewModels
                         // and the record load both use those controls. Assigning an empty
                         // collection right away stops later control registrations from sending the
                         // request again. The reply then replaces this collection.
-                        Agent.WorkFlowGetByBPId(1158, WorkFlowGetByBPIdCompleted);
+                        Agent.WorkFlowGetByBPId(intBusinessProcessId, WorkFlowGetByBPIdCompleted);
                         objdbmlWorkFlow = new ObservableCollection<dbmlWorkFlow>();
                     }
                     // A record opened by navigation with a DocId is loaded once the controls
@@ -1424,10 +1424,10 @@ namespace FPSModule.ViewModels
                                 objdbmlVendorRegistrationRow.RecordMode = (byte)RecordMode.Update;
                                 objdbmlVendorRegistration.Add(objdbmlVendorRegistrationRow);
 
-                                // The edit activity is built on the loaded first activity row
-                                // itself, not on a copy. Its WorkFlowActivityId is zeroed so the
-                                // service records the edit as a new activity.
-                                objdbmlWorkFlowActivityView = this.objdbmlWorkFlowActivityView;
+                                // The edit activity is built on a copy of the loaded first
+                                // activity row. Its WorkFlowActivityId is zeroed so the service
+                                // records the edit as a new activity.
+                                GeneralColl<dbmlWorkFlowActivityView>.CopyCollection(this.objdbmlWorkFlowActivityView, objdbmlWorkFlowActivityView);
                                 objdbmlWorkFlowActivityView.FirstOrDefault().WorkFlowActivityId = 0;
                                 objdbmlWorkFlowActivityView.FirstOrDefault().AuditId = 0;
                                 objdbmlWorkFlowActivityView.FirstOrDefault().OfficeId = SecurityInfoClient.OfficeId;
@@ -1674,6 +1674,8 @@ namespace FPSModule.ViewModels
 
         void VendorRegistrationGetByVendorRegistrationId()
         {
+            // Search mode is set so that the reply handler applies the navigated record.
+            ISSearchHeader = true;
             FPSAgent.VendorRegistrationGetByVendorRegistrationId(intBusinessProcessId, intOfficeId, intNavFPSHeaderId, VendorRegistrationGetByVendorRegistrationIdCompleted);
         }
 
