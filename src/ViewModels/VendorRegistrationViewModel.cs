@@ -1616,6 +1616,9 @@ namespace FPSModule.ViewModels
                 objucPermanentAddress.EnabledControl = false;
                 intPKVendorRegistrationId = objreturndbmlVendor.objdbmlVendorRegistration.FirstOrDefault().VendorRegistrationId;
                 objdbmlVendorRegistrationRow = objreturndbmlVendor.objdbmlVendorRegistration.FirstOrDefault();
+                // The picked vendor's row replaces the one Add dated, so the termination takes
+                // the date again here.
+                objdbmlVendorRegistrationRow.TerminationDate = objDateTime;
                 objdbmlVendorLinkCommodity = objreturndbmlVendor.objdbmlVendorLinkCommodity;
                 
                 objucPermanentAddress.objdbmlAddressRow = objreturndbmlVendor.objdbmlAddress.Where(itm => itm.AddressTypePropId == CommonHardCodeFunctions.GetPermanentAddressTypeId()).FirstOrDefault();
