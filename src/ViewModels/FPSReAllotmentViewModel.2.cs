@@ -211,9 +211,9 @@ namespace FPSModule.ViewModels
                 if (HoldRemark != null && HoldRemark.Trim() != "")
                 {
                     ObservableCollection<dbmlWorkFlowActivityView> ObjWorkFlow = new ObservableCollection<dbmlWorkFlowActivityView>();
-                    // This is the same collection instance as objdbmlWorkFlowActivityView, not a
-                    // copy, so every edit below also changes the screen's current activity row.
-                    ObjWorkFlow = this.objdbmlWorkFlowActivityView;
+                    // The rows of objdbmlWorkFlowActivityView are copied, so the edits below leave
+                    // the screen's current activity row as it was if the insert fails.
+                    GeneralColl<dbmlWorkFlowActivityView>.CopyCollection(this.objdbmlWorkFlowActivityView, ObjWorkFlow);
                     ObjWorkFlow.FirstOrDefault().WorkFlowActivityId = 0;
                     ObjWorkFlow.FirstOrDefault().AuditId = 0;
                     ObjWorkFlow.FirstOrDefault().OfficeId = SecurityInfoClient.OfficeId;

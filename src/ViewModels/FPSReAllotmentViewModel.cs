@@ -128,10 +128,10 @@ namespace FPSModule.ViewModels
                         }
                         else if (IsEditHeader)
                         {
-                            // This assigns the reference, not a copy. The changes below land on
-                            // the first row of objdbmlWorkFlowActivityView that the screen itself
-                            // holds.
-                            objdbmlActivityView = objdbmlWorkFlowActivityView;
+                            // The rows are copied, so the changes below land on a copy of the first
+                            // row of objdbmlWorkFlowActivityView, and a refused edit leaves the
+                            // screen's own row as it was.
+                            GeneralColl<dbmlWorkFlowActivityView>.CopyCollection(objdbmlWorkFlowActivityView, objdbmlActivityView);
                             // The activity and audit ids are cleared and the edit activity id is
                             // set, so the row sent describes an edit by the current user and
                             // office. It does not carry the earlier activity's identity.

@@ -479,11 +479,9 @@ namespace FPSModule.ViewModels
                 if (HoldRemark != null && HoldRemark.Trim() != "")
                 {
                     ObservableCollection<dbmlWorkFlowActivityView> objdbmlWorkFlowActivityViews = new ObservableCollection<dbmlWorkFlowActivityView>();
-                    // A copy of the first loaded activity is changed below and sent alone, so the
-                    // loaded activity stays as it was if the insert fails.
-                    dbmlWorkFlowActivityView objdbmlWorkFlowActivityViewStatus = new dbmlWorkFlowActivityView();
-                    GeneralColl<dbmlWorkFlowActivityView>.CopyObject(objdbmlWorkFlowActivityView.FirstOrDefault(), objdbmlWorkFlowActivityViewStatus);
-                    objdbmlWorkFlowActivityViews.Add(objdbmlWorkFlowActivityViewStatus);
+                    // The loaded activity rows are copied, so the edits below change a copy of the
+                    // first loaded activity, and the loaded one stays as it was if the insert fails.
+                    GeneralColl<dbmlWorkFlowActivityView>.CopyCollection(objdbmlWorkFlowActivityView, objdbmlWorkFlowActivityViews);
                     objdbmlWorkFlowActivityViews.FirstOrDefault().WorkFlowActivityId = 0;
                     objdbmlWorkFlowActivityViews.FirstOrDefault().AuditId = 0;
                     objdbmlWorkFlowActivityViews.FirstOrDefault().OfficeId = SecurityInfoClient.OfficeId;

@@ -252,10 +252,11 @@ namespace FPSModule.ViewModels
                         }
                         else if (IsEditHeader)
                         {
-                            objdbmlWorkFlowActivityView = this.objdbmlWorkFlowActivityView;
-                            // This changes the first row of the loaded activity collection itself,
-                            // not a copy. Ids are set to 0 and the office, user and edit activity
-                            // are stamped on it before it is sent.
+                            GeneralColl<dbmlWorkFlowActivityView>.CopyCollection(this.objdbmlWorkFlowActivityView, objdbmlWorkFlowActivityView);
+                            // This changes the first row of a copy of the loaded activity
+                            // collection, so a refused edit leaves the loaded one as it was. Ids
+                            // are set to 0 and the office, user and edit activity are stamped on it
+                            // before it is sent.
                             objdbmlWorkFlowActivityView.FirstOrDefault().WorkFlowActivityId = 0;
                             objdbmlWorkFlowActivityView.FirstOrDefault().AuditId = 0;
                             objdbmlWorkFlowActivityView.FirstOrDefault().OfficeId = SecurityInfoClient.OfficeId;

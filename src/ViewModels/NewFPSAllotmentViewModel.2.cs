@@ -180,9 +180,9 @@ namespace FPSModule.ViewModels
                 {
                     ObservableCollection<dbmlWorkFlowActivityView> collectionWorkFlowActivities = new ObservableCollection<dbmlWorkFlowActivityView>();
 
-                    // This assigns the loaded collection itself, not a copy, so every change below
-                    // edits the first item of objdbmlWorkFlowActivityView in place.
-                    collectionWorkFlowActivities = objdbmlWorkFlowActivityView;
+                    // The loaded rows are copied, so every change below edits a copy of the first
+                    // item of objdbmlWorkFlowActivityView, which stays as it was if the insert fails.
+                    GeneralColl<dbmlWorkFlowActivityView>.CopyCollection(objdbmlWorkFlowActivityView, collectionWorkFlowActivities);
                     collectionWorkFlowActivities.FirstOrDefault().WorkFlowActivityId = 0;
                     collectionWorkFlowActivities.FirstOrDefault().AuditId = 0;
                     collectionWorkFlowActivities.FirstOrDefault().OfficeId = SecurityInfoClient.OfficeId;

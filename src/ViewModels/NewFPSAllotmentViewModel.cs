@@ -75,7 +75,7 @@ namespace FPSModule.ViewModels
                         }
                         else if (IsEditHeader)
                         {
-                            lstworkflowactivity = objdbmlWorkFlowActivityView;
+                            GeneralColl<dbmlWorkFlowActivityView>.CopyCollection(objdbmlWorkFlowActivityView, lstworkflowactivity);
 
 
                             // Outside the correction process the edit is also logged as a workflow
@@ -84,9 +84,9 @@ namespace FPSModule.ViewModels
                             // process sends an empty activity list.
                             if (intBusinessProcessId != CommonHardCodeFunctions.GetFPSCorrectionBPId())
                             {
-                                // This changes the shared objdbmlWorkFlowActivityView row itself,
-                                // because lstworkflowactivity refers to the same collection, and
-                                // it throws if that collection is empty.
+                                // This changes a copy of the objdbmlWorkFlowActivityView row, so a
+                                // refused edit leaves the loaded one as it was; it throws if that
+                                // collection is empty.
                                 lstworkflowactivity.FirstOrDefault().WorkFlowActivityId = 0;
                                 lstworkflowactivity.FirstOrDefault().AuditId = 0;
                                 lstworkflowactivity.FirstOrDefault().OfficeId = SecurityInfoClient.OfficeId;
