@@ -1,17 +1,10 @@
 namespace Common
 {
     /// <summary>
-    /// Business-process ids and service status codes as enums.
+    /// Service status codes as enums.
     /// </summary>
     public static class CommonEnumAndInts
     {
-        public enum BPId
-        {
-            FPSSuspension = 1041,
-            FPSRevoke = 1042,
-            FPSCancellation = 1044
-        }
-
         public enum StatusIds
         {
             OK = 1
@@ -56,16 +49,6 @@ namespace Common
     public enum RecordMode
     {
         Insert = 1,
-        Update = 2,
-        InsertMode = 1,
-        UpdateMode = 2
-    }
-
-    /// <summary>
-    /// Status code of a service answer (objdbmlStatus.StatusId).
-    /// </summary>
-    public enum WorkFlowStatusCodes
-    {
-        Success = 1
+        Update = 2
     }
 }

@@ -65,7 +65,7 @@ namespace Common
         public static int GetInspectionWorkFlowTypeId() { return InspectionWorkFlowTypeId; }
         public static int GetBankDetailWorkFlowTypeId() { return BankDetailWorkFlowTypeId; }
         public static int GetLicenseWorkFlowTypeId() { return LicenseWorkFlowTypeId; }
-        public static int GetApproveWorkTypeFlowId() { return ApproveWorkFlowTypeId; }
+        public static int GetApproveWorkFlowTypeId() { return ApproveWorkFlowTypeId; }
         public static int GetMarkWorkFlowTypeId() { return MarkWorkFlowTypeId; }
         public static int GetCardInstructionWorkFlowTypeId() { return CardInstructionWorkFlowTypeId; }
         public static int GetFinalWorkFlowTypeId() { return FinalWorkFlowTypeId; }

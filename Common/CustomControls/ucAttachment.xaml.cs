@@ -68,7 +68,7 @@ namespace Common.CustomControls
                 intBPId = intBusinessProcessId;
                 DocId = intDocId;
                 returndbmlDocument objreturndbmlDocument = Agent.DocumentGetByBPIdDocId(intBusinessProcessId, intDocId);
-                if (objreturndbmlDocument != null && objreturndbmlDocument.objdbmlStatus.StatusId == 1)
+                if (objreturndbmlDocument != null && objreturndbmlDocument.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     grdDocuments.ItemsSource = intFixedDocumentTypeId == 0 ? objreturndbmlDocument.objdbmlDocument
                         : new ObservableCollection<dbmlDocument>(objreturndbmlDocument.objdbmlDocument.Where(itm => itm.DocumentTypeId == intFixedDocumentTypeId));
@@ -107,7 +107,7 @@ namespace Common.CustomControls
             try
             {
                 returndbmlDocTypeDocTypeLinkView objreturndbmlDocTypeDocTypeLinkView = e.Result;
-                if (objreturndbmlDocTypeDocTypeLinkView != null && objreturndbmlDocTypeDocTypeLinkView.objdbmlStatus.StatusId == 1)
+                if (objreturndbmlDocTypeDocTypeLinkView != null && objreturndbmlDocTypeDocTypeLinkView.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     cmbDocumentType.ItemsSource = objreturndbmlDocTypeDocTypeLinkView.objdbmlDocTypeDocTypeLinkView;
                 }
@@ -148,7 +148,7 @@ namespace Common.CustomControls
                     objdbmlDocument.DocumentName = Path.GetFileName(objOpenFileDialog.FileName);
                     objdbmlDocument.FileData = commonStatic.ReadBytes(objOpenFileDialog.FileName);
                     returndbmlDocument objreturndbmlDocument = Agent.DocumentInsert(objdbmlDocument);
-                    if (objreturndbmlDocument != null && objreturndbmlDocument.objdbmlStatus.StatusId == 1)
+                    if (objreturndbmlDocument != null && objreturndbmlDocument.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                     {
                         GetDocumentsByBPIdDocId(intBPId, DocId);
                     }

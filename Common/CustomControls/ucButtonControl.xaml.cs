@@ -41,7 +41,7 @@ namespace Common.CustomControls
                 if (intWorkFlowId != 0)
                 {
                     returndbmlBPWFElementLinkView objreturndbmlBPWFElementLinkView = new MasterWCFagent().ElementsRightsViewGetByBPIdWorkFlowIdOfficeIdUserId(intBPId, intWorkFlowId);
-                    blnRights = objreturndbmlBPWFElementLinkView != null && objreturndbmlBPWFElementLinkView.objdbmlStatus.StatusId == 1
+                    blnRights = objreturndbmlBPWFElementLinkView != null && objreturndbmlBPWFElementLinkView.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK
                         && objreturndbmlBPWFElementLinkView.objdbmlBPWFElementLinkView != null && objreturndbmlBPWFElementLinkView.objdbmlBPWFElementLinkView.Count > 0;
                 }
                 EnableDisableActions("pageload");

@@ -101,7 +101,7 @@ namespace Common.CustomControls
                 intHeaderId = intFPSHeaderId;
                 intBPId = intBusinessProcessId;
                 returndbmlFPSDetail objreturndbmlFPSDetail = Agent.FPSHeaderGetByHeaderId(intFPSHeaderId);
-                if (objreturndbmlFPSDetail != null && objreturndbmlFPSDetail.objdbmlStatus.StatusId == 1)
+                if (objreturndbmlFPSDetail != null && objreturndbmlFPSDetail.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     SetRows(objreturndbmlFPSDetail);
                 }
@@ -160,7 +160,7 @@ namespace Common.CustomControls
                 objreturndbmlFPSDetail.objdbmlFPSInspection = new ObservableCollection<dbmlFPSInspection>() { rowFPSInspection };
                 objreturndbmlFPSDetail.objdbmlWorkFlowActivityView = objdbmlWorkFlowActivityView;
                 returndbmlFPSDetail objreturndbmlFPSDetailSaved = Agent.FPSHeaderEditForInspection(objreturndbmlFPSDetail);
-                if (objreturndbmlFPSDetailSaved != null && objreturndbmlFPSDetailSaved.objdbmlStatus.StatusId == 1)
+                if (objreturndbmlFPSDetailSaved != null && objreturndbmlFPSDetailSaved.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     SetRows(objreturndbmlFPSDetailSaved);
                     IsEdit = false;

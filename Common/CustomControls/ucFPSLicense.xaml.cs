@@ -106,7 +106,7 @@ namespace Common.CustomControls
                     new MasterWCFagent().BankGetAll(BankGetAllCompleted);
                 }
                 returndbmlFPSDetail objreturndbmlFPSDetail = Agent.FPSHeaderGetByHeaderId(intFPSHeaderId);
-                if (objreturndbmlFPSDetail != null && objreturndbmlFPSDetail.objdbmlStatus.StatusId == 1)
+                if (objreturndbmlFPSDetail != null && objreturndbmlFPSDetail.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     rowFPSLicense = objreturndbmlFPSDetail.objdbmlLicenseDetail.FirstOrDefault() ?? new dbmlFPSLicenseDetail() { FPSHeaderId = intFPSHeaderId };
                 }
@@ -137,7 +137,7 @@ namespace Common.CustomControls
             try
             {
                 returndbmlBank objreturndbmlBank = e.Result;
-                if (objreturndbmlBank != null && objreturndbmlBank.objdbmlStatus.StatusId == 1)
+                if (objreturndbmlBank != null && objreturndbmlBank.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     cmbBank.ItemsSource = objreturndbmlBank.objdbmlBank;
                 }
@@ -178,7 +178,7 @@ namespace Common.CustomControls
                 objreturndbmlFPSDetail.objdbmlLicenseDetail = new ObservableCollection<dbmlFPSLicenseDetail>() { rowFPSLicense };
                 objreturndbmlFPSDetail.objdbmlWorkFlowActivityView = objdbmlWorkFlowActivityView;
                 returndbmlFPSDetail objreturndbmlFPSDetailSaved = Agent.FPSHeaderEditForInspection(objreturndbmlFPSDetail);
-                if (objreturndbmlFPSDetailSaved != null && objreturndbmlFPSDetailSaved.objdbmlStatus.StatusId == 1)
+                if (objreturndbmlFPSDetailSaved != null && objreturndbmlFPSDetailSaved.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     rowFPSLicense = objreturndbmlFPSDetailSaved.objdbmlLicenseDetail.FirstOrDefault() ?? rowFPSLicense;
                     IsEdit = false;

@@ -54,7 +54,7 @@ namespace Common.CustomControls
                 ClearImage();
                 intFPSUniqueId = intFPSUniqueIdToLoad;
                 returndbmlDocument objreturndbmlDocument = Agent.DocumentGetByBPIdDocId(0, intFPSUniqueId);
-                if (objreturndbmlDocument != null && objreturndbmlDocument.objdbmlStatus.StatusId == 1)
+                if (objreturndbmlDocument != null && objreturndbmlDocument.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     dbmlDocument objdbmlDocument = objreturndbmlDocument.objdbmlDocument.OrderBy(itm => itm.DocumentId).LastOrDefault();
                     if (objdbmlDocument != null && objdbmlDocument.FileData != null)
@@ -112,7 +112,7 @@ namespace Common.CustomControls
                     objdbmlDocument.DocumentName = Path.GetFileName(objOpenFileDialog.FileName);
                     objdbmlDocument.FileData = commonStatic.ReadBytes(objOpenFileDialog.FileName);
                     returndbmlDocument objreturndbmlDocument = Agent.DocumentInsert(objdbmlDocument);
-                    if (objreturndbmlDocument != null && objreturndbmlDocument.objdbmlStatus.StatusId == 1)
+                    if (objreturndbmlDocument != null && objreturndbmlDocument.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                     {
                         ShowImage(objdbmlDocument.FileData);
                     }

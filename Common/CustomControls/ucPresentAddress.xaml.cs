@@ -168,7 +168,7 @@ namespace Common.CustomControls
             try
             {
                 returndbmlArea objreturndbmlArea = e.Result;
-                if (objreturndbmlArea != null && objreturndbmlArea.objdbmlStatus.StatusId == 1)
+                if (objreturndbmlArea != null && objreturndbmlArea.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     Rebind(() => cmbArea.ItemsSource = objreturndbmlArea.objdbmlArea);
                 }

@@ -45,7 +45,7 @@ namespace Common.CustomControls
             try
             {
                 returndbmlFPSDetail objreturndbmlFPSDetail = new FPSWCFAgent().FPSHeaderGetByHeaderId(intHeaderId);
-                int intBPId = objreturndbmlFPSDetail != null && objreturndbmlFPSDetail.objdbmlStatus.StatusId == 1 && objreturndbmlFPSDetail.objdbmlHeader.Count > 0 ? objreturndbmlFPSDetail.objdbmlHeader.First().BPId : 0;
+                int intBPId = objreturndbmlFPSDetail != null && objreturndbmlFPSDetail.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK && objreturndbmlFPSDetail.objdbmlHeader.Count > 0 ? objreturndbmlFPSDetail.objdbmlHeader.First().BPId : 0;
                 LoadReport(strReportName, intBPId, intHeaderId);
             }
             catch (Exception ex)
@@ -81,7 +81,7 @@ namespace Common.CustomControls
                 txtHeader.Text = strReportName;
                 parReport.Inlines.Clear();
                 returndbmlReport objreturndbmlReport = Agent.ReportGetByReportNameBPIdDocId(strReportName, intBPId, intDocId);
-                if (objreturndbmlReport != null && objreturndbmlReport.objdbmlStatus.StatusId == 1)
+                if (objreturndbmlReport != null && objreturndbmlReport.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     txtHeader.Text = objreturndbmlReport.ReportTitle;
                     parReport.Inlines.Add(new Run(objreturndbmlReport.ReportText));

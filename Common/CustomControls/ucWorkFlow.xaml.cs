@@ -59,7 +59,7 @@ namespace Common.CustomControls
             try
             {
                 returndbmlWorkFlow objreturndbmlWorkFlow = e.Result;
-                if (objreturndbmlWorkFlow != null && objreturndbmlWorkFlow.objdbmlStatus.StatusId == 1 && objreturndbmlWorkFlow.objdbmlWorkFlow != null)
+                if (objreturndbmlWorkFlow != null && objreturndbmlWorkFlow.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK && objreturndbmlWorkFlow.objdbmlWorkFlow != null)
                 {
                     lstWorkFlow.ItemsSource = objreturndbmlWorkFlow.objdbmlWorkFlow.Where(itm => itm.BPId == intBPId).OrderBy(itm => itm.Sequence).ToList();
                     dbmlWorkFlow objdbmlWorkFlow = objreturndbmlWorkFlow.objdbmlWorkFlow.Where(itm => itm.WorkFlowId == intWorkFlowId).FirstOrDefault();

@@ -58,7 +58,7 @@ namespace FPSModule.ChildWindow
         {
             // Only 1042 shows the suspended title. 1044 still shows "Active FPS" even though it
             // uses the suspended query and hides the search fields.
-            if (BPId == 1042)
+            if (BPId == (int)FPSBusinessProcess.Revoke)
             {
                 txtHeader.Text = "Suspended FPS";
             }
@@ -69,7 +69,7 @@ namespace FPSModule.ChildWindow
 
             // For 1042 and 1044 only the full list is available, so the criterion fields and their
             // Go buttons are hidden.
-            if (BPId == 1042 || BPId == 1044 )
+            if (BPId == (int)FPSBusinessProcess.Revoke || BPId == (int)FPSBusinessProcess.Cancellation )
             {
                 txtblkAckNo.Visibility = txtblkShop.Visibility = txtblkShopName.Visibility = txtblkShopowner.Visibility = Visibility.Hidden;
                 txtAckNo.Visibility = txtShopNo.Visibility = txtShopName.Visibility = txtShopOwnerName.Visibility = Visibility.Hidden;
@@ -183,7 +183,7 @@ namespace FPSModule.ChildWindow
         {
             // Same ids as in ShowHandlerDialog. Keep the two checks in step so the title and
             // fields match the query that is used.
-            if (BPId == 1042 || BPId == 1044)
+            if (BPId == (int)FPSBusinessProcess.Revoke || BPId == (int)FPSBusinessProcess.Cancellation)
             {
                 DSQueryFPS = AgentFPS.DSSuspendedFPSHeaderSearchViewGetAll() as DataServiceQuery;
             }
@@ -216,7 +216,7 @@ namespace FPSModule.ChildWindow
 
                 // StatusId 1 counts as success. Any other status shows the service's own message
                 // instead of results.
-                if (result != null && result.objdbmlStatus.StatusId == 1)
+                if (result != null && result.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     // An empty successful result clears the grid, so rows from the previous search
                     // are not left showing.
@@ -252,7 +252,7 @@ namespace FPSModule.ChildWindow
                 // acknowledgement number is.
                 returndbmlFPSActiveHeaderSearchView result = AgentFPS.FPSActiveHeaderSearchViewGetByShopNo(txtShopNo.Text);
 
-                if (result != null && result.objdbmlStatus.StatusId == 1)
+                if (result != null && result.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     if (result.objdbmlFPSActiveHeaderSearchView.Count > 0)
                     {

@@ -171,7 +171,7 @@ namespace FPSModule.ChildWindow
             {
                 returndbmlFPSHeaderSearchView result = AgentFPS.FPSHeaderSearchViewGetByBPIdAcknowledgementId(BPId, Convert.ToInt32(txtAckNo.EditValue));
 
-                if (result != null && result.objdbmlStatus != null && result.objdbmlStatus.StatusId == 1)
+                if (result != null && result.objdbmlStatus != null && result.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     if (result.objdbmlFPSHeaderSearchView != null && result.objdbmlFPSHeaderSearchView.Count > 0)
                     {

@@ -52,7 +52,7 @@ namespace FPSModule.ChildWindow
         /// </summary>
         public void VisibilityTerminationDate()
         {
-            colTerminationDate.Visibility = (BPId == 1158) ? Visibility.Visible : Visibility.Collapsed;
+            colTerminationDate.Visibility = (BPId == CommonHardCodeFunctions.VendorTerminationBPId) ? Visibility.Visible : Visibility.Collapsed;
         }
 
         /// <summary>

@@ -256,7 +256,7 @@ namespace FPSModule.ChildWindow
             {
                 // StatusId 1 is the only value treated as success. A null result is reported in the
                 // else branch.
-                if (returndbmlFPSSuspensionTemp != null && returndbmlFPSSuspensionTemp.objdbmlStatus.StatusId== 1)
+                if (returndbmlFPSSuspensionTemp != null && returndbmlFPSSuspensionTemp.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     // Writing back the generated key lets BtnSave take the edit path next time.
                     rowFPSSuspension.SuspensionId = returndbmlFPSSuspensionTemp.objPKTable.PKTableId;
@@ -295,7 +295,7 @@ namespace FPSModule.ChildWindow
                 returndbmlFPSSuspension returndbmlFPSSuspensionTemp = e.Result;
                 // Requires a non-null list and success status. An empty list still yields a new
                 // blank record and replaces the cached response.
-                if (returndbmlFPSSuspensionTemp != null && returndbmlFPSSuspensionTemp.objdbmlFPSSuspension != null && returndbmlFPSSuspensionTemp.objdbmlStatus.StatusId == 1)
+                if (returndbmlFPSSuspensionTemp != null && returndbmlFPSSuspensionTemp.objdbmlFPSSuspension != null && returndbmlFPSSuspensionTemp.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     objreturndbmlFPSSuspension = returndbmlFPSSuspensionTemp;
                         rowFPSSuspension = new dbmlFPSSuspension();

@@ -263,7 +263,7 @@ namespace FPSModule.ChildWindow
             try
             {
                 // StatusId 1 is treated as success. A null result is reported in the else branch.
-                if (returndbmlFPSSuspensionTemp != null && returndbmlFPSSuspensionTemp.objdbmlStatus.StatusId== 1)
+                if (returndbmlFPSSuspensionTemp != null && returndbmlFPSSuspensionTemp.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     // Storing the server key switches later saves on this record from insert to
                     // edit.
@@ -303,7 +303,7 @@ namespace FPSModule.ChildWindow
                 returndbmlFPSSuspension returndbmlFPSSuspensionTemp = e.Result;
                 // On success the record is replaced even when the list is empty. In that case the
                 // user gets a blank revoke record.
-                if (returndbmlFPSSuspensionTemp != null && returndbmlFPSSuspensionTemp.objdbmlFPSSuspension != null && returndbmlFPSSuspensionTemp.objdbmlStatus.StatusId == 1)
+                if (returndbmlFPSSuspensionTemp != null && returndbmlFPSSuspensionTemp.objdbmlFPSSuspension != null && returndbmlFPSSuspensionTemp.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     objreturndbmlFPSSuspension = returndbmlFPSSuspensionTemp;
                         rowFPSSuspension = new dbmlFPSSuspension();

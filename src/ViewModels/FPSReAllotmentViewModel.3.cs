@@ -220,7 +220,7 @@ namespace FPSModule.ViewModels
                 // forward or approve. Revert and reject skip every check and return true.
                 if ((this.ActionId != null) && ((this.ActionId == CommonHardCodeFunctions.GetForwardStatus()) || (this.ActionId == CommonHardCodeFunctions.GetApproveStatus())))
                 {
-                    if (intBusinessProcessId == 1036)
+                    if (intBusinessProcessId == (int)BusinessProcessEnum.FPSOwnerPhotograph)
                     {
                         if ((this.intWFTypeId == CommonHardCodeFunctions.GetMarkWorkFlowTypeId()) && (this.ActionId == CommonHardCodeFunctions.GetForwardStatus()))
                         {
@@ -254,13 +254,13 @@ namespace FPSModule.ViewModels
                     }
                     // Both 1036 and 1043 need a completed inspection before they forward from the
                     // inspection step. The two processes require different sets of fields.
-                    if (intBusinessProcessId == 1036 || intBusinessProcessId == 1043)
+                    if (intBusinessProcessId == (int)BusinessProcessEnum.FPSOwnerPhotograph || intBusinessProcessId == (int)BusinessProcessEnum.FPSTransfer)
                         {
                             if (this.intWFTypeId == CommonHardCodeFunctions.GetInspectionWorkFlowTypeId() && this.ActionId == CommonHardCodeFunctions.GetForwardStatus())
                             {
                                 if (objucFPSInspection.rowFPSInspection != null)
                                 {
-                                    if (intBusinessProcessId == 1036)
+                                    if (intBusinessProcessId == (int)BusinessProcessEnum.FPSOwnerPhotograph)
                                     {
                                         // A visit date or time counts as missing when it is null
                                         // or when commonStatic.IsDateNull reports it as empty.
@@ -299,7 +299,7 @@ namespace FPSModule.ViewModels
                                             log += "Select Remark. \n";
                                         }
                                     }
-                                    if (intBusinessProcessId == 1043)
+                                    if (intBusinessProcessId == (int)BusinessProcessEnum.FPSTransfer)
                                     {
                                         if (rowFPSHeader.VisitDate == null || commonStatic.IsDateNull(rowFPSHeader.VisitDate))
                                         {
@@ -355,7 +355,7 @@ namespace FPSModule.ViewModels
                     }
                     // The licence check applies only to 1036 when forwarding from the licence
                     // step. Both the issue date and the validity date must be set.
-                    if (intBusinessProcessId == 1036 && this.intWFTypeId == CommonHardCodeFunctions.GetLicenseWorkFlowTypeId() && this.ActionId == CommonHardCodeFunctions.GetForwardStatus())
+                    if (intBusinessProcessId == (int)BusinessProcessEnum.FPSOwnerPhotograph && this.intWFTypeId == CommonHardCodeFunctions.GetLicenseWorkFlowTypeId() && this.ActionId == CommonHardCodeFunctions.GetForwardStatus())
                     {
                         if (objucFPSLicense.rowFPSLicense != null)
                         {
@@ -379,7 +379,7 @@ namespace FPSModule.ViewModels
                             commonStatic.MessageBoxInformation(log);
                         }
                     }
-                    if (intBusinessProcessId == 1037)
+                    if (intBusinessProcessId == (int)BusinessProcessEnum.FPSOwnerNameChange)
                     {
                         if (this.intWFTypeId == CommonHardCodeFunctions.GetCreateWorkFlowTypeId())
                         {
@@ -392,7 +392,7 @@ namespace FPSModule.ViewModels
                             }
                         }
                         // The same log request is also made from the approve step of 1037.
-                        if (intWFTypeId == CommonHardCodeFunctions.GetApproveWorkTypeFlowId())
+                        if (intWFTypeId == CommonHardCodeFunctions.GetApproveWorkFlowTypeId())
                         {
                             if (this.rowFPSHeader != null)
                             {
@@ -488,14 +488,14 @@ namespace FPSModule.ViewModels
             {
                 switch (intBusinessProcessId)
                 {
-                    case 1036:
+                    case (int)BusinessProcessEnum.FPSOwnerPhotograph:
                         break;
-                    case 1037:
+                    case (int)BusinessProcessEnum.FPSOwnerNameChange:
                         this.FPSInspectionVisibility = System.Windows.Visibility.Collapsed;
                         this.FPSLicenseVisibility = System.Windows.Visibility.Collapsed;
                         this.OldFPSVisibility = System.Windows.Visibility.Collapsed;
                         break;
-                    case 1043:
+                    case (int)BusinessProcessEnum.FPSTransfer:
                         this.FPSInspectionVisibility = System.Windows.Visibility.Visible;
                         this.FPSLicenseVisibility = System.Windows.Visibility.Collapsed;
                         this.OldFPSVisibility = System.Windows.Visibility.Collapsed;

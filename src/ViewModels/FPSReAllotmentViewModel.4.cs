@@ -46,7 +46,7 @@ namespace FPSModule.ViewModels
                     objucAttachment.EnabledControl = true;
                 }
                 // The owner photo only applies when the business process id is 1036.
-                if (intBusinessProcessId == 1036)
+                if (intBusinessProcessId == (int)BusinessProcessEnum.FPSOwnerPhotograph)
                 {
                     // The photo is kept read-only around the load. Only the open-step branch below
                     // turns photo editing on.
@@ -85,7 +85,7 @@ namespace FPSModule.ViewModels
                             {
                                 objucAttachment.EnabledControl = true;
                             }
-                            if (intBusinessProcessId == 1036)
+                            if (intBusinessProcessId == (int)BusinessProcessEnum.FPSOwnerPhotograph)
                             {
                                 if (objdbmlBPWFElementLinkView.Where(itm => itm.ElementId == CommonHardCodeFunctions.GetFPSHeaderElementId(intBusinessProcessId)).ToList().Count > 0)
                                 {
@@ -195,7 +195,7 @@ namespace FPSModule.ViewModels
                 objucFPSLicense.IsLicenseDetail = false;
                 objucFPSLicense.IsEnabledEdit = false;
                 objucFPSLicense.LoadLicenseData(intPKFPSHeaderId, intBusinessProcessId);
-                if (intBusinessProcessId == 1036)
+                if (intBusinessProcessId == (int)BusinessProcessEnum.FPSOwnerPhotograph)
                 {
                     objucFPSOwnerPhoto.LoadData(objreturndbmlFPSDetail.objdbmlHeader.FirstOrDefault().FPSUniqueId.Value);
                     objucFPSOwnerPhoto.IsEditFPSOwnerPhoto = false;
@@ -220,7 +220,7 @@ namespace FPSModule.ViewModels
                         {
                             objucAttachment.EnabledControl = true;
                         }
-                        if (intBusinessProcessId == 1036)
+                        if (intBusinessProcessId == (int)BusinessProcessEnum.FPSOwnerPhotograph)
                         {
                             if (objdbmlBPWFElementLinkView.Where(itm => itm.ElementId == CommonHardCodeFunctions.GetFPSHeaderElementId(intBusinessProcessId)).ToList().Count > 0)
                             {

@@ -38,7 +38,7 @@ namespace FPSModule.ViewModels
                 objucFPSLicense.IsEnabledBtnPrintLicense = false;
                 // The owner photo control is only touched for business process 1036. That is also
                 // the only process in which VisibleBPWiseFPSPohoto shows the photo.
-                if (intBusinessProcessId == 1036)
+                if (intBusinessProcessId == (int)BusinessProcessEnum.FPSOwnerPhotograph)
                 {
                     objucFPSOwnerPhoto.IsEditFPSOwnerPhoto = false;
                 }
@@ -61,7 +61,7 @@ namespace FPSModule.ViewModels
                             objucAttachment.EnabledControl = true;
                         }
 
-                        if (intBusinessProcessId == 1036)
+                        if (intBusinessProcessId == (int)BusinessProcessEnum.FPSOwnerPhotograph)
                         {
                             if (objdbmlBPWFElementLinkView.Where(itm => itm.ElementId == CommonHardCodeFunctions.GetFPSHeaderElementId(intBusinessProcessId)).ToList().Count > 0)
                             {
@@ -146,7 +146,7 @@ namespace FPSModule.ViewModels
             returndbmlBPWFElementLinkView returnBPWFElementLinkView = Agent.ElementsRightsViewGetByBPIdWorkFlowIdOfficeIdUserId(intBusinessProcessId, intWorkFlowId);
             // StatusId 1 means success. On failure, or with no result, the previous rights list
             // is kept and only an error message is shown.
-            if (returnBPWFElementLinkView != null && returnBPWFElementLinkView.objdbmlStatus.StatusId == 1)
+            if (returnBPWFElementLinkView != null && returnBPWFElementLinkView.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
             {
                 objdbmlBPWFElementLinkView = returnBPWFElementLinkView.objdbmlBPWFElementLinkView;
             }
@@ -178,7 +178,7 @@ namespace FPSModule.ViewModels
                 objucFPSInspection.EnableControl = false;
                 objucApplicantAddress.EnabledControl = false;
                
-                if (intBusinessProcessId == 1036)
+                if (intBusinessProcessId == (int)BusinessProcessEnum.FPSOwnerPhotograph)
                 {
                     objucFPSOwnerPhoto.IsEditFPSOwnerPhoto = false;
                 }
@@ -199,13 +199,13 @@ namespace FPSModule.ViewModels
             {
                 switch (intBusinessProcessId)
                 {
-                    case 1036:
+                    case (int)BusinessProcessEnum.FPSOwnerPhotograph:
                         objucFPSOwnerPhoto.IsVisibilityFPSPhoto = Visibility.Visible;
                         break;
-                    case 1037:
+                    case (int)BusinessProcessEnum.FPSOwnerNameChange:
                         objucFPSOwnerPhoto.IsVisibilityFPSPhoto = Visibility.Collapsed;
                         break;
-                    case 1043:
+                    case (int)BusinessProcessEnum.FPSTransfer:
                         objucFPSOwnerPhoto.IsVisibilityFPSPhoto = Visibility.Collapsed;
                         break;
                     default:
@@ -429,7 +429,7 @@ namespace FPSModule.ViewModels
 
                 // A null result fails this check and then throws in the else branch. The exception
                 // is reported by the catch below.
-                if (objreturndbmlSMSLocal != null && objreturndbmlSMSLocal.objdbmlStatus.StatusId == 1)
+                if (objreturndbmlSMSLocal != null && objreturndbmlSMSLocal.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     objreturndbmlSMS = objreturndbmlSMSLocal;
                     SMSInsertBPWise();
@@ -452,13 +452,13 @@ namespace FPSModule.ViewModels
             // do nothing.
             switch (intBusinessProcessId)
             {
-                case 1036:
+                case (int)BusinessProcessEnum.FPSOwnerPhotograph:
                     break;
 
-                case 1037:
+                case (int)BusinessProcessEnum.FPSOwnerNameChange:
                     this.SMSInsertModificaation();
                     break;
-                case 1043:
+                case (int)BusinessProcessEnum.FPSTransfer:
                     break;
                 default:
                     break;

@@ -50,7 +50,7 @@ namespace FPSModule.ViewModels
                         returndbmlEmployee objreturndbmlEmployee = Agent.EmployeeGetByEmployeeId(Convert.ToInt32(rowFPSHeader.InspectionEmpId));
                         // When the lookup fails, an error message is shown and no row is
                         // inserted, so no earlier employee is addressed.
-                        if (objreturndbmlEmployee != null && objreturndbmlEmployee.objdbmlStatus.StatusId == 1)
+                        if (objreturndbmlEmployee != null && objreturndbmlEmployee.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                         {
                             returndbmlEmployee = objreturndbmlEmployee;
                         }
@@ -84,7 +84,7 @@ namespace FPSModule.ViewModels
                     if (objreturndbmlSMS.objdbmlSMS.FirstOrDefault().SMSNo == CommonHardCodeFunctions.GetForMailType() && (rowFPSHeader.InspectionEmpId != null && rowFPSHeader.InspectionEmpId != 0) && intWFTypeId == CommonHardCodeFunctions.GetMarkWorkFlowTypeId())
                     {
                         returndbmlEmployee objreturndbmlEmployee = Agent.EmployeeGetByEmployeeId(Convert.ToInt32(rowFPSHeader.InspectionEmpId));
-                        if (objreturndbmlEmployee != null && objreturndbmlEmployee.objdbmlStatus.StatusId == 1)
+                        if (objreturndbmlEmployee != null && objreturndbmlEmployee.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                         {
                             returndbmlEmployee = objreturndbmlEmployee;
                         }
@@ -139,7 +139,7 @@ namespace FPSModule.ViewModels
                         rowdbmlSMSLog.OutDateTime = objServerDateTime;
                     }
                      // Acceptance SMS to the applicant on the approve workflow type.
-                     if (objreturndbmlSMS.objdbmlSMS.FirstOrDefault().SMSNo == CommonHardCodeFunctions.GetSMSForApplicantFPS() && intWFTypeId == CommonHardCodeFunctions.GetApproveWorkTypeFlowId())
+                     if (objreturndbmlSMS.objdbmlSMS.FirstOrDefault().SMSNo == CommonHardCodeFunctions.GetSMSForApplicantFPS() && intWFTypeId == CommonHardCodeFunctions.GetApproveWorkFlowTypeId())
                     {
                         rowdbmlSMSLog.SMSLogId = 0;
                         rowdbmlSMSLog.BPId = intBusinessProcessId;
@@ -186,7 +186,7 @@ namespace FPSModule.ViewModels
                     // Exactly one row is sent for each call. A null status or a StatusId other
                     // than 1 counts as failure.
                     dbmlStatus objdbmlStatus = Agent.SMSLogInsert(objreturndbmlSMS);
-                    if (objdbmlStatus == null || objdbmlStatus.StatusId != 1)
+                    if (objdbmlStatus == null || objdbmlStatus.StatusId != (int)CommonEnumAndInts.StatusIds.OK)
                     {
                         commonStatic.MessageBoxError(objdbmlStatus != null ? objdbmlStatus.Status : "No result from the server.");
                     }
@@ -214,7 +214,7 @@ namespace FPSModule.ViewModels
             try
             {
                 returndbmlDocTypeDocTypeLinkView objreturndbmlDocTypeDocTypeLinkView = e.Result;
-                if (objreturndbmlDocTypeDocTypeLinkView.objdbmlStatus.StatusId == 1)
+                if (objreturndbmlDocTypeDocTypeLinkView.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     objdbmlDocumentTypeLinkGetByBusinessProcessIdList = objreturndbmlDocTypeDocTypeLinkView.objdbmlDocTypeDocTypeLinkView;
                     
@@ -244,7 +244,7 @@ namespace FPSModule.ViewModels
                 returndbmlWorkFlow objreturndbmlWorkFlow = e.Result;
                 int intWorkFlowId;
                 if (objreturndbmlWorkFlow != null
-                     && objreturndbmlWorkFlow.objdbmlStatus.StatusId == 1)
+                     && objreturndbmlWorkFlow.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     // The list is stored even when it is empty. In that case the button and rights
                     // setup below is skipped.
@@ -261,7 +261,7 @@ namespace FPSModule.ViewModels
                         // Buttons are set up before the rights result is checked, so they are
                         // configured even when loading the rights fails.
                         objucButtonControl.EnableDisableActionsPageLoad(intBusinessProcessId, intWorkFlowId);
-                        if (objreturndbmlBPWFElementLinkView != null && objreturndbmlBPWFElementLinkView.objdbmlStatus.StatusId == 1)
+                        if (objreturndbmlBPWFElementLinkView != null && objreturndbmlBPWFElementLinkView.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                         {
                             objdbmlBPWFElementLinkView = objreturndbmlBPWFElementLinkView.objdbmlBPWFElementLinkView;
                             // The add-mode rights list refers to the same collection as the
@@ -301,7 +301,7 @@ namespace FPSModule.ViewModels
             try
             {
                 returndbmlWorkFlowActivity objdbmlWorkFlowActivity = e.Result;
-                if (objdbmlWorkFlowActivity != null && objdbmlWorkFlowActivity.objdbmlStatus.StatusId == 1)
+                if (objdbmlWorkFlowActivity != null && objdbmlWorkFlowActivity.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     objdbmlWorkFlowActivityView = objdbmlWorkFlowActivity.objdbmlWorkFlowActivity;
                     // Element rights are refreshed and the controls are disabled before the branch
@@ -373,7 +373,7 @@ namespace FPSModule.ViewModels
             try
             {
                 returndbmlWorkFlowActivity objdbmlWorkFlowActivity = e.Result;
-                if (objdbmlWorkFlowActivity != null && objdbmlWorkFlowActivity.objdbmlStatus.StatusId == 1)
+                if (objdbmlWorkFlowActivity != null && objdbmlWorkFlowActivity.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     objdbmlWorkFlowActivityView = objdbmlWorkFlowActivity.objdbmlWorkFlowActivity;
                     objucButtonControl.EnableDisableActions("accept");

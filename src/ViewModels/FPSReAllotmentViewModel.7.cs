@@ -25,7 +25,7 @@ namespace FPSModule.ViewModels
             try
             {
                 var objreturndbmlFPSDetail = e.Result;
-                if (objreturndbmlFPSDetail != null && objreturndbmlFPSDetail.objdbmlStatus.StatusId == 1)
+                if (objreturndbmlFPSDetail != null && objreturndbmlFPSDetail.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     // The DocId from navigation is cleared once a record has loaded, so it is not
                     // reloaded later.
@@ -50,7 +50,7 @@ namespace FPSModule.ViewModels
                         objucButtonControl.EnableDisableActionsPageLoad(intBusinessProcessId, objreturndbmlFPSDetail.objdbmlWorkFlowActivityView.FirstOrDefault().WorkFlowId);
 
                         var objreturndbmlBPWFElementLinkView = Agent.ElementsRightsViewGetByBPIdWorkFlowIdOfficeIdUserId(intBusinessProcessId, objreturndbmlFPSDetail.objdbmlWorkFlowActivityView.FirstOrDefault().WorkFlowId);
-                        if (objreturndbmlBPWFElementLinkView != null && objreturndbmlBPWFElementLinkView.objdbmlStatus.StatusId == 1)
+                        if (objreturndbmlBPWFElementLinkView != null && objreturndbmlBPWFElementLinkView.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                         {
                             objdbmlBPWFElementLinkView = objreturndbmlBPWFElementLinkView.objdbmlBPWFElementLinkView;
 
@@ -84,7 +84,7 @@ namespace FPSModule.ViewModels
             try
             {
                 var objreturndbmlFPSDetail = e.Result;
-                if (objreturndbmlFPSDetail != null && objreturndbmlFPSDetail.objdbmlStatus.StatusId == 1)
+                if (objreturndbmlFPSDetail != null && objreturndbmlFPSDetail.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     objucButtonControl.EnableDisableActions("save");
 
@@ -115,7 +115,7 @@ namespace FPSModule.ViewModels
             try
             {
                 var objreturndbmlFPSDetail = e.Result;
-                if (objreturndbmlFPSDetail != null && objreturndbmlFPSDetail.objdbmlStatus.StatusId == 1)
+                if (objreturndbmlFPSDetail != null && objreturndbmlFPSDetail.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     objucButtonControl.EnableDisableActions("save");
 
@@ -144,7 +144,7 @@ namespace FPSModule.ViewModels
             try
             {
                 var objreturndbmlFPSDetail = e.Result;
-                if (objreturndbmlFPSDetail.objdbmlStatus.StatusId == 1)
+                if (objreturndbmlFPSDetail.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     objucButtonControl.EnableDisableActions("delete");
                     ClearAll();
@@ -181,7 +181,7 @@ namespace FPSModule.ViewModels
             try
             {
                 var objreturndbmlFPSDetail = e.Result;
-                if (objreturndbmlFPSDetail != null && objreturndbmlFPSDetail.objdbmlStatus.StatusId == 1)
+                if (objreturndbmlFPSDetail != null && objreturndbmlFPSDetail.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     this.AddSettings();
                     
@@ -302,7 +302,7 @@ namespace FPSModule.ViewModels
             try
             {
                 var objreturndbmlFPSDetail = e.Result;
-                if (objreturndbmlFPSDetail != null && objreturndbmlFPSDetail.objdbmlStatus.StatusId == 1)
+                if (objreturndbmlFPSDetail != null && objreturndbmlFPSDetail.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     
                 }

@@ -38,7 +38,7 @@ namespace FPSModule.ViewModels
                     // For this business process, edit is blocked while the inspection panel has
                     // its own unsaved edit. Clearing IsEditHaeder stops the inspection panel from
                     // editing alongside the header.
-                    if (intBusinessProcessId == 1036)
+                    if (intBusinessProcessId == (int)BusinessProcessEnum.FPSOwnerPhotograph)
                     {
                         blnucEdit = objucFPSInspection.IsEdit;
                         if (blnucEdit)
@@ -370,7 +370,7 @@ namespace FPSModule.ViewModels
                 {
                     lstActivityStatus = CommonHardCodeFunctions.GetActivityStatusListCreate();
                 }
-                else if (intPropertyId == CommonHardCodeFunctions.GetApproveWorkTypeFlowId())
+                else if (intPropertyId == CommonHardCodeFunctions.GetApproveWorkFlowTypeId())
                 {
                     lstActivityStatus = CommonHardCodeFunctions.GetActivityStatusListApprove();
                 }
@@ -497,7 +497,7 @@ namespace FPSModule.ViewModels
                                 IsEnabledCopyAddressess = true;
                                 // For this business process, the owner photo control is reset to
                                 // adding a new photo.
-                                if (intBusinessProcessId == 1036)
+                                if (intBusinessProcessId == (int)BusinessProcessEnum.FPSOwnerPhotograph)
                                 {
                                     objucFPSOwnerPhoto.IsEditFPSOwnerPhoto = false;
                                     objucFPSOwnerPhoto.buttonCaption = "Add Photo";
@@ -517,7 +517,7 @@ namespace FPSModule.ViewModels
                             {
                                 FPSAgent.FPSHeaderGetByHeaderId(rowFPS.HeaderId, new EventHandler<FPSHeaderGetByHeaderIdCompletedEventArgs>(ActiveFPSHeaderGetByHeaderIdCompleted));
                                 IsEnabledCopyAddressess = true;
-                                if (intBusinessProcessId == 1036)
+                                if (intBusinessProcessId == (int)BusinessProcessEnum.FPSOwnerPhotograph)
                                 {
                                     objucFPSOwnerPhoto.IsEditFPSOwnerPhoto = false;
                                     objucFPSOwnerPhoto.buttonCaption = "Add Photo";

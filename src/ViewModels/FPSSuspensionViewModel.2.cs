@@ -79,14 +79,14 @@ namespace FPSModule.ViewModels
                     }
                     // For business process 1041, the active ration card transfer view is reloaded
                     // for this shop and header before the submit window opens.
-                    if (intBusinessProcessId == 1041)
+                    if (intBusinessProcessId == (int)FPSBusinessProcess.Suspension)
                     {
                         if (rowFPSHeader != null && rowFPSHeader.FPSUniqueId != null && rowFPSHeader.FPSUniqueId > 0 && rowFPSHeader.FPSUniqueId != null)
                         {
                             GetDataActiveRCViewForTransferGetByFPSIdReload(Convert.ToInt32(rowFPSHeader.FPSUniqueId), Convert.ToInt32(rowFPSHeader.HeaderId));
                         }
                     }
-                    if (intBusinessProcessId == 1042)
+                    if (intBusinessProcessId == (int)FPSBusinessProcess.Revoke)
                     {
                         if (rowFPSHeader != null && rowFPSHeader.LinkId != null && rowFPSHeader.LinkId > 0 && rowFPSHeader.LinkId != null)
                         {
@@ -95,7 +95,7 @@ namespace FPSModule.ViewModels
                             // the linked shop's id.
                             if ((listFPSRCTransferViewRevoke == null || listFPSRCTransferViewRevoke.Count == 0) || listFPSRCTransferViewRevoke.FirstOrDefault().DocId != rowFPSHeader.HeaderId)
                             {
-                                GetRationCardReAllocatedRefresh(1041, Convert.ToInt32(rowFPSHeader.LinkId));
+                                GetRationCardReAllocatedRefresh((int)FPSBusinessProcess.Suspension, Convert.ToInt32(rowFPSHeader.LinkId));
                             }
                         }
                     }    
@@ -130,7 +130,7 @@ namespace FPSModule.ViewModels
                 {
                     lstActivityStatus = CommonHardCodeFunctions.GetActivityStatusListCreate();
                 }
-                else if (intTypeId == CommonHardCodeFunctions.GetApproveWorkTypeFlowId())
+                else if (intTypeId == CommonHardCodeFunctions.GetApproveWorkFlowTypeId())
                 {
                     lstActivityStatus = CommonHardCodeFunctions.GetActivityStatusListApprove();
                 }
@@ -245,7 +245,7 @@ namespace FPSModule.ViewModels
                     {
                         object ob = grdFPS.GetFocusedRow();
                         int intCLAPHeaderId = 0;
-                        if (intBusinessProcessId == 1041)
+                        if (intBusinessProcessId == (int)FPSBusinessProcess.Suspension)
                         {
                             if (objcwActiveFPSSearch.blnDataService)
                             {

@@ -40,7 +40,7 @@ namespace FPSModule.ViewModels
                 {
                     // Inspection entries are required only when suspension or revoke is being
                     // forwarded from the inspection step; cancellation skips them.
-                    if ((intBusinessProcessId == (int)CommonEnumAndInts.BPId.FPSSuspension || intBusinessProcessId == (int)CommonEnumAndInts.BPId.FPSRevoke) && intWFTypeId == CommonHardCodeFunctions.GetInspectionWorkFlowTypeId() && ActionId == CommonHardCodeFunctions.GetForwardStatus())
+                    if ((intBusinessProcessId == (int)FPSBusinessProcess.Suspension || intBusinessProcessId == (int)FPSBusinessProcess.Revoke) && intWFTypeId == CommonHardCodeFunctions.GetInspectionWorkFlowTypeId() && ActionId == CommonHardCodeFunctions.GetForwardStatus())
                     {
                         // A date can be non-null yet still hold the placeholder value that
                         // IsDateNull recognises, so both tests are needed.
@@ -68,7 +68,7 @@ namespace FPSModule.ViewModels
                         {
                             strError = strError + "Select Remark. \n";
                         }
-                        if (intBusinessProcessId == (int)CommonEnumAndInts.BPId.FPSSuspension)
+                        if (intBusinessProcessId == (int)FPSBusinessProcess.Suspension)
                         {
                             // For suspension, a null list also blocks forwarding, and any card
                             // still listed as active means transfer is incomplete.
@@ -77,7 +77,7 @@ namespace FPSModule.ViewModels
                                 strError = strError + "Transfer Ration card ->All Ration Cards  are not transferred from Suspended FPS. \n";
                             }
                         }
-                        if (intBusinessProcessId == (int)CommonEnumAndInts.BPId.FPSRevoke)
+                        if (intBusinessProcessId == (int)FPSBusinessProcess.Revoke)
                         {
                             if (listFPSRCTransferViewRevoke != null && listFPSRCTransferViewRevoke.Count > 0)
                             {
@@ -186,21 +186,21 @@ namespace FPSModule.ViewModels
                     // other two keep whatever values they held.
                     switch (intBusinessProcessId)
                     {
-                        case (int)CommonEnumAndInts.BPId.FPSSuspension:
+                        case (int)FPSBusinessProcess.Suspension:
                             objucFPSSuspension.rowFPSSuspension.SuspensionId = 0;
                             objucFPSSuspension.rowFPSSuspension.CreateDate = DateTime.Now;
                             objucFPSSuspension.rowFPSSuspension.CreateId = SecurityInfoClient.UserId;
                             objucFPSSuspension.rowFPSSuspension.UpdateId = SecurityInfoClient.UserId;
                             objucFPSSuspension.rowFPSSuspension.UpdateDate = DateTime.Now;
                             break;
-                        case (int)CommonEnumAndInts.BPId.FPSRevoke:
+                        case (int)FPSBusinessProcess.Revoke:
                             objucFPSRevoke.rowFPSSuspension.SuspensionId = 0;
                             objucFPSRevoke.rowFPSSuspension.CreateDate = DateTime.Now;
                             objucFPSRevoke.rowFPSSuspension.CreateId = SecurityInfoClient.UserId;
                             objucFPSRevoke.rowFPSSuspension.UpdateId = SecurityInfoClient.UserId;
                             objucFPSRevoke.rowFPSSuspension.UpdateDate = DateTime.Now;
                             break;
-                        case (int)CommonEnumAndInts.BPId.FPSCancellation:
+                        case (int)FPSBusinessProcess.Cancellation:
                             objucFPSCancellation.rowFPSSuspension.SuspensionId = 0;
                             objucFPSCancellation.rowFPSSuspension.CreateDate = DateTime.Now;
                             objucFPSCancellation.rowFPSSuspension.CreateId = SecurityInfoClient.UserId;
@@ -377,19 +377,19 @@ namespace FPSModule.ViewModels
                 // suspension is visible alongside them.
                 switch (intBusinessProcessId)
                 {
-                    case (int)CommonEnumAndInts.BPId.FPSSuspension:
+                    case (int)FPSBusinessProcess.Suspension:
                         objucFPSSuspension.rowFPSSuspension = objreturndbmlFPSDetail.objdbmlFPSSuspension.FirstOrDefault();
                         objucFPSSuspension.LoadDocuments(intPKFPSHeaderId, intBusinessProcessId);
                         break;
 
-                    case (int)CommonEnumAndInts.BPId.FPSRevoke:
+                    case (int)FPSBusinessProcess.Revoke:
                         objucFPSSuspension.rowFPSSuspension = objreturndbmlFPSDetail.objdbmlFPSSuspension.FirstOrDefault();
                         objucFPSRevoke.rowFPSSuspension = objreturndbmlFPSDetail.objdbmlFPSSuspension.FirstOrDefault();
                         objucFPSRevoke.LoadData(intPKFPSHeaderId, intBusinessProcessId);
                         //Load Suspension 
-                        objucFPSSuspension.LoadDocuments(rowFPSHeader.LinkId.Value, (int)CommonEnumAndInts.BPId.FPSSuspension);
+                        objucFPSSuspension.LoadDocuments(rowFPSHeader.LinkId.Value, (int)FPSBusinessProcess.Suspension);
                         break;
-                    case (int)CommonEnumAndInts.BPId.FPSCancellation:
+                    case (int)FPSBusinessProcess.Cancellation:
                         objucFPSSuspension.rowFPSSuspension = objreturndbmlFPSDetail.objdbmlFPSSuspension.FirstOrDefault();
                         objucFPSSuspension.LoadDocuments(intPKFPSHeaderId, intBusinessProcessId);
 
@@ -397,7 +397,7 @@ namespace FPSModule.ViewModels
                         objucFPSCancellation.LoadData(intPKFPSHeaderId, intBusinessProcessId);
 
                         //Load Suspension 
-                        objucFPSSuspension.LoadDocuments(rowFPSHeader.LinkId.Value, (int)CommonEnumAndInts.BPId.FPSSuspension);
+                        objucFPSSuspension.LoadDocuments(rowFPSHeader.LinkId.Value, (int)FPSBusinessProcess.Suspension);
                         break;
 
                 }

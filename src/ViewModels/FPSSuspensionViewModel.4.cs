@@ -99,13 +99,13 @@ namespace FPSModule.ViewModels
                 // cancellation rows.
                 switch (intBusinessProcessId)
                 {
-                    case 1041:
+                    case (int)FPSBusinessProcess.Suspension:
                         objucFPSSuspension.rowFPSSuspension = objreturndbmlFPSDetail.objdbmlFPSSuspension.FirstOrDefault();
 
                         objucFPSSuspension.LoadDocuments(intPKFPSHeaderId, intBusinessProcessId);
                         break;
 
-                    case 1042:
+                    case (int)FPSBusinessProcess.Revoke:
                         objucFPSSuspension.rowFPSSuspension = objreturndbmlFPSDetail.objdbmlFPSSuspension.FirstOrDefault();
                         objucFPSRevoke.rowFPSSuspension = objreturndbmlFPSDetail.objdbmlFPSSuspension.FirstOrDefault();
                         objucFPSRevoke.LoadData(intPKFPSHeaderId, intBusinessProcessId);
@@ -113,10 +113,10 @@ namespace FPSModule.ViewModels
                         // For process 1042 the suspension documents come from the linked case
                         // under process 1041, so LinkId must have a value and rowFPSHeader must
                         // not be null, or this throws.
-                        objucFPSSuspension.LoadDocuments(rowFPSHeader.LinkId.Value , 1041);
+                        objucFPSSuspension.LoadDocuments(rowFPSHeader.LinkId.Value , (int)FPSBusinessProcess.Suspension);
 
                         break;
-                    case 1044:
+                    case (int)FPSBusinessProcess.Cancellation:
                         objucFPSSuspension.rowFPSSuspension = objreturndbmlFPSDetail.objdbmlFPSSuspension.FirstOrDefault();
                         objucFPSSuspension.LoadDocuments(intPKFPSHeaderId, intBusinessProcessId);
 
@@ -125,7 +125,7 @@ namespace FPSModule.ViewModels
 
                         // Same as 1042: the suspension documents are read from the linked 1041
                         // case and not from this header.
-                        objucFPSSuspension.LoadDocuments(rowFPSHeader.LinkId.Value, 1041);
+                        objucFPSSuspension.LoadDocuments(rowFPSHeader.LinkId.Value, (int)FPSBusinessProcess.Suspension);
 
                         break;
 

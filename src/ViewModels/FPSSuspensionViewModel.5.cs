@@ -483,7 +483,7 @@ namespace FPSModule.ViewModels
                                     {
                                         // The first argument is passed as the literal 1041; the
                                         // refresh below passes the same value.
-                                        GetRationCardReAllocated(1041, Convert.ToInt32(rowFPSHeader.LinkId));
+                                        GetRationCardReAllocated((int)FPSBusinessProcess.Suspension, Convert.ToInt32(rowFPSHeader.LinkId));
                                     }
                                     break;
                                 case "btnReAllocated":
@@ -495,7 +495,7 @@ namespace FPSModule.ViewModels
                                         // The destination select-all box is cleared before the
                                         // destination list is reloaded for this header.
                                         IsCheckedDestination = false;
-                                        GetRationCardFromDestinationFPS(1041,
+                                        GetRationCardFromDestinationFPS((int)FPSBusinessProcess.Suspension,
                                                                                         Convert.ToInt32(rowFPSHeader.HeaderId));
                                     }
                                     break;

@@ -156,7 +156,7 @@ namespace FPSModule.ViewModels
 
                         // StatusId 1 is the only status treated as success. Any other value shows
                         // the service's status text.
-                        if (objdbmlStatus != null && objdbmlStatus.StatusId == 1)
+                        if (objdbmlStatus != null && objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                         {
 
                             //Insert into List listFPSRCTransferView
@@ -262,7 +262,7 @@ namespace FPSModule.ViewModels
 
                     dbmlStatus objdbmlStatus = FPSAgent.FPSRCTransferDelete(objdbmlFPSRCTransfer);
 
-                    if (objdbmlStatus != null && objdbmlStatus.StatusId == 1)
+                    if (objdbmlStatus != null && objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                     {
 
                         //Insert into List listActiveRCViewForTransfer
@@ -317,7 +317,7 @@ namespace FPSModule.ViewModels
         {
             returndbmlRCTransfer objreturndbmlRCTransfer = FPSAgent.ActiveRCViewForTransferGetByFPSId(intFPSId, intFPSHeaderId);
 
-            if (objreturndbmlRCTransfer != null && objreturndbmlRCTransfer.objdbmlStatus.StatusId == 1)
+            if (objreturndbmlRCTransfer != null && objreturndbmlRCTransfer.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
             {
                 listActiveRCViewForTransfer = objreturndbmlRCTransfer.objdbmlActiveRCViewForTransfer;
 
@@ -343,7 +343,7 @@ namespace FPSModule.ViewModels
         {
             returndbmlRCTransfer objreturndbmlRCTransfer = FPSAgent.ActiveRCViewForTransferGetByFPSId(intFPSId, intFPSHeaderId);
 
-            if (objreturndbmlRCTransfer != null && objreturndbmlRCTransfer.objdbmlStatus.StatusId == 1)
+            if (objreturndbmlRCTransfer != null && objreturndbmlRCTransfer.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
             {
                 listActiveRCViewForTransfer = objreturndbmlRCTransfer.objdbmlActiveRCViewForTransfer;               
             }
@@ -358,7 +358,7 @@ namespace FPSModule.ViewModels
         {
             returndbmlRCTransfer returndbmlRCView = FPSAgent.FPSRCTransferViewGetByBPIdDocId(intBPId, intDocId);
 
-            if (returndbmlRCView != null && returndbmlRCView.objdbmlStatus.StatusId == 1)
+            if (returndbmlRCView != null && returndbmlRCView.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
             {
                 listFPSRCTransferView = returndbmlRCView.objdbmlFPSRCTransferView;
             }
@@ -378,7 +378,7 @@ namespace FPSModule.ViewModels
             {
                 returndbmlRCTransfer returndbmlRCView = FPSAgent.FPSRCTransferViewGetByBPIdDocId(intBPId, intDocId);
                 ObservableCollection<dbmlFPSRCTransferView> objdbmlFPSRCTransferView = new ObservableCollection<dbmlFPSRCTransferView>();
-                if (returndbmlRCView != null && returndbmlRCView.objdbmlStatus.StatusId == 1)
+                if (returndbmlRCView != null && returndbmlRCView.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     listFPSRCTransferViewRevoke = new ObservableCollection<dbmlFPSRCTransferView>();
                     objdbmlFPSRCTransferView = new ObservableCollection<dbmlFPSRCTransferView>();
@@ -439,7 +439,7 @@ namespace FPSModule.ViewModels
             {
                 returndbmlRCTransfer returndbmlRCView = FPSAgent.FPSRCTransferViewGetByBPIdDocId(intBPId, intDocId);
                 ObservableCollection<dbmlFPSRCTransferView> objdbmlFPSRCTransferView = new ObservableCollection<dbmlFPSRCTransferView>();
-                if (returndbmlRCView != null && returndbmlRCView.objdbmlStatus.StatusId == 1)
+                if (returndbmlRCView != null && returndbmlRCView.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     listFPSRCTransferViewRevoke = new ObservableCollection<dbmlFPSRCTransferView>();
                     objdbmlFPSRCTransferView = new ObservableCollection<dbmlFPSRCTransferView>();
@@ -507,7 +507,7 @@ namespace FPSModule.ViewModels
                     // All three revoke controls are disabled only after the service reports
                     // success (StatusId 1). On failure they stay enabled so the user can try
                     // again.
-                    if (objdbmlStatus != null && objdbmlStatus.StatusId == 1)
+                    if (objdbmlStatus != null && objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                     {
 
                         IsEnablebtnGetRationCardReAllocated = false;
@@ -544,7 +544,7 @@ namespace FPSModule.ViewModels
             try
             {
                 returndbmlDocTypeDocTypeLinkView objreturndbmlDocTypeLink = e.Result;
-                if (objreturndbmlDocTypeLink.objdbmlStatus.StatusId == 1)
+                if (objreturndbmlDocTypeLink.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     objdbmlDocumentTypeLinkGetByBusinessProcessIdList = objreturndbmlDocTypeLink.objdbmlDocTypeDocTypeLinkView;
                 }
@@ -571,7 +571,7 @@ namespace FPSModule.ViewModels
             try
             {
                 returndbmlWorkFlow objreturndbmlWorkFlow = e.Result;
-                if (objreturndbmlWorkFlow != null && objreturndbmlWorkFlow.objdbmlStatus.StatusId == 1)
+                if (objreturndbmlWorkFlow != null && objreturndbmlWorkFlow.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     objdbmlWorkFlow = objreturndbmlWorkFlow.objdbmlWorkFlow;
 
@@ -587,7 +587,7 @@ namespace FPSModule.ViewModels
                         //Action Button control Enable
                         objucButtonControl.EnableDisableActionsPageLoad(intBusinessProcessId, intworkflowid);
 
-                        if (returndbmlBPWFElementLinkView != null && returndbmlBPWFElementLinkView.objdbmlStatus.StatusId == 1)
+                        if (returndbmlBPWFElementLinkView != null && returndbmlBPWFElementLinkView.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                         {
 
                             objdbmlBPWFElementLinkView = returndbmlBPWFElementLinkView.objdbmlBPWFElementLinkView;

@@ -39,7 +39,7 @@ namespace FPSModule.ViewModels
                 objreturndbmlWorkFlowActivity = e.Result;
                 // Only status id 1 counts as success. Any other status, or a null result, goes to
                 // the error branch.
-                if ((objreturndbmlWorkFlowActivity != null) && (objreturndbmlWorkFlowActivity.objdbmlStatus.StatusId == 1))
+                if ((objreturndbmlWorkFlowActivity != null) && (objreturndbmlWorkFlowActivity.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK))
                 {
                     objdbmlWorkFlowActivityView = objreturndbmlWorkFlowActivity.objdbmlWorkFlowActivity;
                     RefreshWorkFlowElementLink();
@@ -111,7 +111,7 @@ namespace FPSModule.ViewModels
             {
                 Common.SmartePDSService.returndbmlWorkFlowActivity objreturndbmlWorkFlowActivity;
                 objreturndbmlWorkFlowActivity = e.Result;
-                if ((objreturndbmlWorkFlowActivity != null) && (objreturndbmlWorkFlowActivity.objdbmlStatus.StatusId == 1))
+                if ((objreturndbmlWorkFlowActivity != null) && (objreturndbmlWorkFlowActivity.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK))
                 {
                     objdbmlWorkFlowActivityView = objreturndbmlWorkFlowActivity.objdbmlWorkFlowActivity;
                     objucButtonControl.EnableDisableActions("accept");
@@ -151,7 +151,7 @@ namespace FPSModule.ViewModels
             {
                 Common.SmartePDSService.returndbmlFPSDetail objreturndbmlFPSDetailTempData;
                 objreturndbmlFPSDetailTempData = e.Result;
-                if ((objreturndbmlFPSDetailTempData != null) && (objreturndbmlFPSDetailTempData.objdbmlStatus.StatusId == 1))
+                if ((objreturndbmlFPSDetailTempData != null) && (objreturndbmlFPSDetailTempData.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK))
                 {
                     #region"Old Data Set"
                     /*
@@ -166,7 +166,7 @@ namespace FPSModule.ViewModels
                     // one activity.
                     objucButtonControl.EnableDisableActionsPageLoad(intBusinessProcessId, objreturndbmlFPSDetail.objdbmlWorkFlowActivityView.FirstOrDefault().WorkFlowId);
                     Common.SmartePDSService.returndbmlBPWFElementLinkView objreturndbmlBPWFElementLinkView = Agent.ElementsRightsViewGetByBPIdWorkFlowIdOfficeIdUserId(intBusinessProcessId, objreturndbmlFPSDetail.objdbmlWorkFlowActivityView.FirstOrDefault().WorkFlowId);
-                    if ((objreturndbmlBPWFElementLinkView != null) && (objreturndbmlBPWFElementLinkView.objdbmlStatus.StatusId == 1))
+                    if ((objreturndbmlBPWFElementLinkView != null) && (objreturndbmlBPWFElementLinkView.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK))
                     {
                         objdbmlBPWFElementLinkView = objreturndbmlBPWFElementLinkView.objdbmlBPWFElementLinkView;
                     }
@@ -318,7 +318,7 @@ namespace FPSModule.ViewModels
             try
             {
                 Common.SmartePDSService.returndbmlFPSDetail objreturndbmlFPSDetailTemp = e.Result;
-                if ((objreturndbmlFPSDetailTemp != null) && (objreturndbmlFPSDetailTemp.objdbmlStatus.StatusId == 1))
+                if ((objreturndbmlFPSDetailTemp != null) && (objreturndbmlFPSDetailTemp.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK))
                 {
                     objucButtonControl.EnableDisableActions("save");
                     // After a save, the record is reloaded by its returned header id, so the
@@ -347,7 +347,7 @@ namespace FPSModule.ViewModels
             try
             {
                 Common.SmartePDSService.returndbmlFPSDetail objreturndbmlFPSDetailTemp = e.Result;
-                if ((objreturndbmlFPSDetailTemp != null) && (objreturndbmlFPSDetailTemp.objdbmlStatus.StatusId == 1))
+                if ((objreturndbmlFPSDetailTemp != null) && (objreturndbmlFPSDetailTemp.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK))
                 {
                     objucButtonControl.EnableDisableActions("save");
 
@@ -378,7 +378,7 @@ namespace FPSModule.ViewModels
                 Common.SmartePDSService.returndbmlFPSDetail objreturndbmlFPSDetailTemp = e.Result;
                 // Unlike the other handlers, this one does not check for a null result. A null
                 // reply goes to the catch block.
-                if (objreturndbmlFPSDetailTemp.objdbmlStatus.StatusId == 1)
+                if (objreturndbmlFPSDetailTemp.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     objucButtonControl.EnableDisableActions("delete");
                     // After a delete, the screen is cleared and the workflow list and display are
@@ -412,7 +412,7 @@ namespace FPSModule.ViewModels
             {
 
                 Common.SmartePDSService.returndbmlFPSDetail objreturndbmlFPSDetailTemp = e.Result;
-                if ((objreturndbmlFPSDetailTemp != null) && (objreturndbmlFPSDetailTemp.objdbmlStatus.StatusId == 1))
+                if ((objreturndbmlFPSDetailTemp != null) && (objreturndbmlFPSDetailTemp.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK))
                 {
                     #region"Old Data Set"
                     // Settings are added before the header is copied, so the values set below are
@@ -486,7 +486,7 @@ namespace FPSModule.ViewModels
                             // A suspension starts a blank suspension record stamped with the
                             // server date and the local time. Visit date and time are cleared so
                             // the inspection data is entered fresh for this action.
-                            case 1041://case for suspension
+                            case (int)FPSBusinessProcess.Suspension://case for suspension
                                 objucFPSSuspension.EnableControl = true;
                                 objucFPSSuspension.rowFPSSuspension = new dbmlFPSSuspension();
                                 objucFPSSuspension.rowFPSSuspension.InspectionDate = Agent.GetServerDate();
@@ -504,7 +504,7 @@ namespace FPSModule.ViewModels
                             // Revocation reuses the linked record's suspension row, read-only in
                             // the suspension panel and editable in the revoke panel. It shows the
                             // documents from the process that created that row.
-                            case 1042://case for Revoke
+                            case (int)FPSBusinessProcess.Revoke://case for Revoke
                                 objucFPSSuspension.EnableControl = false;
                                 objucFPSRevoke.EnableControl = true;
                                 objucFPSInspection.IsEditHaeder = false;
@@ -517,7 +517,7 @@ namespace FPSModule.ViewModels
                             // Cancellation also reuses the linked suspension row. Unlike
                             // suspension and revoke, it leaves the visit date and time in place
                             // and allows the inspection header to be edited.
-                            case 1044://case for Cancellation
+                            case (int)FPSBusinessProcess.Cancellation://case for Cancellation
                                 objucFPSSuspension.EnableControl = false;
                                 objucFPSCancellation.EnableControl = true;
                                 objucFPSInspection.IsEditHaeder = true;

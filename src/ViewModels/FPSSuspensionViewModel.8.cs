@@ -35,7 +35,7 @@ namespace FPSModule.ViewModels
                 returndbmlFPSLicenseDetail objreturndbmlFPSLicenseDetail = e.Result;
                 // A licence is loaded only when StatusId is 1 and a detail list came back;
                 // otherwise the status text is shown as an error.
-                if (objreturndbmlFPSLicenseDetail != null && objreturndbmlFPSLicenseDetail.objdbmlLicenseDetail != null && objreturndbmlFPSLicenseDetail.objdbmlStatus.StatusId == 1)
+                if (objreturndbmlFPSLicenseDetail != null && objreturndbmlFPSLicenseDetail.objdbmlLicenseDetail != null && objreturndbmlFPSLicenseDetail.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     // An empty list keeps rowFPSLicense as it was, but the reset below still runs,
                     // so the record is stamped either way.

@@ -98,7 +98,7 @@ namespace FPSModule.ViewModels
             {
                 // && binds tighter than ||. Add opens only for processes 1041, 1042 or 1044, and
                 // only when IsRightsForAdd is true.
-                if (this.intBusinessProcessId == 1041 && IsRightsForAdd() || this.intBusinessProcessId == 1042 && IsRightsForAdd() || this.intBusinessProcessId == 1044 && IsRightsForAdd())
+                if (this.intBusinessProcessId == (int)FPSBusinessProcess.Suspension && IsRightsForAdd() || this.intBusinessProcessId == (int)FPSBusinessProcess.Revoke && IsRightsForAdd() || this.intBusinessProcessId == (int)FPSBusinessProcess.Cancellation && IsRightsForAdd())
                 {
                     ShowActiveFPSWindow(true);
                     IsEnablebtnPrintACK = false;
@@ -118,15 +118,15 @@ namespace FPSModule.ViewModels
                 // Edit needs the element id that matches the current process: suspension for 1041,
                 // revoke for 1042, cancellation for 1044. Having rights for a different one of
                 // these is not enough.
-                if (this.intBusinessProcessId == 1041 && this.objdbmlBPWFElementLinkView.Where(itm => itm.ElementId == CommonHardCodeFunctions.GetFPSSuspensionElementId(this.intBusinessProcessId)).ToList().Count > 0 ||
-                        this.intBusinessProcessId == 1042 && this.objdbmlBPWFElementLinkView.Where(itm => itm.ElementId == CommonHardCodeFunctions.GetFPSRevokeElementId(this.intBusinessProcessId)).ToList().Count > 0 ||
-                            this.intBusinessProcessId == 1044 && this.objdbmlBPWFElementLinkView.Where(itm => itm.ElementId == CommonHardCodeFunctions.GetFPSCancellationElementId(this.intBusinessProcessId)).ToList().Count > 0)
+                if (this.intBusinessProcessId == (int)FPSBusinessProcess.Suspension && this.objdbmlBPWFElementLinkView.Where(itm => itm.ElementId == CommonHardCodeFunctions.GetFPSSuspensionElementId(this.intBusinessProcessId)).ToList().Count > 0 ||
+                        this.intBusinessProcessId == (int)FPSBusinessProcess.Revoke && this.objdbmlBPWFElementLinkView.Where(itm => itm.ElementId == CommonHardCodeFunctions.GetFPSRevokeElementId(this.intBusinessProcessId)).ToList().Count > 0 ||
+                            this.intBusinessProcessId == (int)FPSBusinessProcess.Cancellation && this.objdbmlBPWFElementLinkView.Where(itm => itm.ElementId == CommonHardCodeFunctions.GetFPSCancellationElementId(this.intBusinessProcessId)).ToList().Count > 0)
                 {
                     var rowWF = this.objdbmlWorkFlow.Where(itm => itm.WorkFlowId == this.objdbmlWorkFlowActivityView.FirstOrDefault().WorkFlowId).FirstOrDefault();
 
                     // Only suspension and revoke have an inspection section. Edit is refused while
                     // that section is being edited, so two editors are never open at once.
-                    if (this.intBusinessProcessId == 1041 || this.intBusinessProcessId == 1042)
+                    if (this.intBusinessProcessId == (int)FPSBusinessProcess.Suspension || this.intBusinessProcessId == (int)FPSBusinessProcess.Revoke)
                     {
                         blnucEdit = objucFPSInspection.IsEdit;
 
@@ -151,15 +151,15 @@ namespace FPSModule.ViewModels
                     // read-only.
                     switch (this.intBusinessProcessId)
                     {
-                        case 1041:
+                        case (int)FPSBusinessProcess.Suspension:
                             objucFPSSuspension.EnableControl = true;
                             break;
 
-                        case 1042:
+                        case (int)FPSBusinessProcess.Revoke:
                             objucFPSRevoke.EnableControl = true;
                             break;
 
-                        case 1044:
+                        case (int)FPSBusinessProcess.Cancellation:
                             objucFPSCancellation.EnableControl = true;
                             break;
 
@@ -227,15 +227,15 @@ namespace FPSModule.ViewModels
                             // 1044, the suspension collection is sent empty.
                             switch (this.intBusinessProcessId)
                             {
-                                case 1041:
+                                case (int)FPSBusinessProcess.Suspension:
                                     objdbmlFPSSuspension.Add(objucFPSSuspension.rowFPSSuspension);
                                     break;
 
-                                case 1042:
+                                case (int)FPSBusinessProcess.Revoke:
                                     objdbmlFPSSuspension.Add(objucFPSRevoke.rowFPSSuspension);
                                     break;
 
-                                case 1044:
+                                case (int)FPSBusinessProcess.Cancellation:
                                     objdbmlFPSSuspension.Add(objucFPSCancellation.rowFPSSuspension);
                                     break;
 
@@ -271,15 +271,15 @@ namespace FPSModule.ViewModels
 
                             switch (this.intBusinessProcessId)
                             {
-                                case 1041:
+                                case (int)FPSBusinessProcess.Suspension:
                                     objreturndbmlFPSSuspension.objdbmlFPSSuspension.Add(objucFPSSuspension.rowFPSSuspension);
                                     break;
 
-                                case 1042:
+                                case (int)FPSBusinessProcess.Revoke:
                                     objreturndbmlFPSSuspension.objdbmlFPSSuspension.Add(objucFPSRevoke.rowFPSSuspension);
                                     break;
 
-                                case 1044:
+                                case (int)FPSBusinessProcess.Cancellation:
                                     objreturndbmlFPSSuspension.objdbmlFPSSuspension.Add(objucFPSCancellation.rowFPSSuspension);
                                     break;
 
@@ -294,7 +294,7 @@ namespace FPSModule.ViewModels
                             // StatusId 1 is the only value treated as success here. Any other
                             // value shows the server's status text, and the form stays in edit
                             // mode.
-                            if (objreturndbmlFPSSuspensionEdit.objdbmlStatus.StatusId == 1)
+                            if (objreturndbmlFPSSuspensionEdit.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                             {
                                 // Keep the saved suspension row and the activity the server
                                 // returned, so the loaded detail matches what was stored.

@@ -560,7 +560,7 @@ namespace FPSModule.ViewModels
                             {
                                 lstActivityStatus = CommonHardCodeFunctions.GetActivityStatusListCreate();
                             }
-                            else if (statusPropertyId == CommonHardCodeFunctions.GetApproveWorkTypeFlowId() ||
+                            else if (statusPropertyId == CommonHardCodeFunctions.GetApproveWorkFlowTypeId() ||
                                statusPropertyId == CommonHardCodeFunctions.GetFinalWorkFlowTypeId())
                             {
                                 lstActivityStatus = CommonHardCodeFunctions.GetActivityStatusListApprove();

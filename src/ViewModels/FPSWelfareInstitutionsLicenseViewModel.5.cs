@@ -157,7 +157,7 @@ namespace FPSModule.ViewModels
 
                 // A StatusId of 1 is the only value treated as success. Anything else shows the
                 // status text that the server returned.
-                if (objreturnDB.objdbmlStatus.StatusId == 1)
+                if (objreturnDB.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     // Reloads the record by id so the screen shows what was stored. The completed
                     // handler then rebuilds the row, the commodities and the visibility of the
@@ -235,7 +235,7 @@ namespace FPSModule.ViewModels
 
                 // A null result goes to the else branch. There, reading objdbmlStatus on null
                 // throws, and the catch block reports it.
-                if (objreturnDB != null && objreturnDB.objdbmlStatus.StatusId == 1)
+                if (objreturnDB != null && objreturnDB.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     objdbmlWelfareInstitutionsList = objreturnDB.objdbmlWelfareInstitutions;
                     objdbmlWelfareInstitutionsCommodityList = objreturnDB.objdbmlWelfareInstitutionsCommodity;
@@ -265,7 +265,7 @@ namespace FPSModule.ViewModels
                 // Both lookup handlers only act when the workflow activity list has at least one
                 // entry. A successful result with no activity stores the result and does nothing
                 // else.
-                if (objreturnDB != null && objreturnDB.objdbmlStatus.StatusId == 1)
+                if (objreturnDB != null && objreturnDB.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     this.objreturndbmlWelfareInstitutions = objreturnDB;
 
@@ -282,7 +282,7 @@ namespace FPSModule.ViewModels
                         // Element rights are fetched synchronously inside this callback. If they
                         // fail, a message is shown but loading goes on, and the previous
                         // objdbmlBPWFElementLinkView is kept.
-                        if (objreturndbmlBPWFElementLinkView != null && objreturndbmlBPWFElementLinkView.objdbmlStatus.StatusId == 1)
+                        if (objreturndbmlBPWFElementLinkView != null && objreturndbmlBPWFElementLinkView.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                         {
                             this.objdbmlBPWFElementLinkView = objreturndbmlBPWFElementLinkView.objdbmlBPWFElementLinkView;
                         }
@@ -396,7 +396,7 @@ namespace FPSModule.ViewModels
             {
                 returndbmlWelfareInstitutions objreturnDB = e.Result;
 
-                if (objreturnDB != null && objreturnDB.objdbmlStatus.StatusId == 1)
+                if (objreturnDB != null && objreturnDB.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     // This is the search path. Whatever record is found is always turned into a
                     // new document linked to it, with no check on BPId.
@@ -410,7 +410,7 @@ namespace FPSModule.ViewModels
                         //To fill Workflow Element Rights
                         returndbmlBPWFElementLinkView objreturndbmlBPWFElementLinkView = Agent.ElementsRightsViewGetByBPIdWorkFlowIdOfficeIdUserId(intBusinessProcessId, objreturndbmlWelfareInstitutions.objdbmlWorkFlowActivityView.FirstOrDefault().WorkFlowId);
 
-                        if (objreturndbmlBPWFElementLinkView != null && objreturndbmlBPWFElementLinkView.objdbmlStatus.StatusId == 1)
+                        if (objreturndbmlBPWFElementLinkView != null && objreturndbmlBPWFElementLinkView.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                         {
                             this.objdbmlBPWFElementLinkView = objreturndbmlBPWFElementLinkView.objdbmlBPWFElementLinkView;
                         }
@@ -510,7 +510,7 @@ namespace FPSModule.ViewModels
             try
             {
                 returndbmlWelfareInstitutions objreturnDB = e.Result;
-                if (objreturnDB != null && objreturnDB.objdbmlStatus.StatusId == 1)
+                if (objreturnDB != null && objreturnDB.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     // The "save" button state is set before the workflow-based state.
                     // EnableDisableActionsPageLoad below can then adjust it when an activity is
@@ -526,7 +526,7 @@ namespace FPSModule.ViewModels
                         //To fill Workflow Element Rights
                         returndbmlBPWFElementLinkView objreturndbmlBPWFElementLinkView = Agent.ElementsRightsViewGetByBPIdWorkFlowIdOfficeIdUserId(intBusinessProcessId, objreturndbmlWelfareInstitutions.objdbmlWorkFlowActivityView.FirstOrDefault().WorkFlowId);
 
-                        if (objreturndbmlBPWFElementLinkView != null && objreturndbmlBPWFElementLinkView.objdbmlStatus.StatusId == 1)
+                        if (objreturndbmlBPWFElementLinkView != null && objreturndbmlBPWFElementLinkView.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                         {
                             this.objdbmlBPWFElementLinkView = objreturndbmlBPWFElementLinkView.objdbmlBPWFElementLinkView;
                         }

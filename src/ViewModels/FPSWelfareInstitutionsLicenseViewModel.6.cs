@@ -148,7 +148,7 @@ namespace FPSModule.ViewModels
             try
             {
                 var objreturnWelfareInstitutions = e.Result;
-                if (objreturnWelfareInstitutions != null && objreturnWelfareInstitutions.objdbmlStatus.StatusId == 1)
+                if (objreturnWelfareInstitutions != null && objreturnWelfareInstitutions.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     objucButtonControl.EnableDisableActions("save");
                     objreturndbmlWelfareInstitutions = objreturnWelfareInstitutions;                    
@@ -159,7 +159,7 @@ namespace FPSModule.ViewModels
                     {
                         objucButtonControl.EnableDisableActionsPageLoad(intBusinessProcessId, objreturndbmlWelfareInstitutions.objdbmlWorkFlowActivityView.FirstOrDefault().WorkFlowId);
                         var objretElementsRightsView = Agent.ElementsRightsViewGetByBPIdWorkFlowIdOfficeIdUserId(intBusinessProcessId, objreturndbmlWelfareInstitutions.objdbmlWorkFlowActivityView.FirstOrDefault().WorkFlowId);
-                        if (objretElementsRightsView != null && objretElementsRightsView.objdbmlStatus.StatusId == 1)
+                        if (objretElementsRightsView != null && objretElementsRightsView.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                         {
                             objdbmlBPWFElementLinkView = objretElementsRightsView.objdbmlBPWFElementLinkView;
                         }
@@ -199,7 +199,7 @@ namespace FPSModule.ViewModels
             try
             {
                 var returndbmlStatus = e.Result;
-                if (returndbmlStatus != null && returndbmlStatus.objdbmlStatus.StatusId == 1)
+                if (returndbmlStatus != null && returndbmlStatus.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     objucButtonControl.EnableDisableActions("delete");
                     // The form is cleared before the workflow is reloaded, and
@@ -236,7 +236,7 @@ namespace FPSModule.ViewModels
                 var objreturnUser = e.Result;
                 // Unlike the other handlers, this one has no null check on the result, so a null
                 // result goes straight to the catch.
-                if (objreturnUser.objdbmlStatus.StatusId == 1)
+                if (objreturnUser.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     objdbmlUserList = objreturnUser.objdbmlUser;
                 }
@@ -262,7 +262,7 @@ namespace FPSModule.ViewModels
             try
             {
                 var objreturndbmlCommodity = e.Result;
-                if (objreturndbmlCommodity != null && objreturndbmlCommodity.objdbmlStatus.StatusId == 1)
+                if (objreturndbmlCommodity != null && objreturndbmlCommodity.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     objdbmlCommodityList = objreturndbmlCommodity.objdbmlCommodity;
                 }
@@ -288,7 +288,7 @@ namespace FPSModule.ViewModels
             try
             {
                 var objreturndbmlProperties = e.Result;
-                if (objreturndbmlProperties != null && objreturndbmlProperties.objdbmlStatus.StatusId == 1)
+                if (objreturndbmlProperties != null && objreturndbmlProperties.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     objdbmlPropertiesList = objreturndbmlProperties.objdbmlProperties;
                     //Allow only Per Card and Per Member
@@ -320,7 +320,7 @@ namespace FPSModule.ViewModels
             try
             {
                 var objreturnRateCategory = e.Result;
-                if (objreturnRateCategory != null && objreturnRateCategory.objdbmlStatus.StatusId == 1)
+                if (objreturnRateCategory != null && objreturnRateCategory.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     objdbmlRateCategoryList = objreturnRateCategory.objdbmlRateCategory;
                 }
@@ -346,7 +346,7 @@ namespace FPSModule.ViewModels
             try
             {
                 var objreturndbmlUOM = e.Result;
-                if (objreturndbmlUOM != null && objreturndbmlUOM.objdbmlStatus.StatusId == 1)
+                if (objreturndbmlUOM != null && objreturndbmlUOM.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     objdbmlUOMList = objreturndbmlUOM.objdbmlUOM;
                 }
@@ -376,7 +376,7 @@ namespace FPSModule.ViewModels
             try
             {
                 var objreturndbmlWorkFlow = e.Result;
-                if (objreturndbmlWorkFlow != null && objreturndbmlWorkFlow.objdbmlStatus.StatusId == 1)
+                if (objreturndbmlWorkFlow != null && objreturndbmlWorkFlow.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     objdbmlWorkFlow = objreturndbmlWorkFlow.objdbmlWorkFlow;
                     // A positive DocId from navigation means an existing record is opened. It is
@@ -403,7 +403,7 @@ namespace FPSModule.ViewModels
                             // handler ends.
                             var objretElementsRightsView = Agent.ElementsRightsViewGetByBPIdWorkFlowIdOfficeIdUserId(intBusinessProcessId, intWorkflowId);
                             objucButtonControl.EnableDisableActionsPageLoad(intBusinessProcessId, intWorkflowId);
-                            if (objretElementsRightsView != null && objretElementsRightsView.objdbmlStatus.StatusId == 1)
+                            if (objretElementsRightsView != null && objretElementsRightsView.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                             {
                                 objdbmlBPWFElementLinkView = objretElementsRightsView.objdbmlBPWFElementLinkView;
                                 // The rights for the first step are also kept separately, so a
@@ -443,7 +443,7 @@ namespace FPSModule.ViewModels
             try
             {
                 var objreturndbmlWorkFlowActivity = e.Result;
-                if (objreturndbmlWorkFlowActivity != null && objreturndbmlWorkFlowActivity.objdbmlStatus.StatusId == 1)
+                if (objreturndbmlWorkFlowActivity != null && objreturndbmlWorkFlowActivity.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     // The activity list returned by the server replaces the local one before the
                     // rights are refreshed, so the rights match the new step.
@@ -519,7 +519,7 @@ namespace FPSModule.ViewModels
             try
             {
                 var returndbmlWorkFlowActivityEditCompleted = e.Result;
-                if (returndbmlWorkFlowActivityEditCompleted != null && returndbmlWorkFlowActivityEditCompleted.objdbmlStatus.StatusId == 1)
+                if (returndbmlWorkFlowActivityEditCompleted != null && returndbmlWorkFlowActivityEditCompleted.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     objdbmlWorkFlowActivityView = returndbmlWorkFlowActivityEditCompleted.objdbmlWorkFlowActivity;
                     objucButtonControl.EnableDisableActions("accept");

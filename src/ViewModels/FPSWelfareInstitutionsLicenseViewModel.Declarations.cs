@@ -467,7 +467,7 @@ namespace FPSModule.ViewModels
             try
             {
                 returndbmlActiveFPS objreturndbmlActiveFPS = e.Result;
-                if (objreturndbmlActiveFPS != null && objreturndbmlActiveFPS.objdbmlStatus.StatusId == 1)
+                if (objreturndbmlActiveFPS != null && objreturndbmlActiveFPS.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     objdbmlActiveHeaderViewList = objreturndbmlActiveFPS.objdbmlActiveHeaderView;
                 }

@@ -502,7 +502,7 @@ namespace FPSModule.ViewModels
 
             // Rights are replaced only on a success status. On failure, or with no result, the old
             // objdbmlBPWFElementLinkView is kept and the error is shown.
-            if (objreturndbmlBPWFElementLinkView != null && objreturndbmlBPWFElementLinkView.objdbmlStatus.StatusId == (int)WorkFlowStatusCodes.Success)
+            if (objreturndbmlBPWFElementLinkView != null && objreturndbmlBPWFElementLinkView.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
             {
                 objdbmlBPWFElementLinkView = objreturndbmlBPWFElementLinkView.objdbmlBPWFElementLinkView;
             }
@@ -670,7 +670,7 @@ namespace FPSModule.ViewModels
 
                 if (this.IsAddHeader)
                 {
-                    objdbmlWelfareInstitutionsRow.RecordMode = (byte)RecordMode.InsertMode;
+                    objdbmlWelfareInstitutionsRow.RecordMode = (byte)RecordMode.Insert;
                     // On insert, the ids are zeroed so the server assigns new keys.
                     // StatusPropertyId is set to 0 and then to the open status just below, so a
                     // new record always starts as open.
@@ -694,7 +694,7 @@ namespace FPSModule.ViewModels
                 }
                 if (this.IsEditHeader)
                 {
-                    objdbmlWelfareInstitutionsRow.RecordMode = (byte)RecordMode.UpdateMode;
+                    objdbmlWelfareInstitutionsRow.RecordMode = (byte)RecordMode.Update;
                     objdbmlWelfareInstitutionsRow.UpdateId = SecurityInfoClient.UserId;
                     objdbmlWelfareInstitutionsRow.UpdateDate = DateTime.Now;
                 }

@@ -215,7 +215,7 @@ namespace FPSModule.ViewModels
                         }
 
                     }
-                    if (intWFTypeId == Common.CommonHardCodeFunctions.GetApproveWorkTypeFlowId())
+                    if (intWFTypeId == Common.CommonHardCodeFunctions.GetApproveWorkFlowTypeId())
                     {
                         if (rowFPSHeader != null)
                         {
@@ -393,7 +393,7 @@ namespace FPSModule.ViewModels
             Common.SmartePDSService.returndbmlBPWFElementLinkView objdbmlBPWFElementLinkViewRoot = Agent.ElementsRightsViewGetByBPIdWorkFlowIdOfficeIdUserId(intBusinessProcessId, intWorkFlowId);
             // StatusId 1 is the service's success code. On any other code the previous element
             // list is kept.
-            if (objdbmlBPWFElementLinkViewRoot != null && objdbmlBPWFElementLinkViewRoot.objdbmlStatus.StatusId == 1)
+            if (objdbmlBPWFElementLinkViewRoot != null && objdbmlBPWFElementLinkViewRoot.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
             {
                 this.objdbmlBPWFElementLinkView = objdbmlBPWFElementLinkViewRoot.objdbmlBPWFElementLinkView;
             }

@@ -64,7 +64,7 @@ namespace FPSModule.ViewModels
                         returndbmlEmployee objEmployee = Agent.EmployeeGetByEmployeeId(Convert.ToInt32(rowFPSHeader.InspectionEmpId));
                         // On a failed lookup the error is shown and nothing is logged, so no
                         // message is built from an earlier employee.
-                        if (objEmployee != null && objEmployee.objdbmlStatus.StatusId == 1)
+                        if (objEmployee != null && objEmployee.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                         {
                             returndbmlEmployee = objEmployee;
                         }
@@ -95,7 +95,7 @@ namespace FPSModule.ViewModels
                     if (objreturndbmlSMS.objdbmlSMS.FirstOrDefault().SMSNo == CommonHardCodeFunctions.GetForMailType() && rowFPSHeader.InspectionEmpId != null && rowFPSHeader.InspectionEmpId != 0 && intWFTypeId == CommonHardCodeFunctions.GetMarkWorkFlowTypeId())
                     {
                         returndbmlEmployee objEmployee = Agent.EmployeeGetByEmployeeId(Convert.ToInt32(rowFPSHeader.InspectionEmpId));
-                        if (objEmployee != null && objEmployee.objdbmlStatus.StatusId == 1)
+                        if (objEmployee != null && objEmployee.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                         {
                             returndbmlEmployee = objEmployee;
                         }
@@ -142,7 +142,7 @@ namespace FPSModule.ViewModels
                         objLog.Flag = "SMS";
                         objLog.OutDateTime = objServerDateTime;
                     }
-                    if ((objreturndbmlSMS.objdbmlSMS.FirstOrDefault().SMSNo == CommonHardCodeFunctions.GetSMSForApplicantFPS() && intWFTypeId == CommonHardCodeFunctions.GetApproveWorkTypeFlowId()))
+                    if ((objreturndbmlSMS.objdbmlSMS.FirstOrDefault().SMSNo == CommonHardCodeFunctions.GetSMSForApplicantFPS() && intWFTypeId == CommonHardCodeFunctions.GetApproveWorkFlowTypeId()))
                     {
                         objLog.SMSLogId = 0;
                         objLog.BPId = intBusinessProcessId;
@@ -233,7 +233,7 @@ namespace FPSModule.ViewModels
                     objreturndbmlSMS.objdbmlSMS = objS;
                     dbmlStatus objanotherStatus = Agent.SMSLogInsert(objreturndbmlSMS);
                     // On success nothing more happens here. Only a failed status is reported.
-                    if (objanotherStatus != null && objanotherStatus.StatusId == 1)
+                    if (objanotherStatus != null && objanotherStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                     {
                     }
                     else
@@ -347,7 +347,7 @@ namespace FPSModule.ViewModels
             {
                 returndbmlWMHeaderViewForReport result = e.Result;
                 // The else branch reads result.objdbmlStatus, which assumes a non-null result.
-                if (result != null && result.objdbmlStatus.StatusId == 1)
+                if (result != null && result.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     objreturndbmlWMHeaderViewForReport = result;
                     if (objreturndbmlWMHeaderViewForReport != null && objreturndbmlWMHeaderViewForReport.objdbmlWMHeaderViewForReport.Count > 0 && objreturndbmlWMHeaderViewForReport.objdbmlWMInspectionView.Count > 0)
@@ -385,7 +385,7 @@ namespace FPSModule.ViewModels
                     if (strRationCardNo != null && strRationCardNo != string.Empty)
                     {
                         returndbmlActiveRationCardView objreturndbmlActiveRationCardView = this.AgentFIC.ActiveRationCardViewGetBySmartCardNo(strRationCardNo);
-                        if (objreturndbmlActiveRationCardView != null && objreturndbmlActiveRationCardView.objdbmlStatus.StatusId == 1)
+                        if (objreturndbmlActiveRationCardView != null && objreturndbmlActiveRationCardView.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                         {
                             if (objreturndbmlActiveRationCardView != null && objreturndbmlActiveRationCardView.objdbmlActiveRationCardView.Count > 0)
                             {
@@ -409,7 +409,7 @@ namespace FPSModule.ViewModels
                                 dbmlStatus objS = this.AgentFIC.PraposedRationCardInsert(intRCId, intFPSUniqueId);
                                 // The grid row is added only after the server accepts the link, so
                                 // the list shows only saved links.
-                                if (objS != null && objS.StatusId == 1)
+                                if (objS != null && objS.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                                 {
                                     dbmlPraposedRationCardView rowdbmlPraposedRationCardView = new dbmlPraposedRationCardView();
                                     rowdbmlPraposedRationCardView.RCId = intRCId;

@@ -71,7 +71,7 @@ namespace FPSModule.ViewModels
                                 // reports StatusId 1, so the grid and the server stay in step.
                                 // With a null result the else branch reads os.Status on null, and
                                 // the catch below handles that throw.
-                                if (os != null && os.StatusId == 1)
+                                if (os != null && os.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                                 {
                                     objdbmlPraposedRationCardViewList.Remove(rowPraposedRationCardView);
                                 }
@@ -126,7 +126,7 @@ namespace FPSModule.ViewModels
 
                 // The document type links are replaced only on StatusId 1; any other status leaves
                 // the previous list as it is and shows no message.
-                if (objreturndbmlDocTypeDocTypeLinkView.objdbmlStatus.StatusId == 1)
+                if (objreturndbmlDocTypeDocTypeLinkView.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     objdbmlDocumentTypeLinkGetByBusinessProcessIdList = objreturndbmlDocTypeDocTypeLinkView.objdbmlDocTypeDocTypeLinkView;
                 }
@@ -149,7 +149,7 @@ namespace FPSModule.ViewModels
                 returndbmlWorkFlow objreturndbmlWorkFlow = e.Result;
 
                 // A null result skips to the else branch, which reports that no result came back.
-                if (objreturndbmlWorkFlow != null && objreturndbmlWorkFlow.objdbmlStatus.StatusId == 1)
+                if (objreturndbmlWorkFlow != null && objreturndbmlWorkFlow.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     objdbmlWorkFlow = objreturndbmlWorkFlow.objdbmlWorkFlow;
 
@@ -164,7 +164,7 @@ namespace FPSModule.ViewModels
                         // this handler returns.
                         returndbmlBPWFElementLinkView objreturndbmlBPWFElementLinkView = Agent.ElementsRightsViewGetByBPIdWorkFlowIdOfficeIdUserId(intBusinessProcessId, workflowid);
                         objucButtonControl.EnableDisableActionsPageLoad(intBusinessProcessId, workflowid);
-                        if (objreturndbmlBPWFElementLinkView != null && objreturndbmlBPWFElementLinkView.objdbmlStatus.StatusId == 1)
+                        if (objreturndbmlBPWFElementLinkView != null && objreturndbmlBPWFElementLinkView.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                         {
                             objdbmlBPWFElementLinkView = objreturndbmlBPWFElementLinkView.objdbmlBPWFElementLinkView;
                             // The same rights list is also kept in
@@ -201,7 +201,7 @@ namespace FPSModule.ViewModels
             {
                 returndbmlWorkFlowActivity objreturndbmlWorkFlowActivity = e.Result;
 
-                if (objreturndbmlWorkFlowActivity != null && objreturndbmlWorkFlowActivity.objdbmlStatus.StatusId == 1)
+                if (objreturndbmlWorkFlowActivity != null && objreturndbmlWorkFlowActivity.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     objdbmlWorkFlowActivityView = objreturndbmlWorkFlowActivity.objdbmlWorkFlowActivity;
                     // Element links are refreshed and the controls disabled before the switch, for
@@ -272,7 +272,7 @@ namespace FPSModule.ViewModels
             try
             {
                 returndbmlWorkFlowActivity objreturndbmlWorkFlowActivity = e.Result;
-                if (objreturndbmlWorkFlowActivity != null && objreturndbmlWorkFlowActivity.objdbmlStatus.StatusId == 1)
+                if (objreturndbmlWorkFlowActivity != null && objreturndbmlWorkFlowActivity.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     objdbmlWorkFlowActivityView = objreturndbmlWorkFlowActivity.objdbmlWorkFlowActivity;
                     // The accept button state is set even when no activity rows come back, and the
@@ -307,7 +307,7 @@ namespace FPSModule.ViewModels
             try
             {
                 returndbmlFPSDetail objreturndbmlFPSHeader = e.Result;
-                if (objreturndbmlFPSHeader != null && objreturndbmlFPSHeader.objdbmlStatus.StatusId == 1)
+                if (objreturndbmlFPSHeader != null && objreturndbmlFPSHeader.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     // A fresh snapshot of the loaded header, address and proposed ration cards is
                     // kept in objreturndbmlFPSDetailOld before objreturndbmlFPSDetail is replaced,
@@ -327,7 +327,7 @@ namespace FPSModule.ViewModels
                     int intWorkFlowId = objreturndbmlFPSDetail.objdbmlWorkFlowActivityView.FirstOrDefault().WorkFlowId;
                     objucButtonControl.EnableDisableActionsPageLoad(intBusinessProcessId, objreturndbmlFPSDetail.objdbmlWorkFlowActivityView.FirstOrDefault().WorkFlowId);
                     returndbmlBPWFElementLinkView objreturndbmlBPWFElementLinkView = Agent.ElementsRightsViewGetByBPIdWorkFlowIdOfficeIdUserId(intBusinessProcessId, intWorkFlowId);
-                    if (objreturndbmlBPWFElementLinkView != null && objreturndbmlBPWFElementLinkView.objdbmlStatus.StatusId == 1)
+                    if (objreturndbmlBPWFElementLinkView != null && objreturndbmlBPWFElementLinkView.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                     {
                         objdbmlBPWFElementLinkView = objreturndbmlBPWFElementLinkView.objdbmlBPWFElementLinkView;
                     }
@@ -360,7 +360,7 @@ namespace FPSModule.ViewModels
             try
             {
                 returndbmlFPSDetail objreturndbmlFPSDetail = e.Result;
-                if (objreturndbmlFPSDetail != null && objreturndbmlFPSDetail.objdbmlStatus.StatusId == 1)
+                if (objreturndbmlFPSDetail != null && objreturndbmlFPSDetail.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     objucButtonControl.EnableDisableActions("save");
                     // After a successful insert the header is reloaded by its new HeaderId, so the
@@ -391,7 +391,7 @@ namespace FPSModule.ViewModels
             try
             {
                 returndbmlFPSDetail objreturndbmlFPSDetail = e.Result;
-                if (objreturndbmlFPSDetail != null && objreturndbmlFPSDetail.objdbmlStatus.StatusId == 1)
+                if (objreturndbmlFPSDetail != null && objreturndbmlFPSDetail.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     objucButtonControl.EnableDisableActions("save");
                     // As with insert, the saved header is reloaded by HeaderId and
@@ -427,7 +427,7 @@ namespace FPSModule.ViewModels
             try
             {
                 returndbmlFPSDetail objreturndbmlFPSDetail = e.Result;
-                if (objreturndbmlFPSDetail != null && objreturndbmlFPSDetail.objdbmlStatus.StatusId == 1)
+                if (objreturndbmlFPSDetail != null && objreturndbmlFPSDetail.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     objucButtonControl.EnableDisableActions("delete");
                     // After a delete the screen is cleared and the initial workflow of the
@@ -460,7 +460,7 @@ namespace FPSModule.ViewModels
             try
             {
                 returndbmlArea objreturndbmlArea = e.Result;
-                if (objreturndbmlArea != null && objreturndbmlArea.objdbmlStatus.StatusId == 1)
+                if (objreturndbmlArea != null && objreturndbmlArea.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     objdbmlAreaList = objreturndbmlArea.objdbmlArea;
                 }
@@ -481,7 +481,7 @@ namespace FPSModule.ViewModels
             try
             {
                 returndbmlSMS objreturndbmlSMS = e.Result;
-                if (objreturndbmlSMS != null && objreturndbmlSMS.objdbmlStatus.StatusId == 1)
+                if (objreturndbmlSMS != null && objreturndbmlSMS.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     // The SMS log result is stored on the instance before SMSInsert runs.
                     this.objreturndbmlSMS = objreturndbmlSMS;

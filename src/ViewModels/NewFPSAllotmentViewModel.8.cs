@@ -54,7 +54,7 @@ namespace FPSModule.ViewModels
                 returndbmlFPSDetail objreturndbmlFPSDetail = e.Result;
                 // Status 1 marks a successful load. Any other status is shown to the user and
                 // leaves the form unchanged.
-                if (objreturndbmlFPSDetail != null && objreturndbmlFPSDetail.objdbmlStatus.StatusId == 1)
+                if (objreturndbmlFPSDetail != null && objreturndbmlFPSDetail.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     // Clearing and reloading the reference data comes before the copy and the
                     // address assignment, so the loaded record is not wiped afterwards.

@@ -341,7 +341,7 @@ namespace FPSModule.ViewModels
                 {
                     lstActivityStatus = CommonHardCodeFunctions.GetActivityStatusListCreate();
                 }
-                else if (intCurrentPropertyID == CommonHardCodeFunctions.GetApproveWorkTypeFlowId())
+                else if (intCurrentPropertyID == CommonHardCodeFunctions.GetApproveWorkFlowTypeId())
                 {
                     lstActivityStatus = CommonHardCodeFunctions.GetActivityStatusListApprove();
                 }

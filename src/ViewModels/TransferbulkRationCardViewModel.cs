@@ -610,7 +610,7 @@ namespace FPSModule.ViewModels
                     {
                         this.isBusy = true;
                         returndbmlStatus RCTransferHeader = AgentFPS.BulkTransferRationcardDelete(rowBulkTransferRationcard.BullkTransHeaderId);
-                        if (RCTransferHeader.objdbmlStatus.StatusId == 1)
+                        if (RCTransferHeader.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                         {
                             this.objucButtonControl.EnableDisableActions("delete");
                             this.ClearAll();
@@ -679,7 +679,7 @@ namespace FPSModule.ViewModels
                         {
                             isBusy = true;
                             returndbmlBulkTransferRationcard ReturnResult = AgentFPS.RCBulkTransferRationcardInsert(RCHeader);
-                            if (ReturnResult.objdbmlStatus.StatusId == 1)
+                            if (ReturnResult.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                             {
                                 // The new header id is kept so that the reload here, later edits
                                 // and the tracking tab all use it.
@@ -711,7 +711,7 @@ namespace FPSModule.ViewModels
                             RCHeader.objdbmlWorkFlowActivityView = objActivity;
 
                             returndbmlBulkTransferRationcard ReturnResult = AgentFPS.BulkTransferRationcardEdit(RCHeader);
-                            if (ReturnResult != null && ReturnResult.objdbmlStatus.StatusId == 1)
+                            if (ReturnResult != null && ReturnResult.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                             {
                                 // Edits reload by intPKBulkTransHeaderId, which was set when the
                                 // transfer was loaded or inserted.
@@ -891,7 +891,7 @@ namespace FPSModule.ViewModels
                 {
                     lstActivityStatus = CommonHardCodeFunctions.GetActivityStatusListCreate();
                 }
-                else if (intDocStatusId == CommonHardCodeFunctions.GetApproveWorkTypeFlowId())
+                else if (intDocStatusId == CommonHardCodeFunctions.GetApproveWorkFlowTypeId())
                 {
                     lstActivityStatus = CommonHardCodeFunctions.GetActivityStatusListApprove();
                 }
@@ -1313,7 +1313,7 @@ namespace FPSModule.ViewModels
         {
             int intWorkFlowId = this.objdbmlWorkFlowActivityView.FirstOrDefault().WorkFlowId;
             returndbmlBPWFElementLinkView objreturndbmlWorkFlow = Agent.ElementsRightsViewGetByBPIdWorkFlowIdOfficeIdUserId(BusinessProcessId, intWorkFlowId);
-            if (objreturndbmlWorkFlow != null && objreturndbmlWorkFlow.objdbmlStatus.StatusId == 1)
+            if (objreturndbmlWorkFlow != null && objreturndbmlWorkFlow.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
             {
                 this.objdbmlBPWFElementLinkView = objreturndbmlWorkFlow.objdbmlBPWFElementLinkView;
             }
@@ -1503,7 +1503,7 @@ namespace FPSModule.ViewModels
             {
                 isBusy = true;
                 returndbmlBulkTransferRationcard RCTransferHeader = AgentFPS.RCTransferViewGetbyFPSuniqueId(intuniqueFPSId);
-                if (RCTransferHeader.objdbmlStatus.StatusId == 1)
+                if (RCTransferHeader.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     if (RCTransferHeader.objdbmlRCTransferView != null && RCTransferHeader.objdbmlRCTransferView.Count > 0)
                     {
@@ -1535,7 +1535,7 @@ namespace FPSModule.ViewModels
             {
                 isBusy = true;
                 returndbmlBulkTransferRationcard RCTransferHeader = AgentFPS.bulkTransDetailViewGetbyDestFPSuniqueId(intdestUniFPSId);
-                if (RCTransferHeader.objdbmlStatus.StatusId == 1)
+                if (RCTransferHeader.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     if (RCTransferHeader.objdbmlbulkTransDetailView != null && RCTransferHeader.objdbmlbulkTransDetailView.Count > 0)
                     {
@@ -1574,7 +1574,7 @@ namespace FPSModule.ViewModels
             {
                 isBusy = true;
                 returndbmlBulkTransferRationcard RCTransferHeader = AgentFPS.RCTransferViewGetbyFPSuniqueId(rowBulkTransferRationcard.SourceFPSUniqueId);
-                if (RCTransferHeader.objdbmlStatus.StatusId == 1)
+                if (RCTransferHeader.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     if (RCTransferHeader.objdbmlRCTransferView != null && RCTransferHeader.objdbmlRCTransferView.Count > 0)
                     {
@@ -2060,7 +2060,7 @@ namespace FPSModule.ViewModels
             try
             {
                 returndbmlWorkFlowActivity objreturndbmlWorkFlowAcitvity = e.Result;
-                if (objreturndbmlWorkFlowAcitvity != null && objreturndbmlWorkFlowAcitvity.objdbmlStatus.StatusId == 1)
+                if (objreturndbmlWorkFlowAcitvity != null && objreturndbmlWorkFlowAcitvity.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
 
                     this.objdbmlWorkFlowActivityView = objreturndbmlWorkFlowAcitvity.objdbmlWorkFlowActivity;
@@ -2097,7 +2097,7 @@ namespace FPSModule.ViewModels
             try
             {
                 returndbmlWorkFlowActivity objreturndbmlWorkFlowAcitvity = e.Result;
-                if (objreturndbmlWorkFlowAcitvity != null && objreturndbmlWorkFlowAcitvity.objdbmlStatus.StatusId == 1)
+                if (objreturndbmlWorkFlowAcitvity != null && objreturndbmlWorkFlowAcitvity.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     // The server's activity rows replace the local ones, so the rights refresh and
                     // button rules below work on the new state.
@@ -2173,7 +2173,7 @@ namespace FPSModule.ViewModels
             try
             {
                 returndbmlWorkFlow objreturndbmlWorkFlow = e.Result;
-                if (objreturndbmlWorkFlow != null && objreturndbmlWorkFlow.objdbmlStatus.StatusId == 1)
+                if (objreturndbmlWorkFlow != null && objreturndbmlWorkFlow.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     this.objdbmlWorkFlow = objreturndbmlWorkFlow.objdbmlWorkFlow;
                     if (objreturndbmlWorkFlow.objdbmlWorkFlow != null && objreturndbmlWorkFlow.objdbmlWorkFlow.Count > 0)
@@ -2182,7 +2182,7 @@ namespace FPSModule.ViewModels
 
                         var objreturndbmlWorkFlowELR = Agent.ElementsRightsViewGetByBPIdWorkFlowIdOfficeIdUserId(BusinessProcessId, intWorkFlowId);
                         objucButtonControl.EnableDisableActionsPageLoad(BusinessProcessId, intWorkFlowId);
-                        if ((objreturndbmlWorkFlowELR != null && objreturndbmlWorkFlowELR.objdbmlStatus.StatusId == 1))
+                        if ((objreturndbmlWorkFlowELR != null && objreturndbmlWorkFlowELR.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK))
                         {
                             this.objdbmlBPWFElementLinkView = objreturndbmlWorkFlowELR.objdbmlBPWFElementLinkView;
                             this.objdbmlBPWFElementLinkViewForAdd = objreturndbmlWorkFlowELR.objdbmlBPWFElementLinkView;
@@ -2211,7 +2211,7 @@ namespace FPSModule.ViewModels
             try
             {
                 returndbmlEmployee objreturndbmlEmployee = e.Result;
-                if (objreturndbmlEmployee != null && objreturndbmlEmployee.objdbmlStatus.StatusId == 1)
+                if (objreturndbmlEmployee != null && objreturndbmlEmployee.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     listEmployee = objreturndbmlEmployee.objdbmlEmployee;
                 }
@@ -2232,7 +2232,7 @@ namespace FPSModule.ViewModels
             try
             {
                 returndbmlMastersCollection objreturndbmlMastersCollection = e.Result;
-                if (objreturndbmlMastersCollection != null && objreturndbmlMastersCollection.objdbmlStatus.StatusId == 1)
+                if (objreturndbmlMastersCollection != null && objreturndbmlMastersCollection.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     listReasonMC = objreturndbmlMastersCollection.objdbmlMastersCollection;
                 }
@@ -2256,7 +2256,7 @@ namespace FPSModule.ViewModels
             try
             {
                 returndbmlActiveFPS objreturndbmlActiveFPS = e.Result;
-                if (objreturndbmlActiveFPS != null && objreturndbmlActiveFPS.objdbmlStatus.StatusId == 1)
+                if (objreturndbmlActiveFPS != null && objreturndbmlActiveFPS.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     listSourceActiveFPS = objreturndbmlActiveFPS.objdbmlActiveHeaderView;
                     listDestinationActiveFPS = objreturndbmlActiveFPS.objdbmlActiveHeaderView;
@@ -2278,7 +2278,7 @@ namespace FPSModule.ViewModels
             try
             {
                 returndbmlBulkTransferSearchView objreturndbmlBulkTransferSearchView = e.Result;
-                if (objreturndbmlBulkTransferSearchView != null && objreturndbmlBulkTransferSearchView.objdbmlStatus.StatusId == 1)
+                if (objreturndbmlBulkTransferSearchView != null && objreturndbmlBulkTransferSearchView.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     this.listBulkTransferSearchView = objreturndbmlBulkTransferSearchView.objdbmlBulkTransferSearchView;
                 }
@@ -2308,7 +2308,7 @@ namespace FPSModule.ViewModels
                 // isBusy is set for the rebuild and cleared again in the finally below.
                 isBusy = true;
                 returndbmlBulkTransferRationcard objreturndbmlBulkTransferRationcard = e.Result;
-                if (objreturndbmlBulkTransferRationcard != null && objreturndbmlBulkTransferRationcard.objdbmlStatus.StatusId == 1)
+                if (objreturndbmlBulkTransferRationcard != null && objreturndbmlBulkTransferRationcard.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     this.objreturndbmlBulkTransferRationcard = objreturndbmlBulkTransferRationcard;
 
@@ -2320,7 +2320,7 @@ namespace FPSModule.ViewModels
                     objucButtonControl.EnableDisableActionsPageLoad(BusinessProcessId, objreturndbmlBulkTransferRationcard.objdbmlWorkFlowActivityView.FirstOrDefault().WorkFlowId);
 
                     returndbmlBPWFElementLinkView objreturndbmlBPWFElementLinkView = Agent.ElementsRightsViewGetByBPIdWorkFlowIdOfficeIdUserId(BusinessProcessId, objreturndbmlBulkTransferRationcard.objdbmlWorkFlowActivityView.FirstOrDefault().WorkFlowId);
-                    if (objreturndbmlBPWFElementLinkView != null && objreturndbmlBPWFElementLinkView.objdbmlStatus.StatusId == 1)
+                    if (objreturndbmlBPWFElementLinkView != null && objreturndbmlBPWFElementLinkView.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                     {
                         this.objdbmlBPWFElementLinkView = objreturndbmlBPWFElementLinkView.objdbmlBPWFElementLinkView;
                     }

@@ -886,7 +886,7 @@ namespace FPSModule.ViewModels
         {
             try
             {
-                if (intBusinessProcessId == 1157)//Vendor Registration BP
+                if (intBusinessProcessId == CommonHardCodeFunctions.VendorRegistrationBPId)
                 {
                     if (objdbmlBPWFElementLinkView.Where(itm => itm.ElementId == CommonHardCodeFunctions.GetVendorRegistrationElementId()).ToList().Count > 0)
                     {
@@ -920,7 +920,7 @@ namespace FPSModule.ViewModels
                         Messenger.Default.Send<string>("focus", "UserViewFocus");
                     }
                 }
-                else if (intBusinessProcessId == 1158)//Vendor Termination BP
+                else if (intBusinessProcessId == CommonHardCodeFunctions.VendorTerminationBPId)
                 {
                     objucButtonControl.EnableDisableActions("add");
                     objucWorkFlow.SetWorkFlowByBPId(intBusinessProcessId);
@@ -948,7 +948,7 @@ namespace FPSModule.ViewModels
         {
             try
             {
-                if (intBusinessProcessId == 1157)//Vendor Registration BP
+                if (intBusinessProcessId == CommonHardCodeFunctions.VendorRegistrationBPId)
                 {
                     if (objdbmlBPWFElementLinkView.Where(itm => itm.ElementId == CommonHardCodeFunctions.GetVendorRegistrationElementId()).ToList().Count > 0)
                     {
@@ -970,7 +970,7 @@ namespace FPSModule.ViewModels
                         }
                     }
                 }
-                else if (intBusinessProcessId == 1158)//Vendor Termination BP
+                else if (intBusinessProcessId == CommonHardCodeFunctions.VendorTerminationBPId)
                 {
                     if (objdbmlBPWFElementLinkView.Where(itm => itm.ElementId == CommonHardCodeFunctions.GetVendorTerminationElementId()).ToList().Count > 0)
                     {
@@ -1288,7 +1288,7 @@ namespace FPSModule.ViewModels
                     {
                         lstActivityStatus = CommonHardCodeFunctions.GetActivityStatusListCreate();
                     }
-                    else if (PropertyId == CommonHardCodeFunctions.GetApproveWorkTypeFlowId() || PropertyId == CommonHardCodeFunctions.GetFinalWorkFlowTypeId())
+                    else if (PropertyId == CommonHardCodeFunctions.GetApproveWorkFlowTypeId() || PropertyId == CommonHardCodeFunctions.GetFinalWorkFlowTypeId())
                     {
                         lstActivityStatus = CommonHardCodeFunctions.GetActivityStatusListApprove();
                     }
@@ -1642,7 +1642,7 @@ namespace FPSModule.ViewModels
         {
             int intWorkFlowId = objdbmlWorkFlowActivityView.FirstOrDefault().WorkFlowId; 
             returndbmlBPWFElementLinkView objReturnDbmlBPWFElementLinkView = Agent.ElementsRightsViewGetByBPIdWorkFlowIdOfficeIdUserId(intBusinessProcessId, intWorkFlowId);
-            if (objReturnDbmlBPWFElementLinkView != null && objReturnDbmlBPWFElementLinkView.objdbmlStatus.StatusId == 1)
+            if (objReturnDbmlBPWFElementLinkView != null && objReturnDbmlBPWFElementLinkView.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
             {
                 objdbmlBPWFElementLinkView = objReturnDbmlBPWFElementLinkView.objdbmlBPWFElementLinkView;
             }
@@ -1954,7 +1954,7 @@ namespace FPSModule.ViewModels
             try
             {
                 returndbmlVendor objreturndbmlVendor = e.Result;
-                if (objreturndbmlVendor != null && objreturndbmlVendor.objdbmlVendorRegistration.Count > 0 && objreturndbmlVendor.objdbmlStatus.StatusId == 1)
+                if (objreturndbmlVendor != null && objreturndbmlVendor.objdbmlVendorRegistration.Count > 0 && objreturndbmlVendor.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     this.objreturndbmlVendor = objreturndbmlVendor;
                     objdbmlVendorRegistrationRow = objreturndbmlVendor.objdbmlVendorRegistration.FirstOrDefault();
@@ -1968,7 +1968,7 @@ namespace FPSModule.ViewModels
                         // Rights are fetched before SetSearchedDocument because that method reads
                         // objdbmlBPWFElementLinkView to enable attachments.
                         returndbmlBPWFElementLinkView objreturndbmlBPWFElementLinkView = Agent.ElementsRightsViewGetByBPIdWorkFlowIdOfficeIdUserId(intBusinessProcessId, objreturndbmlVendor.objdbmlWorkFlowActivityView.FirstOrDefault().WorkFlowId);
-                        if (objreturndbmlBPWFElementLinkView != null && objreturndbmlBPWFElementLinkView.objdbmlStatus.StatusId == 1)
+                        if (objreturndbmlBPWFElementLinkView != null && objreturndbmlBPWFElementLinkView.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                         {
                             objdbmlBPWFElementLinkView = objreturndbmlBPWFElementLinkView.objdbmlBPWFElementLinkView;
                         }
@@ -2005,7 +2005,7 @@ namespace FPSModule.ViewModels
                 if (IsAddHeader)
                 {
                     returndbmlVendor objreturndbmlVendor = e.Result;
-                    if (objreturndbmlVendor != null && objreturndbmlVendor.objdbmlVendorRegistration.Count > 0 && objreturndbmlVendor.objdbmlStatus.StatusId == 1)
+                    if (objreturndbmlVendor != null && objreturndbmlVendor.objdbmlVendorRegistration.Count > 0 && objreturndbmlVendor.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                     {
                         SetSearchedDocumentForAdd(objreturndbmlVendor);
                     }
@@ -2030,7 +2030,7 @@ namespace FPSModule.ViewModels
             try
             {
                 returndbmlWorkFlowActivity objReturndbmlWorkFlowActivity = e.Result;
-                if (objReturndbmlWorkFlowActivity != null && objReturndbmlWorkFlowActivity.objdbmlStatus.StatusId == 1)
+                if (objReturndbmlWorkFlowActivity != null && objReturndbmlWorkFlowActivity.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     objdbmlWorkFlowActivityView = objReturndbmlWorkFlowActivity.objdbmlWorkFlowActivity;
                     RefreshWorkFlowElementLink();
@@ -2084,7 +2084,7 @@ namespace FPSModule.ViewModels
             try
             {
                 returndbmlWorkFlowActivity objReturndbmlWorkFlowActivity = e.Result;
-                if (objReturndbmlWorkFlowActivity != null && objReturndbmlWorkFlowActivity.objdbmlStatus.StatusId == 1)
+                if (objReturndbmlWorkFlowActivity != null && objReturndbmlWorkFlowActivity.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     objdbmlWorkFlowActivityView = objReturndbmlWorkFlowActivity.objdbmlWorkFlowActivity;
                     objucButtonControl.EnableDisableActions("accept");
@@ -2116,7 +2116,7 @@ namespace FPSModule.ViewModels
             try
             {
                 returndbmlWorkFlow objreturndbmlWorkFlow = e.Result;
-                if (objreturndbmlWorkFlow != null && objreturndbmlWorkFlow.objdbmlStatus.StatusId == 1)
+                if (objreturndbmlWorkFlow != null && objreturndbmlWorkFlow.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     objdbmlWorkFlow = objreturndbmlWorkFlow.objdbmlWorkFlow;
                     if (objreturndbmlWorkFlow.objdbmlWorkFlow != null && objreturndbmlWorkFlow.objdbmlWorkFlow.Count > 0)
@@ -2124,7 +2124,7 @@ namespace FPSModule.ViewModels
                        int intKey = objreturndbmlWorkFlow.objdbmlWorkFlow.Where(lstRow => lstRow.Sequence == objreturndbmlWorkFlow.objdbmlWorkFlow.Min(itm => itm.Sequence)).FirstOrDefault().WorkFlowId;
                         returndbmlBPWFElementLinkView objreturndbmlBPWFElementLinkView = Agent.ElementsRightsViewGetByBPIdWorkFlowIdOfficeIdUserId(intBusinessProcessId, intKey);
                         objucButtonControl.EnableDisableActionsPageLoad(intBusinessProcessId, intKey);
-                        if (objreturndbmlBPWFElementLinkView != null && objreturndbmlBPWFElementLinkView.objdbmlStatus.StatusId == 1)
+                        if (objreturndbmlBPWFElementLinkView != null && objreturndbmlBPWFElementLinkView.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                         {
                             objdbmlBPWFElementLinkView = objreturndbmlBPWFElementLinkView.objdbmlBPWFElementLinkView;
                         }
@@ -2165,7 +2165,7 @@ namespace FPSModule.ViewModels
             {
                 returndbmlVendor objreturndbmlVendor = e.Result;
 
-                if (objreturndbmlVendor != null && objreturndbmlVendor.objdbmlStatus.StatusId == 1)
+                if (objreturndbmlVendor != null && objreturndbmlVendor.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     objucButtonControl.EnableDisableActions("save");
                     this.objreturndbmlVendor = objreturndbmlVendor;
@@ -2193,7 +2193,7 @@ namespace FPSModule.ViewModels
             try
             {
                 returndbmlVendor objreturndbmlAllocation = e.Result;
-                if (objreturndbmlAllocation.objdbmlStatus.StatusId == 1)
+                if (objreturndbmlAllocation.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     objucButtonControl.EnableDisableActions("delete");
                     ClearAll();
@@ -2214,7 +2214,7 @@ namespace FPSModule.ViewModels
             try
             {
                 returndbmlVendor objreturndbmlAllocation = e.Result;
-                if (objreturndbmlAllocation != null && objreturndbmlAllocation.objdbmlStatus.StatusId == 1)
+                if (objreturndbmlAllocation != null && objreturndbmlAllocation.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     objucButtonControl.EnableDisableActions("save");
                     this.objreturndbmlVendor = objreturndbmlAllocation;
@@ -2264,7 +2264,7 @@ namespace FPSModule.ViewModels
             try
             {
                 returndbmlBank objreturndbmlBank = e.Result;
-                if (objreturndbmlBank.objdbmlStatus.StatusId == 1)
+                if (objreturndbmlBank.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     objdbmlBankList = objreturndbmlBank.objdbmlBank;
                 }

@@ -1610,7 +1610,7 @@ namespace FPSModule.ViewModels
                     {
                         lstActivityStatus = CommonHardCodeFunctions.GetActivityStatusListCreate();
                     }
-                    else if (intWFTypeId == CommonHardCodeFunctions.GetApproveWorkTypeFlowId() || intWFTypeId == CommonHardCodeFunctions.GetFinalWorkFlowTypeId())
+                    else if (intWFTypeId == CommonHardCodeFunctions.GetApproveWorkFlowTypeId() || intWFTypeId == CommonHardCodeFunctions.GetFinalWorkFlowTypeId())
                     {
                         lstActivityStatus = CommonHardCodeFunctions.GetActivityStatusListApprove();
                     }
@@ -1685,7 +1685,7 @@ namespace FPSModule.ViewModels
             // This is a direct call, not a callback, so the rights are in place before the caller
             // goes on to set the buttons.
             returndbmlBPWFElementLinkView objreturndbmlBPWFElementLinkView = Agent.ElementsRightsViewGetByBPIdWorkFlowIdOfficeIdUserId(intBusinessProcessId, intWFId);
-            if (objreturndbmlBPWFElementLinkView != null && objreturndbmlBPWFElementLinkView.objdbmlStatus.StatusId == 1)
+            if (objreturndbmlBPWFElementLinkView != null && objreturndbmlBPWFElementLinkView.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
             {
                 objdbmlBPWFElementLinkView = objreturndbmlBPWFElementLinkView.objdbmlBPWFElementLinkView;
             }
@@ -2043,7 +2043,7 @@ namespace FPSModule.ViewModels
                     returndbmlVendor objreturndbmlVendor = e.Result;
                     // Throughout this class, StatusId 1 marks a successful service reply. A reply
                     // with no registration rows is treated as a failure as well.
-                    if (objreturndbmlVendor != null && objreturndbmlVendor.objdbmlVendorRegistration.Count > 0 && objreturndbmlVendor.objdbmlStatus.StatusId == 1)
+                    if (objreturndbmlVendor != null && objreturndbmlVendor.objdbmlVendorRegistration.Count > 0 && objreturndbmlVendor.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                     {
                         this.objreturndbmlVendor = objreturndbmlVendor;
                         SetSearchedDocumentForAdd(objreturndbmlVendor);
@@ -2072,7 +2072,7 @@ namespace FPSModule.ViewModels
                 if (ISSearchHeader)
                 {
                     returndbmlVendor objreturndbmlVendor = e.Result;
-                    if (objreturndbmlVendor != null && objreturndbmlVendor.objdbmlVendorRegistration.Count > 0 && objreturndbmlVendor.objdbmlStatus.StatusId == 1)
+                    if (objreturndbmlVendor != null && objreturndbmlVendor.objdbmlVendorRegistration.Count > 0 && objreturndbmlVendor.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                     {
                         this.objreturndbmlVendor = objreturndbmlVendor;
                         // A record with no workflow activity rows is not shown at all.
@@ -2084,7 +2084,7 @@ namespace FPSModule.ViewModels
                             // reads objdbmlBPWFElementLinkView to decide whether attachments are
                             // enabled.
                             returndbmlBPWFElementLinkView objreturndbmlBPWFElementLinkView = Agent.ElementsRightsViewGetByBPIdWorkFlowIdOfficeIdUserId(intBusinessProcessId, objreturndbmlVendor.objdbmlWorkFlowActivityView.FirstOrDefault().WorkFlowId);
-                            if (objreturndbmlBPWFElementLinkView != null && objreturndbmlBPWFElementLinkView.objdbmlStatus.StatusId == 1)
+                            if (objreturndbmlBPWFElementLinkView != null && objreturndbmlBPWFElementLinkView.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                             {
                                 objdbmlBPWFElementLinkView = objreturndbmlBPWFElementLinkView.objdbmlBPWFElementLinkView;
                             }
@@ -2117,7 +2117,7 @@ namespace FPSModule.ViewModels
                 returndbmlVendor objreturndbmlVendor = e.Result;
                 // After a successful delete, the screen is cleared and the workflow control is
                 // reset to the business process with no document.
-                if (objreturndbmlVendor.objdbmlStatus.StatusId == 1)
+                if (objreturndbmlVendor.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     objucButtonControl.EnableDisableActions("delete");
                     ClearAll();
@@ -2163,7 +2163,7 @@ namespace FPSModule.ViewModels
             {
                 returndbmlBank objreturndbmlBank = e.Result;
 
-                if (objreturndbmlBank.objdbmlStatus.StatusId == 1)
+                if (objreturndbmlBank.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     objdbmlBankList = objreturndbmlBank.objdbmlBank;
                 }
@@ -2188,7 +2188,7 @@ namespace FPSModule.ViewModels
             try
             {
                 returndbmlVendor objreturndbmlVendor = e.Result;
-                if (objreturndbmlVendor != null && objreturndbmlVendor.objdbmlStatus.StatusId == 1)
+                if (objreturndbmlVendor != null && objreturndbmlVendor.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     objucButtonControl.EnableDisableActions("save");
                     this.objreturndbmlVendor = objreturndbmlVendor;
@@ -2222,7 +2222,7 @@ namespace FPSModule.ViewModels
             {
                 returndbmlWorkFlow objreturndbmlWorkFlow = e.Result;
 
-                if (objreturndbmlWorkFlow != null && objreturndbmlWorkFlow.objdbmlStatus.StatusId == 1)
+                if (objreturndbmlWorkFlow != null && objreturndbmlWorkFlow.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     objdbmlWorkFlow = objreturndbmlWorkFlow.objdbmlWorkFlow;
                     if (objreturndbmlWorkFlow.objdbmlWorkFlow != null && objreturndbmlWorkFlow.objdbmlWorkFlow.Count > 0)
@@ -2233,7 +2233,7 @@ namespace FPSModule.ViewModels
                         int intWFId = objreturndbmlWorkFlow.objdbmlWorkFlow.Where(lstRow => lstRow.Sequence == objreturndbmlWorkFlow.objdbmlWorkFlow.Min(itm => itm.Sequence)).FirstOrDefault().WorkFlowId;
                         returndbmlBPWFElementLinkView objreturndbmlBPWFElementLinkView = Agent.ElementsRightsViewGetByBPIdWorkFlowIdOfficeIdUserId(intBusinessProcessId, intWFId);
                         objucButtonControl.EnableDisableActionsPageLoad(intBusinessProcessId, intWFId);
-                        if (objreturndbmlBPWFElementLinkView != null && objreturndbmlBPWFElementLinkView.objdbmlStatus.StatusId == 1)
+                        if (objreturndbmlBPWFElementLinkView != null && objreturndbmlBPWFElementLinkView.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                         {
                             objdbmlBPWFElementLinkView = objreturndbmlBPWFElementLinkView.objdbmlBPWFElementLinkView;
                         }
@@ -2280,7 +2280,7 @@ namespace FPSModule.ViewModels
             try
             {
                 returndbmlWorkFlowActivity objreturndbmlWorkFlowActivity = e.Result;
-                if (objreturndbmlWorkFlowActivity != null && objreturndbmlWorkFlowActivity.objdbmlStatus.StatusId == 1)
+                if (objreturndbmlWorkFlowActivity != null && objreturndbmlWorkFlowActivity.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     // The returned activity rows replace the local ones before the rights are
                     // refreshed, because RefreshWorkFlowElementLink reads the new first row's
@@ -2336,7 +2336,7 @@ namespace FPSModule.ViewModels
             try
             {
                 returndbmlWorkFlowActivity objreturndbmlWorkFlowActivity = e.Result;
-                if (objreturndbmlWorkFlowActivity != null && objreturndbmlWorkFlowActivity.objdbmlStatus.StatusId == 1)
+                if (objreturndbmlWorkFlowActivity != null && objreturndbmlWorkFlowActivity.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     objdbmlWorkFlowActivityView = objreturndbmlWorkFlowActivity.objdbmlWorkFlowActivity;
                     // Once accepted, the record is held by the current user in Open status, and
@@ -2369,7 +2369,7 @@ namespace FPSModule.ViewModels
             try
             {
                 returndbmlVendor objreturndbmlVendor = e.Result;
-                if (objreturndbmlVendor != null && objreturndbmlVendor.objdbmlStatus.StatusId == 1)
+                if (objreturndbmlVendor != null && objreturndbmlVendor.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     objucButtonControl.EnableDisableActions("save");
                     this.objreturndbmlVendor = objreturndbmlVendor;

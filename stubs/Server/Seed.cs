@@ -128,7 +128,7 @@ namespace Server
             // where it is linked, the suspension screen holds back submission until cards are reallocated.
             for (int intElement = CommonHardCodeFunctions.FPSHeaderElement; intElement <= CommonHardCodeFunctions.FPSCancellationElement; intElement++)
             {
-                if (intElement != CommonHardCodeFunctions.RevokeRationCardElement || intBPId == (int)CommonEnumAndInts.BPId.FPSRevoke) lstElements.Add(CommonHardCodeFunctions.GetElementId(intBPId, intElement));
+                if (intElement != CommonHardCodeFunctions.RevokeRationCardElement || intBPId == (int)FPSBusinessProcess.Revoke) lstElements.Add(CommonHardCodeFunctions.GetElementId(intBPId, intElement));
             }
             lstElements.Add(CommonHardCodeFunctions.GetWelfareInstitutionHeaderElementId(intBPId));
             lstElements.Add(CommonHardCodeFunctions.GetWelfareInstitutionAttachmentElementId(intBPId));

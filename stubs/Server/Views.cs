@@ -27,14 +27,14 @@ namespace Server
         /// <summary>Approved suspension documents of shops not revoked or cancelled since.</summary>
         public static IEnumerable<dbmlFPSHeader> SuspendedCases()
         {
-            List<dbmlFPSHeader> lstEnded = Approved((int)CommonEnumAndInts.BPId.FPSRevoke).Concat(Approved((int)CommonEnumAndInts.BPId.FPSCancellation)).ToList();
-            return Approved((int)CommonEnumAndInts.BPId.FPSSuspension).Where(s => !lstEnded.Any(e => e.FPSUniqueId == s.FPSUniqueId && e.HeaderId > s.HeaderId));
+            List<dbmlFPSHeader> lstEnded = Approved((int)FPSBusinessProcess.Revoke).Concat(Approved((int)FPSBusinessProcess.Cancellation)).ToList();
+            return Approved((int)FPSBusinessProcess.Suspension).Where(s => !lstEnded.Any(e => e.FPSUniqueId == s.FPSUniqueId && e.HeaderId > s.HeaderId));
         }
 
         /// <summary>Shops in force: allotted, and neither suspended, cancelled nor closed.</summary>
         public static IEnumerable<dbmlFPSHeader> ActiveShops()
         {
-            List<int?> lstOut = SuspendedCases().Select(h => h.FPSUniqueId).Concat(Approved((int)CommonEnumAndInts.BPId.FPSCancellation).Concat(Approved((int)EnumFPS.FPSClosure)).Select(h => h.FPSUniqueId)).ToList();
+            List<int?> lstOut = SuspendedCases().Select(h => h.FPSUniqueId).Concat(Approved((int)FPSBusinessProcess.Cancellation).Concat(Approved((int)EnumFPS.FPSClosure)).Select(h => h.FPSUniqueId)).ToList();
             return AllottedShops().Where(h => !lstOut.Contains(h.FPSUniqueId));
         }
 
