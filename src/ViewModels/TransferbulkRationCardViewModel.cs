@@ -1484,7 +1484,7 @@ namespace FPSModule.ViewModels
                 ///Master Fill
                 Agent.MastersCollectionGetByBPIdForLookup(1489, MastersCollectionGetByBPIdCompleted);
                 AgentFPS.ActiveFPSGetAll(ActiveFPSGetAllCompleted);
-                Agent.EmployeeGetByDesignationId(2, EmployeeGetByDesignationIdCompleted);
+                Agent.EmployeeGetByDesignationId(CommonHardCodeFunctions.GetFICDesignationId(), EmployeeGetByDesignationIdCompleted);
             }
             catch (Exception ex)
             {
