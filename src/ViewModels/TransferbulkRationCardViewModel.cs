@@ -609,15 +609,15 @@ namespace FPSModule.ViewModels
                     if (rowBulkTransferRationcard != null)
                     {
                         this.isBusy = true;
-                        returndbmlStatus RCTransferHeader = AgentFPS.BulkTransferRationcardDelete(rowBulkTransferRationcard.BullkTransHeaderId);
-                        if (RCTransferHeader.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
+                        returndbmlStatus objreturndbmlStatus = AgentFPS.BulkTransferRationcardDelete(rowBulkTransferRationcard.BullkTransHeaderId);
+                        if (objreturndbmlStatus.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                         {
                             this.objucButtonControl.EnableDisableActions("delete");
                             this.ClearAll();
                             commonStatic.MessageBoxInformation("Data Deleted Successfully!");
                         }
                         else
-                            commonStatic.MessageBoxError(RCTransferHeader.objdbmlStatus.Status);
+                            commonStatic.MessageBoxError(objreturndbmlStatus.objdbmlStatus.Status);
 
                     }
                 }
@@ -1145,8 +1145,8 @@ namespace FPSModule.ViewModels
         {
             if (obj != null && obj is DXTabControl)
             {
-                DXTabControl t = obj as DXTabControl;
-                DXTabItem item = (DXTabItem)t.SelectedItem;
+                DXTabControl objTabControl = obj as DXTabControl;
+                DXTabItem item = (DXTabItem)objTabControl.SelectedItem;
                 if (item.Name == "dxTabItmTrack" && intPKBulkTransHeaderId > 0)
                 {
                     objucTrack.LoadData(BusinessProcessId, intPKBulkTransHeaderId);
@@ -1312,14 +1312,14 @@ namespace FPSModule.ViewModels
         private void RefreshWorkFlowElementLink()
         {
             int intWorkFlowId = this.objdbmlWorkFlowActivityView.FirstOrDefault().WorkFlowId;
-            returndbmlBPWFElementLinkView objreturndbmlWorkFlow = Agent.ElementsRightsViewGetByBPIdWorkFlowIdOfficeIdUserId(BusinessProcessId, intWorkFlowId);
-            if (objreturndbmlWorkFlow != null && objreturndbmlWorkFlow.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
+            returndbmlBPWFElementLinkView objreturndbmlBPWFElementLinkView = Agent.ElementsRightsViewGetByBPIdWorkFlowIdOfficeIdUserId(BusinessProcessId, intWorkFlowId);
+            if (objreturndbmlBPWFElementLinkView != null && objreturndbmlBPWFElementLinkView.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
             {
-                this.objdbmlBPWFElementLinkView = objreturndbmlWorkFlow.objdbmlBPWFElementLinkView;
+                this.objdbmlBPWFElementLinkView = objreturndbmlBPWFElementLinkView.objdbmlBPWFElementLinkView;
             }
             else
             {
-                commonStatic.MessageBoxError(objreturndbmlWorkFlow.objdbmlStatus.Status);
+                commonStatic.MessageBoxError(objreturndbmlBPWFElementLinkView.objdbmlStatus.Status);
             }
             objucButtonControl.EnableDisableActionsPageLoad(BusinessProcessId, objdbmlWorkFlowActivityView.FirstOrDefault().WorkFlowId);
         }
