@@ -1246,7 +1246,7 @@ namespace FPSModule.ViewModels
                         objucChangeStatusWindow = (ucChangeStatusWindow)obj;
                     }
                     ///following code will get the wfworkflowid and set the workflow and button control
-                    if (objucAttachment != null && objucAttachment != null)
+                    if (objucAttachment != null)
                     {
                         // objdbmlWorkFlow is set to an empty collection before the asynchronous
                         // fetch, so later calls see it as non-null and do not fetch again. Until
