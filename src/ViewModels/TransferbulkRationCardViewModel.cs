@@ -2090,7 +2090,7 @@ namespace FPSModule.ViewModels
             { isBusy = false; }
         }
         /// <summary>
-        /// Completes Submit and Release, and any operation named "changestatus".
+        /// Completes Submit, Release and the change of status sent from the Hold pop-up.
         /// </summary>
         private void WorkFlowActivityInsertCompleted(object sender, WorkFlowActivityInsertCompletedEventArgs e)
         {
