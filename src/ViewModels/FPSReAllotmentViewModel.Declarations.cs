@@ -20,7 +20,7 @@ namespace FPSModule.ViewModels
 {
     /// <summary>
     /// View model of the shop owner photograph (1036), owner name change (1037) and transfer
-    /// (1043) screen. This piece holds its fields, properties, commands, constructor and the
+    /// (1043) screen. This file holds its fields, properties, commands, constructor and the
     /// handlers of the button bar, the workflow strip, Add and the copy-address check box.
     /// </summary>
     public partial class FPSReAllotmentViewModel : VMbase, IConfirmNavigationRequest, INavigationAware
