@@ -93,9 +93,9 @@ namespace FPSModule.ViewModels
 
         #region Backing fields
 
-        ICommand bx;
-        RelayCommand<object> bz;
-        RelayCommand<object> ca;
+        ICommand _cmdDocStatusChange;
+        RelayCommand<object> _cmducAttachment;
+        RelayCommand<object> _cmdOldUCLoaded;
         bool _IsEnablebtnPrintACK = false;
         DataServiceQuery _DSEmployee;
         int? _ActionId;

@@ -250,14 +250,14 @@ namespace FPSModule.ViewModels
 
         public ICommand cmdDocStatusChange
         {
-            get { return bx; }
-            private set { bx = value; }
+            get { return _cmdDocStatusChange; }
+            private set { _cmdDocStatusChange = value; }
         }
 
         public RelayCommand<object> cmducAttachment
         {
-            get { return bz; }
-            private set { bz = value; }
+            get { return _cmducAttachment; }
+            private set { _cmducAttachment = value; }
         }
 
         /// <summary>
@@ -363,8 +363,8 @@ namespace FPSModule.ViewModels
 
         public RelayCommand<object> cmdOldUCLoaded
         {
-            get { return ca; }
-            private set { ca = value; }
+            get { return _cmdOldUCLoaded; }
+            private set { _cmdOldUCLoaded = value; }
         }
 
         void oncmdOldUCLoaded(object obj)
