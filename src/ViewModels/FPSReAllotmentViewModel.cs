@@ -453,8 +453,8 @@ namespace FPSModule.ViewModels
                                 // In data-service mode the grid hands back a thread-safe proxy.
                                 // The real search row is read through OriginalRow. The direct cast
                                 // in the other branch would not work on such a proxy.
-                                edmxFPSHeaderSearchView rowDBMLfaculty = ((DevExpress.Data.Async.Helpers.ReadonlyThreadSafeProxyForObjectFromAnotherThread)row).OriginalRow as edmxFPSHeaderSearchView;
-                                int intHeaderId = rowDBMLfaculty.HeaderId;
+                                edmxFPSHeaderSearchView rowFPSHeaderSearchView = ((DevExpress.Data.Async.Helpers.ReadonlyThreadSafeProxyForObjectFromAnotherThread)row).OriginalRow as edmxFPSHeaderSearchView;
+                                int intHeaderId = rowFPSHeaderSearchView.HeaderId;
                                 FPSAgent.FPSHeaderGetByHeaderId(intHeaderId, new EventHandler<FPSHeaderGetByHeaderIdCompletedEventArgs>(FPSHeaderGetByHeaderIdCompleted));
                                 ShowHOFSearchWindow(false);
                             }
@@ -489,8 +489,8 @@ namespace FPSModule.ViewModels
                             {
                                 object row = grdLookup.GetFocusedRow();
 
-                                edmxFPSActiveHeaderSearchView rowDBMLfaculty = ((DevExpress.Data.Async.Helpers.ReadonlyThreadSafeProxyForObjectFromAnotherThread)row).OriginalRow as edmxFPSActiveHeaderSearchView;
-                                int intHeaderId = rowDBMLfaculty.HeaderId;
+                                edmxFPSActiveHeaderSearchView rowFPSActiveHeaderSearchView = ((DevExpress.Data.Async.Helpers.ReadonlyThreadSafeProxyForObjectFromAnotherThread)row).OriginalRow as edmxFPSActiveHeaderSearchView;
+                                int intHeaderId = rowFPSActiveHeaderSearchView.HeaderId;
                                 // A pick from the active search goes to a separate completion
                                 // handler and also turns on address copying.
                                 FPSAgent.FPSHeaderGetByHeaderId(intHeaderId, new EventHandler<FPSHeaderGetByHeaderIdCompletedEventArgs>(ActiveFPSHeaderGetByHeaderIdCompleted));
