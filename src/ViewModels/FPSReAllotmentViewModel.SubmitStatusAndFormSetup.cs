@@ -210,28 +210,28 @@ namespace FPSModule.ViewModels
                 // non-null one.
                 if (HoldRemark != null && HoldRemark.Trim() != "")
                 {
-                    ObservableCollection<dbmlWorkFlowActivityView> ObjWorkFlow = new ObservableCollection<dbmlWorkFlowActivityView>();
+                    ObservableCollection<dbmlWorkFlowActivityView> objdbmlActivityView = new ObservableCollection<dbmlWorkFlowActivityView>();
                     // The rows of objdbmlWorkFlowActivityView are copied, so the edits below leave
                     // the screen's current activity row as it was if the insert fails.
-                    GeneralColl<dbmlWorkFlowActivityView>.CopyCollection(this.objdbmlWorkFlowActivityView, ObjWorkFlow);
-                    ObjWorkFlow.FirstOrDefault().WorkFlowActivityId = 0;
-                    ObjWorkFlow.FirstOrDefault().AuditId = 0;
-                    ObjWorkFlow.FirstOrDefault().OfficeId = SecurityInfoClient.OfficeId;
-                    ObjWorkFlow.FirstOrDefault().ActivityPropId = CommonHardCodeFunctions.GetChangeStatusActivityId();
+                    GeneralColl<dbmlWorkFlowActivityView>.CopyCollection(this.objdbmlWorkFlowActivityView, objdbmlActivityView);
+                    objdbmlActivityView.FirstOrDefault().WorkFlowActivityId = 0;
+                    objdbmlActivityView.FirstOrDefault().AuditId = 0;
+                    objdbmlActivityView.FirstOrDefault().OfficeId = SecurityInfoClient.OfficeId;
+                    objdbmlActivityView.FirstOrDefault().ActivityPropId = CommonHardCodeFunctions.GetChangeStatusActivityId();
                     // If no hold action is chosen, the copied row's existing status is sent
                     // unchanged.
                     if (HoldActionId != null && HoldActionId != 0)
                     {
-                        ObjWorkFlow.FirstOrDefault().StatusPropertyId = HoldActionId.Value;
+                        objdbmlActivityView.FirstOrDefault().StatusPropertyId = HoldActionId.Value;
                     }
-                    ObjWorkFlow.FirstOrDefault().Active = true;
-                    ObjWorkFlow.FirstOrDefault().UserId = SecurityInfoClient.UserId;
-                    ObjWorkFlow.FirstOrDefault().Remark = HoldRemark;
+                    objdbmlActivityView.FirstOrDefault().Active = true;
+                    objdbmlActivityView.FirstOrDefault().UserId = SecurityInfoClient.UserId;
+                    objdbmlActivityView.FirstOrDefault().Remark = HoldRemark;
 
                     // The shared insert callback reads this flag to tell a status change from a
                     // submit.
                     strSubmitOperation = "changestatus";
-                    AgentCommon.WorkFlowActivityInsert(ObjWorkFlow, WorkFlowActivityInsertCompleted);
+                    AgentCommon.WorkFlowActivityInsert(objdbmlActivityView, WorkFlowActivityInsertCompleted);
                 }
                 else
                 {
