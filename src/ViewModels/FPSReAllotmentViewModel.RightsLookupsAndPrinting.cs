@@ -236,9 +236,9 @@ namespace FPSModule.ViewModels
                 {
                     if (((EPSLookUpEdit)obj).EditValue != null)
                     {
-                        int cid = Convert.ToInt32(((EPSLookUpEdit)obj).EditValue);
+                        int intDistrictId = Convert.ToInt32(((EPSLookUpEdit)obj).EditValue);
 
-                        RefreshTehsilByDistrictId(cid);
+                        RefreshTehsilByDistrictId(intDistrictId);
                     }
                 }
             }
@@ -260,11 +260,11 @@ namespace FPSModule.ViewModels
                 // Name, compared in upper case, tells them apart.
                 if (obj != null && obj is DXTabControl)
                 {
-                    DXTabControl TabControlMain = (obj as DXTabControl);
+                    DXTabControl objTabControl = (obj as DXTabControl);
 
-                    if (TabControlMain.Name.ToUpper() == "TABCONTROLMAIN")
+                    if (objTabControl.Name.ToUpper() == "TABCONTROLMAIN")
                     {
-                        DXTabItem TabItem = (DXTabItem)TabControlMain.SelectedItem;
+                        DXTabItem TabItem = (DXTabItem)objTabControl.SelectedItem;
 
                         // The track tab loads only when an FPS header is already present, because
                         // it needs that header's id.
@@ -296,9 +296,9 @@ namespace FPSModule.ViewModels
 
                     }
 
-                    if (TabControlMain.Name.ToUpper() == "TABCONTROLOLD")
+                    if (objTabControl.Name.ToUpper() == "TABCONTROLOLD")
                     {
-                        DXTabItem TabItemOld = (DXTabItem)TabControlMain.SelectedItem;
+                        DXTabItem TabItemOld = (DXTabItem)objTabControl.SelectedItem;
 
                         string strTabNameOld = TabItemOld.Name;
 
