@@ -109,8 +109,8 @@ namespace FPSModule.ViewModels
                         // The attachment name joins the business process id and DocId. For
                         // example, BP 12 and DocId 345 give "FPSCertificate_12_345.pdf" under
                         // /MailAttachment/.
-                        string pdf = "FPSCertificate_" + intBusinessProcessId+"_" + Convert.ToString(rowdbmlSMSLog.DocId) + ".pdf";
-                        rowdbmlSMSLog.FilePath = "/MailAttachment/" + pdf;
+                        string strFileName = "FPSCertificate_" + intBusinessProcessId+"_" + Convert.ToString(rowdbmlSMSLog.DocId) + ".pdf";
+                        rowdbmlSMSLog.FilePath = "/MailAttachment/" + strFileName;
                         // Records that a mail row was prepared. This is set before the insert
                         // result is known, so it stays true even if the insert then fails.
                         IsMailSent = true;
@@ -300,10 +300,10 @@ namespace FPSModule.ViewModels
         {
             try
             {
-                returndbmlWorkFlowActivity objdbmlWorkFlowActivity = e.Result;
-                if (objdbmlWorkFlowActivity != null && objdbmlWorkFlowActivity.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
+                returndbmlWorkFlowActivity objreturndbmlWorkFlowActivity = e.Result;
+                if (objreturndbmlWorkFlowActivity != null && objreturndbmlWorkFlowActivity.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
-                    objdbmlWorkFlowActivityView = objdbmlWorkFlowActivity.objdbmlWorkFlowActivity;
+                    objdbmlWorkFlowActivityView = objreturndbmlWorkFlowActivity.objdbmlWorkFlowActivity;
                     // Element rights are refreshed and the controls are disabled before the branch
                     // runs, so each operation starts from a read-only form.
                     RefreshWorkFlowElementLink();
@@ -372,10 +372,10 @@ namespace FPSModule.ViewModels
         {
             try
             {
-                returndbmlWorkFlowActivity objdbmlWorkFlowActivity = e.Result;
-                if (objdbmlWorkFlowActivity != null && objdbmlWorkFlowActivity.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
+                returndbmlWorkFlowActivity objreturndbmlWorkFlowActivity = e.Result;
+                if (objreturndbmlWorkFlowActivity != null && objreturndbmlWorkFlowActivity.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
-                    objdbmlWorkFlowActivityView = objdbmlWorkFlowActivity.objdbmlWorkFlowActivity;
+                    objdbmlWorkFlowActivityView = objreturndbmlWorkFlowActivity.objdbmlWorkFlowActivity;
                     objucButtonControl.EnableDisableActions("accept");
                     if (objdbmlWorkFlowActivityView != null)
                     {
