@@ -389,15 +389,15 @@ namespace FPSModule.ViewModels
                 // "Y" give "X / Y".
                 if (CurrentItem != null && !string.IsNullOrEmpty(CurrentItem.ViewTitleHindi) && !string.IsNullOrEmpty(CurrentItem.ViewTitle))
                 {
-                    ViewTitle = Convert.ToString(CurrentItem.ViewTitleHindi) + " / " + Convert.ToString(CurrentItem.ViewTitle);
-                    ViewTitleSMS = Convert.ToString(CurrentItem.ViewTitle);
+                    ViewTitle = CurrentItem.ViewTitleHindi + " / " + CurrentItem.ViewTitle;
+                    ViewTitleSMS = CurrentItem.ViewTitle;
                 }
                 else if (CurrentItem != null)
                 {
                     ViewTitle = !string.IsNullOrEmpty(CurrentItem.ViewTitleHindi)
-                                   ? Convert.ToString(CurrentItem.ViewTitleHindi)
+                                   ? CurrentItem.ViewTitleHindi
                                    : (!string.IsNullOrEmpty(CurrentItem.ViewTitle)
-                                          ? Convert.ToString(CurrentItem.ViewTitle)
+                                          ? CurrentItem.ViewTitle
                                           : CurrentItem.BusinessProcessName);
 
                     ViewTitleSMS = Convert.ToString(CurrentItem.ViewTitle);
