@@ -23,7 +23,7 @@ namespace FPSModule.ViewModels
 {
     /// <summary>
     /// View model of the welfare institution licence screen: issue (1150), renewal (1151) and
-    /// termination (1159). This piece holds its fields, properties, commands and constructor, the
+    /// termination (1159). This file holds its fields, properties, commands and constructor, the
     /// change-status path and the loads of the shop and inspector lookups.
     /// </summary>
     public partial class FPSWelfareInstitutionsLicenseViewModel : VMbase, IConfirmNavigationRequest, INavigationAware
