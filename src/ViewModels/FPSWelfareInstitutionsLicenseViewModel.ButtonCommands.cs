@@ -26,8 +26,8 @@ namespace FPSModule.ViewModels
 
         public ICommand cmdSubmitDoc
         {
-            get { return md; }
-            private set { md = value; }
+            get { return _cmdSubmitDoc; }
+            private set { _cmdSubmitDoc = value; }
         }
 
         #endregion

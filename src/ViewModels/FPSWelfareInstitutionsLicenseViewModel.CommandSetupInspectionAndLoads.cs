@@ -80,9 +80,9 @@ namespace FPSModule.ViewModels
             }
         }
 
-        public ICommand cmdEditInspection { get { return ml; } private set { ml = value; } }
-        public ICommand cmdSaveInspection { get { return mm; } private set { mm = value; } }
-        public ICommand cmdCancelInspection { get { return mn; } private set { mn = value; } }
+        public ICommand cmdEditInspection { get { return _cmdEditInspection; } private set { _cmdEditInspection = value; } }
+        public ICommand cmdSaveInspection { get { return _cmdSaveInspection; } private set { _cmdSaveInspection = value; } }
+        public ICommand cmdCancelInspection { get { return _cmdCancelInspection; } private set { _cmdCancelInspection = value; } }
 
         #endregion
 

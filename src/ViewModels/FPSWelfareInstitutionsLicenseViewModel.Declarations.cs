@@ -88,11 +88,11 @@ namespace FPSModule.ViewModels
 
         #region Backing fields
 
-        ICommand md;
-        ICommand ml;
-        ICommand mm;
-        ICommand mn;
-        ICommand hw;
+        ICommand _cmdSubmitDoc;
+        ICommand _cmdEditInspection;
+        ICommand _cmdSaveInspection;
+        ICommand _cmdCancelInspection;
+        ICommand _cmdDocStatusChange;
         ObservableCollection<dbmlMonthYear> _objdbmlMonthYearList;
 
         #endregion
@@ -350,8 +350,8 @@ namespace FPSModule.ViewModels
         /// </summary>
         public ICommand cmdDocStatusChange
         {
-            get { return hw; }
-            private set { hw = value; }
+            get { return _cmdDocStatusChange; }
+            private set { _cmdDocStatusChange = value; }
         }
 
         #endregion
