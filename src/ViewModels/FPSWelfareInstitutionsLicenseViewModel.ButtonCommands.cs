@@ -483,7 +483,7 @@ namespace FPSModule.ViewModels
 
         bool CheckValidateInspection()
         {
-            bool message = true;
+            bool blnValidate = true;
             string strMessage = string.Empty;
             try
             {
@@ -502,7 +502,7 @@ namespace FPSModule.ViewModels
 
                 if (strMessage != null && strMessage != "")
                 {
-                    message = false;
+                    blnValidate = false;
                     commonStatic.MessageBoxInformation(strMessage);
                 }
             }
@@ -510,10 +510,10 @@ namespace FPSModule.ViewModels
             {
                 // Any exception during the checks counts as a failed validation, so the save does
                 // not go ahead.
-                message = false;
+                blnValidate = false;
                 commonStatic.MessageBoxInformation(ex.Message);
             }
-            return message;
+            return blnValidate;
         }
 
         #endregion
@@ -522,7 +522,7 @@ namespace FPSModule.ViewModels
         {
             try
             {
-                int statusPropertyId;
+                int intWorkFlowTypeId;
 
                 if (objdbmlWorkFlowActivityView != null)
                 {
@@ -550,18 +550,18 @@ namespace FPSModule.ViewModels
                             // returns null and this line throws; if either value is null, .Value
                             // throws. Both cases end up in the catch block.
                             intWFSequence = objdbmlWorkFlow.Where(itm => itm.WorkFlowId == objdbmlWorkFlowActivityView.FirstOrDefault().WorkFlowId).FirstOrDefault().Sequence.Value;
-                            statusPropertyId = objdbmlWorkFlow.Where(itm => itm.WorkFlowId == objdbmlWorkFlowActivityView.FirstOrDefault().WorkFlowId).FirstOrDefault().PropertyId.Value;
+                            intWorkFlowTypeId = objdbmlWorkFlow.Where(itm => itm.WorkFlowId == objdbmlWorkFlowActivityView.FirstOrDefault().WorkFlowId).FirstOrDefault().PropertyId.Value;
 
 
                             // The workflow step type picks which set of actions the submit window
                             // offers: create steps get the create list, approve and final steps
                             // get the approve list, and all other steps get the general list.
-                            if (statusPropertyId == CommonHardCodeFunctions.GetCreateWorkFlowTypeId())
+                            if (intWorkFlowTypeId == CommonHardCodeFunctions.GetCreateWorkFlowTypeId())
                             {
                                 lstActivityStatus = CommonHardCodeFunctions.GetActivityStatusListCreate();
                             }
-                            else if (statusPropertyId == CommonHardCodeFunctions.GetApproveWorkFlowTypeId() ||
-                               statusPropertyId == CommonHardCodeFunctions.GetFinalWorkFlowTypeId())
+                            else if (intWorkFlowTypeId == CommonHardCodeFunctions.GetApproveWorkFlowTypeId() ||
+                               intWorkFlowTypeId == CommonHardCodeFunctions.GetFinalWorkFlowTypeId())
                             {
                                 lstActivityStatus = CommonHardCodeFunctions.GetActivityStatusListApprove();
                             }

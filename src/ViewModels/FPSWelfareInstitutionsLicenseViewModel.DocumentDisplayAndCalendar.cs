@@ -179,7 +179,7 @@ namespace FPSModule.ViewModels
                 objdbmlWorkFlowActivityView = objreturndbmlWelfareInstitutions.objdbmlWorkFlowActivityView;
                 objucTrack.DSQueryTrack = null;
 
-                 dbmlWorkFlow objdbmlWorkFlow1 = objdbmlWorkFlow.Where(itm => itm.WorkFlowId ==
+                 dbmlWorkFlow objdbmlCurrentWorkFlow = objdbmlWorkFlow.Where(itm => itm.WorkFlowId ==
                                              objdbmlWorkFlowActivityView.FirstOrDefault().WorkFlowId).FirstOrDefault();
 
                 // Button state depends on who holds the document. The current user gets actions
@@ -198,7 +198,7 @@ namespace FPSModule.ViewModels
                         // Editing inspection details is possible only on an inspection-type step,
                         // and only when the inspection element is linked to this business process.
                         // The inspection tab is then brought forward.
-                        if (objdbmlWorkFlow1 != null && objdbmlWorkFlow1.PropertyId == CommonHardCodeFunctions.GetInspectionWorkFlowTypeId()
+                        if (objdbmlCurrentWorkFlow != null && objdbmlCurrentWorkFlow.PropertyId == CommonHardCodeFunctions.GetInspectionWorkFlowTypeId()
                             && objdbmlBPWFElementLinkView.Where(itm => itm.ElementId ==
                                     CommonHardCodeFunctions.GetWelfareInstitutionInspectionElementId(intBusinessProcessId)).ToList().Count > 0)
                         {
@@ -232,7 +232,7 @@ namespace FPSModule.ViewModels
                 {
                     objucAttachment.EnabledControl = true;
 
-                    if (objdbmlWorkFlow1 != null && objdbmlWorkFlow1.PropertyId == CommonHardCodeFunctions.GetInspectionWorkFlowTypeId())
+                    if (objdbmlCurrentWorkFlow != null && objdbmlCurrentWorkFlow.PropertyId == CommonHardCodeFunctions.GetInspectionWorkFlowTypeId())
                     {
                         IsEnabledBtnEditInspection = true;
                     }
@@ -241,7 +241,7 @@ namespace FPSModule.ViewModels
                 {
                     objucAttachment.EnabledControl = false;
 
-                    if (objdbmlWorkFlow1 != null && objdbmlWorkFlow1.PropertyId == CommonHardCodeFunctions.GetInspectionWorkFlowTypeId())
+                    if (objdbmlCurrentWorkFlow != null && objdbmlCurrentWorkFlow.PropertyId == CommonHardCodeFunctions.GetInspectionWorkFlowTypeId())
                     {
                         IsEnabledBtnEditInspection = false;
                     }
