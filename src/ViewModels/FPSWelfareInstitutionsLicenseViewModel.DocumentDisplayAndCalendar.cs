@@ -411,8 +411,8 @@ namespace FPSModule.ViewModels
                 // from the server date, so the start month is independent of the start year. For
                 // example, with a server date in March 2024, a year offset of -1 and a month
                 // offset of -2, the list starts at January 2023.
-                int startYear = Convert.ToDateTime(CurrentDate).AddYears(CommonHardCodeFunctions.GetStartYear()).Year;
-                int startMonth = Convert.ToDateTime(CurrentDate).AddMonths(CommonHardCodeFunctions.GetStartMonth()).Month; 
+                int startYear = CurrentDate.AddYears(CommonHardCodeFunctions.GetStartYear()).Year;
+                int startMonth = CurrentDate.AddMonths(CommonHardCodeFunctions.GetStartMonth()).Month; 
                 // The end year is read from the local clock (DateTime.Now), while the start year
                 // and month come from the server date. The stop check inside the loop also uses
                 // the local month. If the two clocks fall on different sides of a month or year

@@ -124,11 +124,11 @@ namespace FPSModule.ViewModels
                 // used; with neither, BusinessProcessName is used.
                 if (!string.IsNullOrEmpty(CurrentItem.ViewTitleHindi) && !string.IsNullOrEmpty(CurrentItem.ViewTitle))
                 {
-                    this.ViewTitle = Convert.ToString(CurrentItem.ViewTitleHindi) + " / " + Convert.ToString(CurrentItem.ViewTitle);
+                    this.ViewTitle = CurrentItem.ViewTitleHindi + " / " + CurrentItem.ViewTitle;
                 }
                 else
                 {
-                    this.ViewTitle = !string.IsNullOrEmpty(CurrentItem.ViewTitleHindi) ? Convert.ToString(CurrentItem.ViewTitleHindi) : (!string.IsNullOrEmpty(CurrentItem.ViewTitle) ? Convert.ToString(CurrentItem.ViewTitle) : CurrentItem.BusinessProcessName);
+                    this.ViewTitle = !string.IsNullOrEmpty(CurrentItem.ViewTitleHindi) ? CurrentItem.ViewTitleHindi : (!string.IsNullOrEmpty(CurrentItem.ViewTitle) ? CurrentItem.ViewTitle : CurrentItem.BusinessProcessName);
                 }
                 RaisePropertyChanged("CurrentItem");
                 // Commands are set up again on every navigation that carries a BusinessProcessId,

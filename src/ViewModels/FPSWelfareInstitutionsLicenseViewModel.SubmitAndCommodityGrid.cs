@@ -329,22 +329,19 @@ namespace FPSModule.ViewModels
                  // Only the commodity grid of this screen gets eligibility defaults.
                  if (this.propGrd != null && this.propGrd.Name == "grdWalfareInstCommodity")
                  {
-                     Common.SmartePDSService.dbmlWelfareInstitutionsCommodity objdbmlWelfareInstitutionsCommodity = new Common.SmartePDSService.dbmlWelfareInstitutionsCommodity();
-                     objdbmlWelfareInstitutionsCommodity = (Common.SmartePDSService.dbmlWelfareInstitutionsCommodity)obj.Row;
-                     Decimal Personfamilysize = 0;
+                     Common.SmartePDSService.dbmlWelfareInstitutionsCommodity objdbmlWelfareInstitutionsCommodity = (Common.SmartePDSService.dbmlWelfareInstitutionsCommodity)obj.Row;
                      if (objdbmlWelfareInstitutionsCommodity != null && objdbmlWelfareInstitutionsRow != null)
                      {
                          if (objdbmlWelfareInstitutionsCommodity.PerCardMemberPropertiesId == CommonHardCodeFunctions.GetPerCardPropertiesId())
                          {
                              // Per-card eligibility is Quota × VirtualCard. For example, a quota
                              // of 3 with 5 cards gives 15.
-                             Personfamilysize = Convert.ToDecimal(objdbmlWelfareInstitutionsRow.VirtualCard);
                              // The computed value is only filled in when Eligibility is 0 or less,
                              // so a positive value the user typed is kept.
                              // ReCalculateCommodityListPerCardMeberWise overwrites it regardless.
                              if (objdbmlWelfareInstitutionsCommodity.Eligibility <= 0)
                              {
-                                 objdbmlWelfareInstitutionsCommodity.Eligibility = objdbmlWelfareInstitutionsCommodity.Quota * Personfamilysize;
+                                 objdbmlWelfareInstitutionsCommodity.Eligibility = objdbmlWelfareInstitutionsCommodity.Quota * objdbmlWelfareInstitutionsRow.VirtualCard;
                              }
                          }
                          if (objdbmlWelfareInstitutionsCommodity.PerCardMemberPropertiesId == CommonHardCodeFunctions.GetPerMemberPropertiesId())

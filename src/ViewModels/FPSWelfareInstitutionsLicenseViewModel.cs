@@ -333,8 +333,7 @@ namespace FPSModule.ViewModels
                 if (obj != null)
                 {
                     isBusy = true;
-                    GridControl objGridControl = new GridControl();
-                    objGridControl = obj as GridControl;
+                    GridControl objGridControl = obj as GridControl;
                     Type type = obj.GetType();
                     if (type.Name == "GridControl")
                     {
