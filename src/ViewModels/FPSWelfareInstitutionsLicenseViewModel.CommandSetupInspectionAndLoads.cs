@@ -155,7 +155,7 @@ namespace FPSModule.ViewModels
 
                 returndbmlWelfareInstitutions objreturnDB = FPSAgent.WelfareInstitutionsEditForInspection(objreturndbmlWelfareInstitutions);
 
-                // A StatusId of 1 is the only value treated as success. Anything else shows the
+                // The OK status is the only value treated as success. Anything else shows the
                 // status text that the server returned.
                 if (objreturnDB.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
@@ -339,7 +339,7 @@ namespace FPSModule.ViewModels
                                 IsVisibleGrpBox = Visibility.Visible;
                             }
 
-                            // This sets the same value a second time, as line 266 did.
+                            // This sets the same value a second time, as the assignment above did.
                             objdbmlWelfareInstitutionsRow.BPId = intBusinessProcessId;
 
                             // Commodity ids are cleared so that they are inserted as new child
@@ -462,7 +462,7 @@ namespace FPSModule.ViewModels
                             IsVisibleGrpBox = Visibility.Hidden;
                         }
 
-                        // The same date rule applies as at line 272. Both dates are based on the
+                        // The date rule of the load by id above applies. Both dates are based on the
                         // ValidUpTo from before the change.
                         if (intBusinessProcessId == 1151 && IsRightsForAdd())
                         {
