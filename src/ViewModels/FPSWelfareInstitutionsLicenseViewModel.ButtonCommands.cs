@@ -530,13 +530,13 @@ namespace FPSModule.ViewModels
                     {
                         // While inspection editing is active, submit switches the inspection
                         // section into edit mode and does not open the submit window.
-                        if (btnInspectionEdit == true)
+                        if (blnInspectionEdit == true)
                         {
                             IsEnabledBtnSaveInspection = true;
                             IsEnabledBtnCancelInspection = true;
                             IsEnabledBtnEditInspection = false;
                             EnableControlInspection = true;
-                            btnInspectionEdit = true;
+                            blnInspectionEdit = true;
 
                             
 

@@ -100,7 +100,7 @@ namespace FPSModule.ViewModels
                 IsEnabledBtnCancelInspection = true;
                 IsEnabledBtnEditInspection = false;
                 EnableControlInspection = true;
-                btnInspectionEdit = true;
+                blnInspectionEdit = true;
                 // The copy runs from the live row into the global row. oncmdCancelInspection
                 // copies in the opposite direction, so swapping the arguments here would throw
                 // away the snapshot.
@@ -163,7 +163,7 @@ namespace FPSModule.ViewModels
                     // handler then rebuilds the row, the commodities and the visibility of the
                     // termination group.
                     FPSAgent.WelfareInstitutionsGetByWelfareInstitutionsId(intBusinessProcessId, intOfficeId, intPKWelfareInstId, WelfareInstitutionsGetByWelfareInstitutionsIdCompleted);
-                    btnInspectionEdit = false;
+                    blnInspectionEdit = false;
                     commonStatic.MessageBoxInformation("Data Saved Successfully!");
                 }
                 else
@@ -211,7 +211,7 @@ namespace FPSModule.ViewModels
                 IsEnabledBtnEditInspection = true;
                 IsEnabledBtnSaveInspection = false;
                 IsEnabledBtnCancelInspection = false;
-                btnInspectionEdit = false;
+                blnInspectionEdit = false;
                 EnableControlInspection = false;
                 // The copy runs from the snapshot back into the live row.
                 GeneralColl<dbmlWelfareInstitutions>.CopyObject(objGLobaldbmlWelfareInstitutionsRow, objdbmlWelfareInstitutionsRow);
@@ -294,11 +294,11 @@ namespace FPSModule.ViewModels
 
                         // BPId must have a value. If it is null, .Value throws and the catch block
                         // reports it.
-                        int IntObjBPId = objreturnDB.objdbmlWelfareInstitutions.FirstOrDefault().BPId.Value;
+                        int intRecordBPId = objreturnDB.objdbmlWelfareInstitutions.FirstOrDefault().BPId.Value;
                         // Taken when the fetched record belongs to business process 1150 but this
                         // screen runs under another process. In that case the fetched record is
                         // prepared as the basis for a new document, not shown as it is.
-                        if (IntObjBPId == 1150 && intBusinessProcessId != 1150)
+                        if (intRecordBPId == 1150 && intBusinessProcessId != 1150)
                         {
                             AddSettings();
 

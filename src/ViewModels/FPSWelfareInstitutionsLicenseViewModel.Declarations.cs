@@ -67,7 +67,7 @@ namespace FPSModule.ViewModels
         bool IsAddHeader = false;
         bool IsEditHeader = false;
         bool IsLoadPreData = true;
-        bool btnInspectionEdit = false;
+        bool blnInspectionEdit = false;
 
         int NoOfInmates;
         decimal VirtualFamilySize;
