@@ -371,13 +371,13 @@ namespace FPSModule.ViewModels
                 ObservableCollection<dbmlWorkFlowActivityView> objdbmlWorkFlowActivityViewTemp = new ObservableCollection<dbmlWorkFlowActivityView>();
                 if (objdbmlWorkFlowActivityView != null)
                 {
-                    dbmlWorkFlowActivityView objReleaseDong = new dbmlWorkFlowActivityView();
+                    dbmlWorkFlowActivityView objAcceptOrRelease = new dbmlWorkFlowActivityView();
                     dbmlWorkFlowActivityView objPendingCreate = new dbmlWorkFlowActivityView();
 
 
                     // Both rows start as copies of the current first activity so they keep its
                     // workflow and document keys; only the fields set below differ between them.
-                    GeneralColl<dbmlWorkFlowActivityView>.CopyObject(objdbmlWorkFlowActivityView.FirstOrDefault(), objReleaseDong);
+                    GeneralColl<dbmlWorkFlowActivityView>.CopyObject(objdbmlWorkFlowActivityView.FirstOrDefault(), objAcceptOrRelease);
                     GeneralColl<dbmlWorkFlowActivityView>.CopyObject(objdbmlWorkFlowActivityView.FirstOrDefault(), objPendingCreate);
                     // Accept applies only when the record is pending or revert-pending and UserId
                     // is 0, meaning no user has claimed it yet. Release applies only when the
@@ -399,12 +399,12 @@ namespace FPSModule.ViewModels
                             // Accepting updates the existing activity row in place, since
                             // WorkFlowActivityId is kept, moving it to open status and assigning
                             // it to the current user.
-                            objReleaseDong.OfficeId = SecurityInfoClient.OfficeId;
-                            objReleaseDong.ActivityPropId = CommonHardCodeFunctions.GetAcceptActivityId();
-                            objReleaseDong.StatusPropertyId = CommonHardCodeFunctions.GetOpenStatus();
-                            objReleaseDong.Active = true;
-                            objReleaseDong.UserId = SecurityInfoClient.UserId;
-                            objdbmlWorkFlowActivityViewTemp.Add(objReleaseDong);
+                            objAcceptOrRelease.OfficeId = SecurityInfoClient.OfficeId;
+                            objAcceptOrRelease.ActivityPropId = CommonHardCodeFunctions.GetAcceptActivityId();
+                            objAcceptOrRelease.StatusPropertyId = CommonHardCodeFunctions.GetOpenStatus();
+                            objAcceptOrRelease.Active = true;
+                            objAcceptOrRelease.UserId = SecurityInfoClient.UserId;
+                            objdbmlWorkFlowActivityViewTemp.Add(objAcceptOrRelease);
                             AgentCommon.WorkFlowActivityEdit(objdbmlWorkFlowActivityViewTemp, WorkFlowActivityEditCompleted);
                         }
                     }
@@ -419,13 +419,13 @@ namespace FPSModule.ViewModels
                             // closes out the current user's hold with Active false; the second
                             // reopens the record as pending with UserId 0, so another user can
                             // accept it.
-                            objReleaseDong.WorkFlowActivityId = 0;
-                            objReleaseDong.AuditId = 0;
-                            objReleaseDong.OfficeId = SecurityInfoClient.OfficeId;
-                            objReleaseDong.ActivityPropId = CommonHardCodeFunctions.GetReleaseActivityId();
-                            objReleaseDong.StatusPropertyId = CommonHardCodeFunctions.GetReleaseStatus();
-                            objReleaseDong.Active = false;
-                            objReleaseDong.UserId = SecurityInfoClient.UserId;
+                            objAcceptOrRelease.WorkFlowActivityId = 0;
+                            objAcceptOrRelease.AuditId = 0;
+                            objAcceptOrRelease.OfficeId = SecurityInfoClient.OfficeId;
+                            objAcceptOrRelease.ActivityPropId = CommonHardCodeFunctions.GetReleaseActivityId();
+                            objAcceptOrRelease.StatusPropertyId = CommonHardCodeFunctions.GetReleaseStatus();
+                            objAcceptOrRelease.Active = false;
+                            objAcceptOrRelease.UserId = SecurityInfoClient.UserId;
 
 
                             objPendingCreate.WorkFlowActivityId = 0;
@@ -437,7 +437,7 @@ namespace FPSModule.ViewModels
                             objPendingCreate.UserId = 0;
                             // The release row is added before the pending row, and this order is
                             // the order sent to the insert call.
-                            objdbmlWorkFlowActivityViewTemp.Add(objReleaseDong);
+                            objdbmlWorkFlowActivityViewTemp.Add(objAcceptOrRelease);
                             objdbmlWorkFlowActivityViewTemp.Add(objPendingCreate);
                             AgentCommon.WorkFlowActivityInsert(objdbmlWorkFlowActivityViewTemp, WorkFlowActivityInsertCompleted);
                         }
