@@ -45,12 +45,12 @@ namespace FPSModule.ViewModels
                         }
 
                         ObservableCollection<dbmlWorkFlowActivityView> lstINSERT_OPERATION = new ObservableCollection<dbmlWorkFlowActivityView>();
-                        dbmlWorkFlowActivityView objdbmlWorkFlowActivityView_1 = new dbmlWorkFlowActivityView();
-                        dbmlWorkFlowActivityView objdbmlWorkFlowActivityView_2 = new dbmlWorkFlowActivityView();
+                        dbmlWorkFlowActivityView objdbmlWorkFlowActivityViewSubmit = new dbmlWorkFlowActivityView();
+                        dbmlWorkFlowActivityView objdbmlWorkFlowActivityViewPending = new dbmlWorkFlowActivityView();
                         // Both rows start as copies of the current activity, so any fields not
                         // overwritten below carry over from it.
-                        GeneralColl<dbmlWorkFlowActivityView>.CopyObject(this.objdbmlWorkFlowActivityView.FirstOrDefault(), objdbmlWorkFlowActivityView_1);
-                        GeneralColl<dbmlWorkFlowActivityView>.CopyObject(this.objdbmlWorkFlowActivityView.FirstOrDefault(), objdbmlWorkFlowActivityView_2);
+                        GeneralColl<dbmlWorkFlowActivityView>.CopyObject(this.objdbmlWorkFlowActivityView.FirstOrDefault(), objdbmlWorkFlowActivityViewSubmit);
+                        GeneralColl<dbmlWorkFlowActivityView>.CopyObject(this.objdbmlWorkFlowActivityView.FirstOrDefault(), objdbmlWorkFlowActivityViewPending);
                         // A two-row insert is built when the action is Revert, or when the action
                         // is not Reject and the current activity's WorkFlowId differs from the
                         // first active forwarded-submit workflow. Otherwise a single active submit
@@ -63,55 +63,55 @@ namespace FPSModule.ViewModels
                             // Row 1 records this user's submit action and is stored inactive. Row
                             // 2, built below, becomes the active pending step for the next user.
                             // Ids of 0 let the insert assign new keys.
-                            objdbmlWorkFlowActivityView_1.WorkFlowActivityId = 0;
-                            objdbmlWorkFlowActivityView_1.AuditId = 0;
-                            objdbmlWorkFlowActivityView_1.OfficeId = SecurityInfoClient.OfficeId;
-                            objdbmlWorkFlowActivityView_1.ActivityPropId = CommonHardCodeFunctions.GetSubmitActivityId();
-                            objdbmlWorkFlowActivityView_1.StatusWorkflowId = WorkFlowId;
-                            objdbmlWorkFlowActivityView_1.StatusPropertyId = Convert.ToInt32(ActionId);
-                            objdbmlWorkFlowActivityView_1.Active = false;
-                            objdbmlWorkFlowActivityView_1.UserId = SecurityInfoClient.UserId;
-                            objdbmlWorkFlowActivityView_1.Remark = Remark;
+                            objdbmlWorkFlowActivityViewSubmit.WorkFlowActivityId = 0;
+                            objdbmlWorkFlowActivityViewSubmit.AuditId = 0;
+                            objdbmlWorkFlowActivityViewSubmit.OfficeId = SecurityInfoClient.OfficeId;
+                            objdbmlWorkFlowActivityViewSubmit.ActivityPropId = CommonHardCodeFunctions.GetSubmitActivityId();
+                            objdbmlWorkFlowActivityViewSubmit.StatusWorkflowId = WorkFlowId;
+                            objdbmlWorkFlowActivityViewSubmit.StatusPropertyId = Convert.ToInt32(ActionId);
+                            objdbmlWorkFlowActivityViewSubmit.Active = false;
+                            objdbmlWorkFlowActivityViewSubmit.UserId = SecurityInfoClient.UserId;
+                            objdbmlWorkFlowActivityViewSubmit.Remark = Remark;
 
-                            objdbmlWorkFlowActivityView_2.WorkFlowActivityId = 0;
-                            objdbmlWorkFlowActivityView_2.AuditId = 0;
-                            objdbmlWorkFlowActivityView_2.OfficeId = SecurityInfoClient.OfficeId;
-                            objdbmlWorkFlowActivityView_2.ActivityPropId = CommonHardCodeFunctions.GetPendingActivityId();
-                            objdbmlWorkFlowActivityView_2.WorkFlowId = Convert.ToInt32(WorkFlowId);
-                            objdbmlWorkFlowActivityView_2.StatusWorkflowId = WorkFlowId;
+                            objdbmlWorkFlowActivityViewPending.WorkFlowActivityId = 0;
+                            objdbmlWorkFlowActivityViewPending.AuditId = 0;
+                            objdbmlWorkFlowActivityViewPending.OfficeId = SecurityInfoClient.OfficeId;
+                            objdbmlWorkFlowActivityViewPending.ActivityPropId = CommonHardCodeFunctions.GetPendingActivityId();
+                            objdbmlWorkFlowActivityViewPending.WorkFlowId = Convert.ToInt32(WorkFlowId);
+                            objdbmlWorkFlowActivityViewPending.StatusWorkflowId = WorkFlowId;
                             // Revert gets its own pending status, so the next holder can tell a
                             // reverted record from a freshly forwarded one.
                             if (ActionId == CommonHardCodeFunctions.GetRevertStatus())
                             {
-                                objdbmlWorkFlowActivityView_2.StatusPropertyId = CommonHardCodeFunctions.GetRevertPendingStatus();
+                                objdbmlWorkFlowActivityViewPending.StatusPropertyId = CommonHardCodeFunctions.GetRevertPendingStatus();
                             }
                             else
                             {
-                                objdbmlWorkFlowActivityView_2.StatusPropertyId = CommonHardCodeFunctions.GetPendingStatus();
+                                objdbmlWorkFlowActivityViewPending.StatusPropertyId = CommonHardCodeFunctions.GetPendingStatus();
                             }
-                            objdbmlWorkFlowActivityView_2.Active = true;
-                            objdbmlWorkFlowActivityView_2.PriorUserId = SecurityInfoClient.UserId; //current 
+                            objdbmlWorkFlowActivityViewPending.Active = true;
+                            objdbmlWorkFlowActivityViewPending.PriorUserId = SecurityInfoClient.UserId; //current 
                             // UserId 0 leaves the next handler unassigned. PriorUserId keeps who
                             // passed it on.
-                            objdbmlWorkFlowActivityView_2.UserId = 0; //next
-                            objdbmlWorkFlowActivityView_2.Remark = Remark;
+                            objdbmlWorkFlowActivityViewPending.UserId = 0; //next
+                            objdbmlWorkFlowActivityViewPending.Remark = Remark;
 
-                            lstINSERT_OPERATION.Add(objdbmlWorkFlowActivityView_1);
-                            lstINSERT_OPERATION.Add(objdbmlWorkFlowActivityView_2);
+                            lstINSERT_OPERATION.Add(objdbmlWorkFlowActivityViewSubmit);
+                            lstINSERT_OPERATION.Add(objdbmlWorkFlowActivityViewPending);
 
                             #endregion
                         }
                         else
                         {
-                            objdbmlWorkFlowActivityView_1.WorkFlowActivityId = 0;
-                            objdbmlWorkFlowActivityView_1.AuditId = 0;
-                            objdbmlWorkFlowActivityView_1.OfficeId = SecurityInfoClient.OfficeId;
-                            objdbmlWorkFlowActivityView_1.ActivityPropId = CommonHardCodeFunctions.GetSubmitActivityId();
-                            objdbmlWorkFlowActivityView_1.StatusPropertyId = Convert.ToInt32(ActionId);
-                            objdbmlWorkFlowActivityView_1.Active = true;
-                            objdbmlWorkFlowActivityView_1.UserId = SecurityInfoClient.UserId;
-                            objdbmlWorkFlowActivityView_1.Remark = Remark;
-                            lstINSERT_OPERATION.Add(objdbmlWorkFlowActivityView_1);
+                            objdbmlWorkFlowActivityViewSubmit.WorkFlowActivityId = 0;
+                            objdbmlWorkFlowActivityViewSubmit.AuditId = 0;
+                            objdbmlWorkFlowActivityViewSubmit.OfficeId = SecurityInfoClient.OfficeId;
+                            objdbmlWorkFlowActivityViewSubmit.ActivityPropId = CommonHardCodeFunctions.GetSubmitActivityId();
+                            objdbmlWorkFlowActivityViewSubmit.StatusPropertyId = Convert.ToInt32(ActionId);
+                            objdbmlWorkFlowActivityViewSubmit.Active = true;
+                            objdbmlWorkFlowActivityViewSubmit.UserId = SecurityInfoClient.UserId;
+                            objdbmlWorkFlowActivityViewSubmit.Remark = Remark;
+                            lstINSERT_OPERATION.Add(objdbmlWorkFlowActivityViewSubmit);
                         }
                         // Tells WorkFlowActivityInsertCompleted which operation finished.
                         strSubmitOperation = "submit";
