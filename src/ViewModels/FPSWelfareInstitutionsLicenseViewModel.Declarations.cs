@@ -23,7 +23,7 @@ namespace FPSModule.ViewModels
 {
     /// <summary>
     /// View model of the welfare institution licence screen: issue (1150), renewal (1151) and
-    /// termination (1159). This piece holds its fields, properties, commands and constructor, the
+    /// termination (1159). This file holds its fields, properties, commands and constructor, the
     /// change-status path and the loads of the shop and inspector lookups.
     /// </summary>
     public partial class FPSWelfareInstitutionsLicenseViewModel : VMbase, IConfirmNavigationRequest, INavigationAware
@@ -67,7 +67,7 @@ namespace FPSModule.ViewModels
         bool IsAddHeader = false;
         bool IsEditHeader = false;
         bool IsLoadPreData = true;
-        bool btnInspectionEdit = false;
+        bool blnInspectionEdit = false;
 
         int NoOfInmates;
         decimal VirtualFamilySize;
@@ -88,11 +88,11 @@ namespace FPSModule.ViewModels
 
         #region Backing fields
 
-        ICommand md;
-        ICommand ml;
-        ICommand mm;
-        ICommand mn;
-        ICommand hw;
+        ICommand _cmdSubmitDoc;
+        ICommand _cmdEditInspection;
+        ICommand _cmdSaveInspection;
+        ICommand _cmdCancelInspection;
+        ICommand _cmdDocStatusChange;
         ObservableCollection<dbmlMonthYear> _objdbmlMonthYearList;
 
         #endregion
@@ -350,8 +350,8 @@ namespace FPSModule.ViewModels
         /// </summary>
         public ICommand cmdDocStatusChange
         {
-            get { return hw; }
-            private set { hw = value; }
+            get { return _cmdDocStatusChange; }
+            private set { _cmdDocStatusChange = value; }
         }
 
         #endregion

@@ -26,8 +26,8 @@ namespace FPSModule.ViewModels
 
         public ICommand cmdSubmitDoc
         {
-            get { return md; }
-            private set { md = value; }
+            get { return _cmdSubmitDoc; }
+            private set { _cmdSubmitDoc = value; }
         }
 
         #endregion
@@ -371,13 +371,13 @@ namespace FPSModule.ViewModels
                 ObservableCollection<dbmlWorkFlowActivityView> objdbmlWorkFlowActivityViewTemp = new ObservableCollection<dbmlWorkFlowActivityView>();
                 if (objdbmlWorkFlowActivityView != null)
                 {
-                    dbmlWorkFlowActivityView objReleaseDong = new dbmlWorkFlowActivityView();
+                    dbmlWorkFlowActivityView objAcceptOrRelease = new dbmlWorkFlowActivityView();
                     dbmlWorkFlowActivityView objPendingCreate = new dbmlWorkFlowActivityView();
 
 
                     // Both rows start as copies of the current first activity so they keep its
                     // workflow and document keys; only the fields set below differ between them.
-                    GeneralColl<dbmlWorkFlowActivityView>.CopyObject(objdbmlWorkFlowActivityView.FirstOrDefault(), objReleaseDong);
+                    GeneralColl<dbmlWorkFlowActivityView>.CopyObject(objdbmlWorkFlowActivityView.FirstOrDefault(), objAcceptOrRelease);
                     GeneralColl<dbmlWorkFlowActivityView>.CopyObject(objdbmlWorkFlowActivityView.FirstOrDefault(), objPendingCreate);
                     // Accept applies only when the record is pending or revert-pending and UserId
                     // is 0, meaning no user has claimed it yet. Release applies only when the
@@ -399,12 +399,12 @@ namespace FPSModule.ViewModels
                             // Accepting updates the existing activity row in place, since
                             // WorkFlowActivityId is kept, moving it to open status and assigning
                             // it to the current user.
-                            objReleaseDong.OfficeId = SecurityInfoClient.OfficeId;
-                            objReleaseDong.ActivityPropId = CommonHardCodeFunctions.GetAcceptActivityId();
-                            objReleaseDong.StatusPropertyId = CommonHardCodeFunctions.GetOpenStatus();
-                            objReleaseDong.Active = true;
-                            objReleaseDong.UserId = SecurityInfoClient.UserId;
-                            objdbmlWorkFlowActivityViewTemp.Add(objReleaseDong);
+                            objAcceptOrRelease.OfficeId = SecurityInfoClient.OfficeId;
+                            objAcceptOrRelease.ActivityPropId = CommonHardCodeFunctions.GetAcceptActivityId();
+                            objAcceptOrRelease.StatusPropertyId = CommonHardCodeFunctions.GetOpenStatus();
+                            objAcceptOrRelease.Active = true;
+                            objAcceptOrRelease.UserId = SecurityInfoClient.UserId;
+                            objdbmlWorkFlowActivityViewTemp.Add(objAcceptOrRelease);
                             AgentCommon.WorkFlowActivityEdit(objdbmlWorkFlowActivityViewTemp, WorkFlowActivityEditCompleted);
                         }
                     }
@@ -419,13 +419,13 @@ namespace FPSModule.ViewModels
                             // closes out the current user's hold with Active false; the second
                             // reopens the record as pending with UserId 0, so another user can
                             // accept it.
-                            objReleaseDong.WorkFlowActivityId = 0;
-                            objReleaseDong.AuditId = 0;
-                            objReleaseDong.OfficeId = SecurityInfoClient.OfficeId;
-                            objReleaseDong.ActivityPropId = CommonHardCodeFunctions.GetReleaseActivityId();
-                            objReleaseDong.StatusPropertyId = CommonHardCodeFunctions.GetReleaseStatus();
-                            objReleaseDong.Active = false;
-                            objReleaseDong.UserId = SecurityInfoClient.UserId;
+                            objAcceptOrRelease.WorkFlowActivityId = 0;
+                            objAcceptOrRelease.AuditId = 0;
+                            objAcceptOrRelease.OfficeId = SecurityInfoClient.OfficeId;
+                            objAcceptOrRelease.ActivityPropId = CommonHardCodeFunctions.GetReleaseActivityId();
+                            objAcceptOrRelease.StatusPropertyId = CommonHardCodeFunctions.GetReleaseStatus();
+                            objAcceptOrRelease.Active = false;
+                            objAcceptOrRelease.UserId = SecurityInfoClient.UserId;
 
 
                             objPendingCreate.WorkFlowActivityId = 0;
@@ -437,7 +437,7 @@ namespace FPSModule.ViewModels
                             objPendingCreate.UserId = 0;
                             // The release row is added before the pending row, and this order is
                             // the order sent to the insert call.
-                            objdbmlWorkFlowActivityViewTemp.Add(objReleaseDong);
+                            objdbmlWorkFlowActivityViewTemp.Add(objAcceptOrRelease);
                             objdbmlWorkFlowActivityViewTemp.Add(objPendingCreate);
                             AgentCommon.WorkFlowActivityInsert(objdbmlWorkFlowActivityViewTemp, WorkFlowActivityInsertCompleted);
                         }
@@ -483,7 +483,7 @@ namespace FPSModule.ViewModels
 
         bool CheckValidateInspection()
         {
-            bool message = true;
+            bool blnValidate = true;
             string strMessage = string.Empty;
             try
             {
@@ -502,7 +502,7 @@ namespace FPSModule.ViewModels
 
                 if (strMessage != null && strMessage != "")
                 {
-                    message = false;
+                    blnValidate = false;
                     commonStatic.MessageBoxInformation(strMessage);
                 }
             }
@@ -510,10 +510,10 @@ namespace FPSModule.ViewModels
             {
                 // Any exception during the checks counts as a failed validation, so the save does
                 // not go ahead.
-                message = false;
+                blnValidate = false;
                 commonStatic.MessageBoxInformation(ex.Message);
             }
-            return message;
+            return blnValidate;
         }
 
         #endregion
@@ -522,7 +522,7 @@ namespace FPSModule.ViewModels
         {
             try
             {
-                int statusPropertyId;
+                int intWorkFlowTypeId;
 
                 if (objdbmlWorkFlowActivityView != null)
                 {
@@ -530,13 +530,13 @@ namespace FPSModule.ViewModels
                     {
                         // While inspection editing is active, submit switches the inspection
                         // section into edit mode and does not open the submit window.
-                        if (btnInspectionEdit == true)
+                        if (blnInspectionEdit == true)
                         {
                             IsEnabledBtnSaveInspection = true;
                             IsEnabledBtnCancelInspection = true;
                             IsEnabledBtnEditInspection = false;
                             EnableControlInspection = true;
-                            btnInspectionEdit = true;
+                            blnInspectionEdit = true;
 
                             
 
@@ -550,18 +550,18 @@ namespace FPSModule.ViewModels
                             // returns null and this line throws; if either value is null, .Value
                             // throws. Both cases end up in the catch block.
                             intWFSequence = objdbmlWorkFlow.Where(itm => itm.WorkFlowId == objdbmlWorkFlowActivityView.FirstOrDefault().WorkFlowId).FirstOrDefault().Sequence.Value;
-                            statusPropertyId = objdbmlWorkFlow.Where(itm => itm.WorkFlowId == objdbmlWorkFlowActivityView.FirstOrDefault().WorkFlowId).FirstOrDefault().PropertyId.Value;
+                            intWorkFlowTypeId = objdbmlWorkFlow.Where(itm => itm.WorkFlowId == objdbmlWorkFlowActivityView.FirstOrDefault().WorkFlowId).FirstOrDefault().PropertyId.Value;
 
 
                             // The workflow step type picks which set of actions the submit window
                             // offers: create steps get the create list, approve and final steps
                             // get the approve list, and all other steps get the general list.
-                            if (statusPropertyId == CommonHardCodeFunctions.GetCreateWorkFlowTypeId())
+                            if (intWorkFlowTypeId == CommonHardCodeFunctions.GetCreateWorkFlowTypeId())
                             {
                                 lstActivityStatus = CommonHardCodeFunctions.GetActivityStatusListCreate();
                             }
-                            else if (statusPropertyId == CommonHardCodeFunctions.GetApproveWorkFlowTypeId() ||
-                               statusPropertyId == CommonHardCodeFunctions.GetFinalWorkFlowTypeId())
+                            else if (intWorkFlowTypeId == CommonHardCodeFunctions.GetApproveWorkFlowTypeId() ||
+                               intWorkFlowTypeId == CommonHardCodeFunctions.GetFinalWorkFlowTypeId())
                             {
                                 lstActivityStatus = CommonHardCodeFunctions.GetActivityStatusListApprove();
                             }

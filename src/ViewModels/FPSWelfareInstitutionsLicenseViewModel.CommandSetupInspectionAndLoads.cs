@@ -80,9 +80,9 @@ namespace FPSModule.ViewModels
             }
         }
 
-        public ICommand cmdEditInspection { get { return ml; } private set { ml = value; } }
-        public ICommand cmdSaveInspection { get { return mm; } private set { mm = value; } }
-        public ICommand cmdCancelInspection { get { return mn; } private set { mn = value; } }
+        public ICommand cmdEditInspection { get { return _cmdEditInspection; } private set { _cmdEditInspection = value; } }
+        public ICommand cmdSaveInspection { get { return _cmdSaveInspection; } private set { _cmdSaveInspection = value; } }
+        public ICommand cmdCancelInspection { get { return _cmdCancelInspection; } private set { _cmdCancelInspection = value; } }
 
         #endregion
 
@@ -100,7 +100,7 @@ namespace FPSModule.ViewModels
                 IsEnabledBtnCancelInspection = true;
                 IsEnabledBtnEditInspection = false;
                 EnableControlInspection = true;
-                btnInspectionEdit = true;
+                blnInspectionEdit = true;
                 // The copy runs from the live row into the global row. oncmdCancelInspection
                 // copies in the opposite direction, so swapping the arguments here would throw
                 // away the snapshot.
@@ -155,7 +155,7 @@ namespace FPSModule.ViewModels
 
                 returndbmlWelfareInstitutions objreturnDB = FPSAgent.WelfareInstitutionsEditForInspection(objreturndbmlWelfareInstitutions);
 
-                // A StatusId of 1 is the only value treated as success. Anything else shows the
+                // The OK status is the only value treated as success. Anything else shows the
                 // status text that the server returned.
                 if (objreturnDB.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
@@ -163,7 +163,7 @@ namespace FPSModule.ViewModels
                     // handler then rebuilds the row, the commodities and the visibility of the
                     // termination group.
                     FPSAgent.WelfareInstitutionsGetByWelfareInstitutionsId(intBusinessProcessId, intOfficeId, intPKWelfareInstId, WelfareInstitutionsGetByWelfareInstitutionsIdCompleted);
-                    btnInspectionEdit = false;
+                    blnInspectionEdit = false;
                     commonStatic.MessageBoxInformation("Data Saved Successfully!");
                 }
                 else
@@ -211,7 +211,7 @@ namespace FPSModule.ViewModels
                 IsEnabledBtnEditInspection = true;
                 IsEnabledBtnSaveInspection = false;
                 IsEnabledBtnCancelInspection = false;
-                btnInspectionEdit = false;
+                blnInspectionEdit = false;
                 EnableControlInspection = false;
                 // The copy runs from the snapshot back into the live row.
                 GeneralColl<dbmlWelfareInstitutions>.CopyObject(objGLobaldbmlWelfareInstitutionsRow, objdbmlWelfareInstitutionsRow);
@@ -294,11 +294,11 @@ namespace FPSModule.ViewModels
 
                         // BPId must have a value. If it is null, .Value throws and the catch block
                         // reports it.
-                        int IntObjBPId = objreturnDB.objdbmlWelfareInstitutions.FirstOrDefault().BPId.Value;
+                        int intRecordBPId = objreturnDB.objdbmlWelfareInstitutions.FirstOrDefault().BPId.Value;
                         // Taken when the fetched record belongs to business process 1150 but this
                         // screen runs under another process. In that case the fetched record is
                         // prepared as the basis for a new document, not shown as it is.
-                        if (IntObjBPId == 1150 && intBusinessProcessId != 1150)
+                        if (intRecordBPId == 1150 && intBusinessProcessId != 1150)
                         {
                             AddSettings();
 
@@ -339,7 +339,7 @@ namespace FPSModule.ViewModels
                                 IsVisibleGrpBox = Visibility.Visible;
                             }
 
-                            // This sets the same value a second time, as line 266 did.
+                            // This sets the same value a second time, as the assignment above did.
                             objdbmlWelfareInstitutionsRow.BPId = intBusinessProcessId;
 
                             // Commodity ids are cleared so that they are inserted as new child
@@ -462,7 +462,7 @@ namespace FPSModule.ViewModels
                             IsVisibleGrpBox = Visibility.Hidden;
                         }
 
-                        // The same date rule applies as at line 272. Both dates are based on the
+                        // The date rule of the load by id above applies. Both dates are based on the
                         // ValidUpTo from before the change.
                         if (intBusinessProcessId == 1151 && IsRightsForAdd())
                         {
