@@ -143,8 +143,8 @@ namespace FPSModule.ViewModels
 
         public RelayCommand<Object> cmdAreaLookupGotFocus
         {
-            get { return pb; }
-            private set { pb = value; }
+            get { return _cmdAreaLookupGotFocus; }
+            private set { _cmdAreaLookupGotFocus = value; }
         }
 
         private void oncmdAreaLookupGotFocus(Object obj)
@@ -168,8 +168,8 @@ namespace FPSModule.ViewModels
 
         public ICommand cmdRefreshArea
         {
-            get { return pc; }
-            private set { pc = value; }
+            get { return _cmdRefreshArea; }
+            private set { _cmdRefreshArea = value; }
         }
 
         private void oncmdRefreshArea(Object obj)

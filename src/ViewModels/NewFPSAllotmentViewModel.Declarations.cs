@@ -81,15 +81,15 @@ namespace FPSModule.ViewModels
         ucChangeStatusWindow objucChangeStatusWindow;
         ucReportViewerView objucReportViewerView;
 
-        private ICommand om;
-        private ICommand oo;
-        private ICommand ot;
-        private ICommand ou;
-        private ICommand ow;
-        private ICommand ox;
-        private ICommand pc;
-        private RelayCommand<RoutedEventArgs> ov;
-        private RelayCommand<Object> pb;
+        private ICommand _cmdMouseDoubleClickHOF;
+        private ICommand _cmdSubmitDoc;
+        private ICommand _cmdPrint;
+        private ICommand _cmdPrintAutorizationReport;
+        private ICommand _cmdRefreshInspectorlookup;
+        private ICommand _cmdbtnRationCardNo;
+        private ICommand _cmdRefreshArea;
+        private RelayCommand<RoutedEventArgs> _cmdReportViewerLoad;
+        private RelayCommand<Object> _cmdAreaLookupGotFocus;
         private RelayCommand<object> _cmdGrdLoaded;
         private RelayCommand<object> _cmdRCTabItemChanged;
         private RelayCommand<KeyEventArgs> _cmdPreviewKeyDown;

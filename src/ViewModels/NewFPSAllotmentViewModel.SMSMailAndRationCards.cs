@@ -21,9 +21,9 @@ namespace FPSModule.ViewModels
         {
             get
             {
-                return ox;
+                return _cmdbtnRationCardNo;
             }
-            private set { ox = value; }
+            private set { _cmdbtnRationCardNo = value; }
         }
         #endregion
         #region Property

@@ -433,8 +433,8 @@ namespace FPSModule.ViewModels
       
         public ICommand cmdPrint
         {
-            get { return ot; }
-            private set { ot = value; }
+            get { return _cmdPrint; }
+            private set { _cmdPrint = value; }
         }
 
         private void oncmdPrint(object obj)
@@ -459,8 +459,8 @@ namespace FPSModule.ViewModels
 
         public ICommand cmdPrintAutorizationReport
         {
-            get { return ou; }
-            private set { ou = value; }
+            get { return _cmdPrintAutorizationReport; }
+            private set { _cmdPrintAutorizationReport = value; }
         }
 
         private void oncmdPrintAutorizationReport(object obj)
@@ -481,8 +481,8 @@ namespace FPSModule.ViewModels
 
         public RelayCommand<RoutedEventArgs> cmdReportViewerLoad
         {
-            get { return ov; }
-            private set { ov = value; }
+            get { return _cmdReportViewerLoad; }
+            private set { _cmdReportViewerLoad = value; }
         }
 
         private void oncmdReportViewerLoad(RoutedEventArgs obj)
@@ -505,8 +505,8 @@ namespace FPSModule.ViewModels
         }
         public ICommand cmdRefreshInspectorlookup
         {
-            get { return ow; }
-            private set { ow = value; }
+            get { return _cmdRefreshInspectorlookup; }
+            private set { _cmdRefreshInspectorlookup = value; }
         }
 
         private void oncmdRefreshInspectorlookup(object obj)

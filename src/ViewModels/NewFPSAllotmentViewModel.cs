@@ -385,11 +385,11 @@ namespace FPSModule.ViewModels
         {
             get
             {
-                return om;
+                return _cmdMouseDoubleClickHOF;
             }
             private set
             {
-                om = value;
+                _cmdMouseDoubleClickHOF = value;
             }
         }
 
@@ -518,11 +518,11 @@ namespace FPSModule.ViewModels
         {
             get
             {
-                return oo;
+                return _cmdSubmitDoc;
             }
             private set
             {
-                oo = value;
+                _cmdSubmitDoc = value;
             }
         }
 
