@@ -64,7 +64,7 @@ namespace FPSModule.ViewModels
         returndbmlFPSDetail objreturndbmlFPSDetailOld;
         returndbmlSMS objreturndbmlSMS;
         returndbmlWMHeaderViewForReport objreturndbmlWMHeaderViewForReport;
-        returndbmlEmployee returndbmlEmployee;
+        returndbmlEmployee objreturndbmlEmployee;
 
         ucPresentAddress objucApplicantAddress;
         ucPresentAddress objucFPSAddress;

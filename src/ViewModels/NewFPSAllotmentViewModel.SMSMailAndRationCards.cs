@@ -54,7 +54,7 @@ namespace FPSModule.ViewModels
                     // If no block matches, this log row stays blank and nothing is sent to
                     // SMSLogInsert.
                     dbmlSMSLog objLog = new dbmlSMSLog();
-                    ObservableCollection<dbmlSMS> objS = new ObservableCollection<dbmlSMS>();
+                    ObservableCollection<dbmlSMS> objSMS = new ObservableCollection<dbmlSMS>();
                     // Every log row is stamped with the server's date and time.
                     objServerDateTime = Agent.GetServerDate();
                     // Inspector SMS on the Mark step. It needs a non-zero inspector id, so the
@@ -66,7 +66,7 @@ namespace FPSModule.ViewModels
                         // message is built from an earlier employee.
                         if (objEmployee != null && objEmployee.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                         {
-                            returndbmlEmployee = objEmployee;
+                            objreturndbmlEmployee = objEmployee;
                         }
                         else
                         {
@@ -80,12 +80,12 @@ namespace FPSModule.ViewModels
                         objLog.SMSNo = objreturndbmlSMS.objdbmlSMS.FirstOrDefault().SMSNo;
                         objLog.SMSNatureId = objreturndbmlSMS.objdbmlSMS.FirstOrDefault().SMSNatureId;
                         objLog.SMSPriorityId = objreturndbmlSMS.objdbmlSMS.FirstOrDefault().SMSPriorityId;
-                        objLog.SMSMSG = "Hello, " + returndbmlEmployee.objdbmlEmployee.FirstOrDefault().EmployeeName + " you have a task for field verification. Login to MELSAVIO System and check the details.";
+                        objLog.SMSMSG = "Hello, " + objreturndbmlEmployee.objdbmlEmployee.FirstOrDefault().EmployeeName + " you have a task for field verification. Login to MELSAVIO System and check the details.";
                         // Convert.ToDecimal gives 0 for a null number and throws FormatException
                         // for non-numeric text. The catch at the end handles that, and nothing is
                         // logged.
-                        objLog.MobileNo = Convert.ToDecimal(returndbmlEmployee.objdbmlEmployee.FirstOrDefault().MobileNo);
-                        objLog.Email = returndbmlEmployee.objdbmlEmployee.FirstOrDefault().Emailid;
+                        objLog.MobileNo = Convert.ToDecimal(objreturndbmlEmployee.objdbmlEmployee.FirstOrDefault().MobileNo);
+                        objLog.Email = objreturndbmlEmployee.objdbmlEmployee.FirstOrDefault().Emailid;
                         objLog.OutSend = "Out";
                         objLog.Flag = "SMS";
                         objLog.OutDateTime = objServerDateTime;
@@ -97,7 +97,7 @@ namespace FPSModule.ViewModels
                         returndbmlEmployee objEmployee = Agent.EmployeeGetByEmployeeId(Convert.ToInt32(rowFPSHeader.InspectionEmpId));
                         if (objEmployee != null && objEmployee.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                         {
-                            returndbmlEmployee = objEmployee;
+                            objreturndbmlEmployee = objEmployee;
                         }
                         else
                         {
@@ -111,8 +111,8 @@ namespace FPSModule.ViewModels
                         objLog.SMSNo = objreturndbmlSMS.objdbmlSMS.FirstOrDefault().SMSNo;
                         objLog.SMSNatureId = objreturndbmlSMS.objdbmlSMS.FirstOrDefault().SMSNatureId;
                         objLog.SMSPriorityId = objreturndbmlSMS.objdbmlSMS.FirstOrDefault().SMSPriorityId;
-                        objLog.MobileNo = Convert.ToDecimal(returndbmlEmployee.objdbmlEmployee.FirstOrDefault().MobileNo);
-                        objLog.Email = returndbmlEmployee.objdbmlEmployee.FirstOrDefault().Emailid;
+                        objLog.MobileNo = Convert.ToDecimal(objreturndbmlEmployee.objdbmlEmployee.FirstOrDefault().MobileNo);
+                        objLog.Email = objreturndbmlEmployee.objdbmlEmployee.FirstOrDefault().Emailid;
                         objLog.OutSend = "Out";
                         objLog.Flag = "Mail";
                         objLog.OutDateTime = objServerDateTime;
@@ -230,15 +230,15 @@ namespace FPSModule.ViewModels
                     // to the server. Afterwards objdbmlSMS.Count is 0, and a second call does
                     // nothing until the SMS set is loaded again.
                     objreturndbmlSMS.objdbmlSMSLog = objSMSLog;
-                    objreturndbmlSMS.objdbmlSMS = objS;
-                    dbmlStatus objanotherStatus = Agent.SMSLogInsert(objreturndbmlSMS);
+                    objreturndbmlSMS.objdbmlSMS = objSMS;
+                    dbmlStatus objStatus = Agent.SMSLogInsert(objreturndbmlSMS);
                     // On success nothing more happens here. Only a failed status is reported.
-                    if (objanotherStatus != null && objanotherStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
+                    if (objStatus != null && objStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                     {
                     }
                     else
                     {
-                        commonStatic.MessageBoxError(objanotherStatus != null ? objanotherStatus.Status : "No result from the server.");
+                        commonStatic.MessageBoxError(objStatus != null ? objStatus.Status : "No result from the server.");
                     }
                 }
             }
@@ -406,10 +406,10 @@ namespace FPSModule.ViewModels
                                 // used.
                                 int intRCId = Convert.ToInt32(objreturndbmlActiveRationCardView.objdbmlActiveRationCardView.FirstOrDefault().RCId);
                                 int intFPSUniqueId = Convert.ToInt32(rowFPSHeader.FPSUniqueId);
-                                dbmlStatus objS = this.AgentFIC.PraposedRationCardInsert(intRCId, intFPSUniqueId);
+                                dbmlStatus objStatus = this.AgentFIC.PraposedRationCardInsert(intRCId, intFPSUniqueId);
                                 // The grid row is added only after the server accepts the link, so
                                 // the list shows only saved links.
-                                if (objS != null && objS.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
+                                if (objStatus != null && objStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                                 {
                                     dbmlPraposedRationCardView rowdbmlPraposedRationCardView = new dbmlPraposedRationCardView();
                                     rowdbmlPraposedRationCardView.RCId = intRCId;
@@ -426,7 +426,7 @@ namespace FPSModule.ViewModels
                                 }
                                 else
                                 {
-                                    commonStatic.MessageBoxError(objS.Status);
+                                    commonStatic.MessageBoxError(objStatus.Status);
                                 }
                             }
                             else

@@ -66,18 +66,18 @@ namespace FPSModule.ViewModels
                         {
                             if (commonStatic.MessageBoxConfirmation("Do you want to Delete") == System.Windows.MessageBoxResult.Yes)
                             {
-                                var os = AgentFIC.PraposedRationCardDelete(Convert.ToInt32(rowPraposedRationCardView.RCId), Convert.ToInt32(rowFPSHeader.FPSUniqueId));
+                                var objStatus = AgentFIC.PraposedRationCardDelete(Convert.ToInt32(rowPraposedRationCardView.RCId), Convert.ToInt32(rowFPSHeader.FPSUniqueId));
                                 // The row is removed from the local list only when the service
                                 // reports StatusId 1, so the grid and the server stay in step.
-                                // With a null result the else branch reads os.Status on null, and
-                                // the catch below handles that throw.
-                                if (os != null && os.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
+                                // With a null result the else branch reads objStatus.Status on null,
+                                // and the catch below handles that throw.
+                                if (objStatus != null && objStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                                 {
                                     objdbmlPraposedRationCardViewList.Remove(rowPraposedRationCardView);
                                 }
                                 else
                                 {
-                                    commonStatic.MessageBoxError(os.Status);
+                                    commonStatic.MessageBoxError(objStatus.Status);
                                 }
                             }
                         }
@@ -102,8 +102,8 @@ namespace FPSModule.ViewModels
         {
             if (obj!=null && obj is DevExpress.Xpf.Core.DXTabControl)
             {
-                var SelectedTabItemHeader=obj as DevExpress.Xpf.Core.DXTabControl;
-                var item = (DevExpress.Xpf.Core.DXTabItem)SelectedTabItemHeader.SelectedItem;
+                var objTabControl=obj as DevExpress.Xpf.Core.DXTabControl;
+                var item = (DevExpress.Xpf.Core.DXTabItem)objTabControl.SelectedItem;
                 // Tracking history is loaded only when the tab named dxTabItmTrack is selected and
                 // a header has been loaded, and it always uses the first header's HeaderId. A tab
                 // control with no selected item makes the cast yield null, and reading item.Name

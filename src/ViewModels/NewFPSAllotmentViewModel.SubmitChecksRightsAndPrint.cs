@@ -294,7 +294,7 @@ namespace FPSModule.ViewModels
             {
                 // objdbmlWorkFlowActivityView must hold at least one row. If it is empty,
                 // FirstOrDefault returns null, which throws and is rethrown.
-                var itmRow = objdbmlWorkFlow.Where(itm => itm.WorkFlowId == objdbmlWorkFlowActivityView.FirstOrDefault().WorkFlowId).FirstOrDefault();
+                var objWorkFlow = objdbmlWorkFlow.Where(itm => itm.WorkFlowId == objdbmlWorkFlowActivityView.FirstOrDefault().WorkFlowId).FirstOrDefault();
                 objucAttachment.EnabledControl = false;
                 objucFPSInspection.IsEnabledEdit = false;
                 objucFPSLicense.IsEnabledEdit = false;
@@ -303,7 +303,7 @@ namespace FPSModule.ViewModels
                 objucFPSOwnerPhoto.IsEditFPSOwnerPhoto = false;
                 objucFPSLicense.IsEnabledBtnPrintLicense = false;
                 IsEnabledCopyAddressess = false;
-                if (itmRow != null && objdbmlWorkFlowActivityView.FirstOrDefault().UserId == SecurityInfoClient.UserId)
+                if (objWorkFlow != null && objdbmlWorkFlowActivityView.FirstOrDefault().UserId == SecurityInfoClient.UserId)
                 {
                     if (objdbmlWorkFlowActivityView.FirstOrDefault().StatusPropertyId == Common.CommonHardCodeFunctions.GetOpenStatus())
                     {
@@ -368,7 +368,7 @@ namespace FPSModule.ViewModels
                     objucButtonControl.EnableDisableActions("Pendingsearch");
                     // At the bank detail stage the header is reloaded from the service while the
                     // activity is still pending.
-                    if (itmRow != null && itmRow.PropertyId == Common.CommonHardCodeFunctions.GetBankDetailWorkFlowTypeId())
+                    if (objWorkFlow != null && objWorkFlow.PropertyId == Common.CommonHardCodeFunctions.GetBankDetailWorkFlowTypeId())
                     {
                         FPSAgent.FPSHeaderGetByHeaderId(rowFPSHeader.HeaderId, new System.EventHandler<FPSHeaderGetByHeaderIdCompletedEventArgs>(FPSHeaderGetByHeaderIdCompleted));
                     }

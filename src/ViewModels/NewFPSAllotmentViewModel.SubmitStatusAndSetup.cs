@@ -465,15 +465,15 @@ namespace FPSModule.ViewModels
 
         private bool IsRightsForAdd()
         {
-            bool blnVisibility = false;
+            bool blnRights = false;
             if (objdbmlBPWFElementLinkViewForAdd != null)
             {
                 // Adding is allowed only if some linked element matches the FPS header element for
                 // this business process. An unloaded (null) link list means no right.
                 if (objdbmlBPWFElementLinkViewForAdd.Where(itm => itm.ElementId == CommonHardCodeFunctions.GetFPSHeaderElementId(intBusinessProcessId)).ToList().Count > 0)
-                    blnVisibility = true;
+                    blnRights = true;
             }
-            return blnVisibility;
+            return blnRights;
         }
         #endregion
 

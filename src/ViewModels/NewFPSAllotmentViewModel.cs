@@ -192,13 +192,13 @@ namespace FPSModule.ViewModels
             {
                 ObservableCollection<dbmlWorkFlowActivityView> lstworkflow = new ObservableCollection<dbmlWorkFlowActivityView>();
                 dbmlWorkFlowActivityView objdbmlworkflowview = new dbmlWorkFlowActivityView();
-                dbmlWorkFlowActivityView objdbmlworkflowview1 = new dbmlWorkFlowActivityView();
+                dbmlWorkFlowActivityView objdbmlworkflowviewPending = new dbmlWorkFlowActivityView();
 
                 // Two separate copies of the current activity are taken so that release can build
                 // two rows, a closing release row and a fresh pending row, without changing the
                 // shared activity object.
                 GeneralColl<dbmlWorkFlowActivityView>.CopyObject(objdbmlWorkFlowActivityView.FirstOrDefault(), objdbmlworkflowview);
-                GeneralColl<dbmlWorkFlowActivityView>.CopyObject(objdbmlWorkFlowActivityView.FirstOrDefault(), objdbmlworkflowview1);
+                GeneralColl<dbmlWorkFlowActivityView>.CopyObject(objdbmlWorkFlowActivityView.FirstOrDefault(), objdbmlworkflowviewPending);
 
                 // Accept applies only to a pending or revert-pending activity with no user
                 // assigned (UserId 0), that is, one not yet picked up by anyone.
@@ -241,17 +241,17 @@ namespace FPSModule.ViewModels
                         objdbmlworkflowview.Active = false;
                         objdbmlworkflowview.UserId = SecurityInfoClient.UserId;
 
-                        objdbmlworkflowview1.WorkFlowActivityId = 0;
-                        objdbmlworkflowview1.AuditId = 0;
+                        objdbmlworkflowviewPending.WorkFlowActivityId = 0;
+                        objdbmlworkflowviewPending.AuditId = 0;
 
-                        objdbmlworkflowview1.OfficeId = SecurityInfoClient.OfficeId;
-                        objdbmlworkflowview1.ActivityPropId = CommonHardCodeFunctions.GetPendingActivityId();//Pending
-                        objdbmlworkflowview1.StatusPropertyId = CommonHardCodeFunctions.GetPendingStatus();//SET PENDING STATUS PROPERTY ID 
-                        objdbmlworkflowview1.Active = true;
-                        objdbmlworkflowview1.UserId = 0;
+                        objdbmlworkflowviewPending.OfficeId = SecurityInfoClient.OfficeId;
+                        objdbmlworkflowviewPending.ActivityPropId = CommonHardCodeFunctions.GetPendingActivityId();//Pending
+                        objdbmlworkflowviewPending.StatusPropertyId = CommonHardCodeFunctions.GetPendingStatus();//SET PENDING STATUS PROPERTY ID 
+                        objdbmlworkflowviewPending.Active = true;
+                        objdbmlworkflowviewPending.UserId = 0;
 
                         lstworkflow.Add(objdbmlworkflowview);
-                        lstworkflow.Add(objdbmlworkflowview1);
+                        lstworkflow.Add(objdbmlworkflowviewPending);
 
                         AgentCommon.WorkFlowActivityInsert(lstworkflow, WorkFlowActivityInsertCompleted);
                     }
@@ -435,9 +435,9 @@ namespace FPSModule.ViewModels
                             // dialog then stays open so the user can pick again.
                             if (objGridControl.View.FocusedRowHandle >= 0 && objGridControl.GetFocusedRowCellValue("HeaderId") != null)
                             {
-                                object obj1 = objGridControl.GetFocusedRow();
-                                edmxFPSHeaderSearchView obj2 = ((ReadonlyThreadSafeProxyForObjectFromAnotherThread)obj1).OriginalRow as edmxFPSHeaderSearchView;
-                                int intHeaderId = (int)obj2.HeaderId;
+                                object objFocusedRow = objGridControl.GetFocusedRow();
+                                edmxFPSHeaderSearchView objedmxHeader = ((ReadonlyThreadSafeProxyForObjectFromAnotherThread)objFocusedRow).OriginalRow as edmxFPSHeaderSearchView;
+                                int intHeaderId = (int)objedmxHeader.HeaderId;
                                 FPSAgent.FPSHeaderGetByHeaderId(intHeaderId, FPSHeaderGetByHeaderIdCompleted);
                                 this.ShowHOFSearchWindow(false);
                             }
@@ -468,9 +468,9 @@ namespace FPSModule.ViewModels
                         {
                             if (objGridControl.View.FocusedRowHandle >= 0 && objGridControl.GetFocusedRowCellValue("HeaderId") != null)
                             {
-                                object obj1 = objGridControl.GetFocusedRow();
-                                edmxFPSActiveHeaderSearchView obj2 = ((ReadonlyThreadSafeProxyForObjectFromAnotherThread)obj1).OriginalRow as edmxFPSActiveHeaderSearchView;
-                                int intHeaderId = (int)obj2.HeaderId;
+                                object objFocusedRow = objGridControl.GetFocusedRow();
+                                edmxFPSActiveHeaderSearchView objedmxHeader = ((ReadonlyThreadSafeProxyForObjectFromAnotherThread)objFocusedRow).OriginalRow as edmxFPSActiveHeaderSearchView;
+                                int intHeaderId = (int)objedmxHeader.HeaderId;
                                 // Active shop rows load through a separate completion callback,
                                 // and copying the address is enabled only on this data-service
                                 // path.
