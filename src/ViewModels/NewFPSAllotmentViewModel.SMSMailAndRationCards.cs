@@ -262,8 +262,7 @@ namespace FPSModule.ViewModels
                 byte[] UploadData = commonStatic.ReadBytes(strLocalFilePath);
                 // The remote name is a plain concatenation, so strFilePath must end with "/". For
                 // example, "/MailAttachment/" + "a.pdf" gives "/MailAttachment/a.pdf".
-                bool isUploaded = objFTPAgent.UploadFileToFTPFromWEBCLIENT(SecurityInfoClient.StrFTPServer, SecurityInfoClient.StrFTPUserName, SecurityInfoClient.StrFTPUserPassword, UploadData, strFilePath + strFileName);
-                Ret = isUploaded;
+                Ret = objFTPAgent.UploadFileToFTPFromWEBCLIENT(SecurityInfoClient.StrFTPServer, SecurityInfoClient.StrFTPUserName, SecurityInfoClient.StrFTPUserPassword, UploadData, strFilePath + strFileName);
             }
             catch (Exception exception)
             {
@@ -399,7 +398,7 @@ namespace FPSModule.ViewModels
                                 // linked card is never sent twice from this screen.
                                 if (this.IsRationCard() == true)
                                 {
-                                    commonStatic.MessageBoxInformation("Ration Card No. " + Convert.ToString(strRationCardNo) + " already linked.");
+                                    commonStatic.MessageBoxInformation("Ration Card No. " + strRationCardNo + " already linked.");
                                     return;
                                 }
                                 // When the lookup returns several rows, only the first card is
@@ -431,7 +430,7 @@ namespace FPSModule.ViewModels
                             }
                             else
                             {
-                                commonStatic.MessageBoxInformation("Ration Card No. " + Convert.ToString(strRationCardNo) + " not exist.");
+                                commonStatic.MessageBoxInformation("Ration Card No. " + strRationCardNo + " not exist.");
                             }
                         }
                         else

@@ -66,7 +66,7 @@ namespace FPSModule.ViewModels
                         {
                             if (commonStatic.MessageBoxConfirmation("Do you want to Delete") == System.Windows.MessageBoxResult.Yes)
                             {
-                                var objStatus = AgentFIC.PraposedRationCardDelete(Convert.ToInt32(rowPraposedRationCardView.RCId), Convert.ToInt32(rowFPSHeader.FPSUniqueId));
+                                var objStatus = AgentFIC.PraposedRationCardDelete(rowPraposedRationCardView.RCId, Convert.ToInt32(rowFPSHeader.FPSUniqueId));
                                 // The row is removed from the local list only when the service
                                 // reports StatusId 1, so the grid and the server stay in step.
                                 // With a null result the else branch reads objStatus.Status on null,
@@ -614,13 +614,13 @@ namespace FPSModule.ViewModels
                 // the titles are left as they were.
                 if (this.CurrentItem != null && !string.IsNullOrEmpty(this.CurrentItem.ViewTitleHindi) && !string.IsNullOrEmpty(this.CurrentItem.ViewTitle))
                 {
-                    this.ViewTitle = Convert.ToString(this.CurrentItem.ViewTitleHindi);
-                    this.ViewTitleSMS = Convert.ToString(this.CurrentItem.ViewTitle);
+                    this.ViewTitle = this.CurrentItem.ViewTitleHindi;
+                    this.ViewTitleSMS = this.CurrentItem.ViewTitle;
                 }
                 else if (this.CurrentItem != null)
                 {
-                    this.ViewTitle = !string.IsNullOrEmpty(this.CurrentItem.ViewTitleHindi) ? Convert.ToString(this.CurrentItem.ViewTitleHindi) :
-                       !string.IsNullOrEmpty(this.CurrentItem.ViewTitle) ? Convert.ToString(this.CurrentItem.ViewTitle) : this.CurrentItem.BusinessProcessName;
+                    this.ViewTitle = !string.IsNullOrEmpty(this.CurrentItem.ViewTitleHindi) ? this.CurrentItem.ViewTitleHindi :
+                       !string.IsNullOrEmpty(this.CurrentItem.ViewTitle) ? this.CurrentItem.ViewTitle : this.CurrentItem.BusinessProcessName;
                     this.ViewTitleSMS = Convert.ToString(this.CurrentItem.ViewTitle);
                 }
                 this.RaisePropertyChanged("CurrentItem");

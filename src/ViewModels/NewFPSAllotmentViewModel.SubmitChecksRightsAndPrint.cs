@@ -264,7 +264,7 @@ namespace FPSModule.ViewModels
                     objucApplicantAddress.objdbmlAddressRow.BPId = intBusinessProcessId;
                     objucFPSAddress.objdbmlAddressRow.BPId = intBusinessProcessId;
                     // intStatusPropertyId is applied only outside the correction process.
-                    rowFPSHeader.StatusPropertyId = intStatusPropertyId; ;
+                    rowFPSHeader.StatusPropertyId = intStatusPropertyId;
                 }
 
                 objucApplicantAddress.objdbmlAddressRow.AddressTypePropId = Common.CommonHardCodeFunctions.GetPresentAddressTypeId();

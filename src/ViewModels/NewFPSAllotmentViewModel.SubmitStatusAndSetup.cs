@@ -529,7 +529,6 @@ namespace FPSModule.ViewModels
                 cmdAccept = new DelegateCommand<object>(oncmdAccept);
                 cmdChangeStatus = new DelegateCommand<object>(oncmdChangeStatus);
                 cmdSubmit = new DelegateCommand<object>(oncmdSubmit);
-                cmdClose = new DelegateCommand<object>(oncmdClose);
                 cmducButtonControl = new RelayCommand<object>(oncmducButtonControl);
                 cmducWorkFlow = new RelayCommand<object>(oncmducWorkFlow);
                 cmducAttachment = new RelayCommand<object>(oncmducAttachment);

@@ -437,7 +437,7 @@ namespace FPSModule.ViewModels
                             {
                                 object objFocusedRow = objGridControl.GetFocusedRow();
                                 edmxFPSHeaderSearchView objedmxHeader = ((ReadonlyThreadSafeProxyForObjectFromAnotherThread)objFocusedRow).OriginalRow as edmxFPSHeaderSearchView;
-                                int intHeaderId = (int)objedmxHeader.HeaderId;
+                                int intHeaderId = objedmxHeader.HeaderId;
                                 FPSAgent.FPSHeaderGetByHeaderId(intHeaderId, FPSHeaderGetByHeaderIdCompleted);
                                 this.ShowHOFSearchWindow(false);
                             }
@@ -470,7 +470,7 @@ namespace FPSModule.ViewModels
                             {
                                 object objFocusedRow = objGridControl.GetFocusedRow();
                                 edmxFPSActiveHeaderSearchView objedmxHeader = ((ReadonlyThreadSafeProxyForObjectFromAnotherThread)objFocusedRow).OriginalRow as edmxFPSActiveHeaderSearchView;
-                                int intHeaderId = (int)objedmxHeader.HeaderId;
+                                int intHeaderId = objedmxHeader.HeaderId;
                                 // Active shop rows load through a separate completion callback,
                                 // and copying the address is enabled only on this data-service
                                 // path.
