@@ -33,7 +33,7 @@ namespace FPSModule.ViewModels
             }
             return flg;
         }
-        #region GridFocusedRowChanged
+        #region GridLoaded
         public RelayCommand<object> cmdGrdLoaded
         {
             get { return _cmdGrdLoaded; }

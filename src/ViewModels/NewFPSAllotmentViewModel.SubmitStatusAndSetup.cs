@@ -273,7 +273,7 @@ namespace FPSModule.ViewModels
 
         #region "UserControl Event Handler"
 
-        #region "ucFICNo Event Handler"
+        #region "Captured controls"
         private void oncmducAttachment(object obj)
         {
             try
@@ -477,7 +477,7 @@ namespace FPSModule.ViewModels
         }
         #endregion
 
-        #region "Constructor"
+        #region "Pre-required data"
         private void LoadPreRequiredData()
         {
             LoadData();
@@ -487,9 +487,9 @@ namespace FPSModule.ViewModels
             objucApplicantAddress.LoadData();
             objucFPSAddress.LoadData();
         }
-        #endregion Constructor
+        #endregion "Pre-required data"
 
-        #region "Button Commands"
+        #region "Lookups"
 
         private void LoadData()
         {
@@ -504,7 +504,7 @@ namespace FPSModule.ViewModels
                 ExceptionHandleClass.MessageBoxExceptionHandle(Assembly.GetExecutingAssembly().GetName().Name, MethodBase.GetCurrentMethod().ReflectedType.Name.ToString(), MethodBase.GetCurrentMethod().Name, ex.Message.ToString());
             }
         }
-        #endregion "Button Commands"
+        #endregion "Lookups"
 
         #region "Relayar Commands"
 
