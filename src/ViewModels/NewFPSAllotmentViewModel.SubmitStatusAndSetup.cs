@@ -244,15 +244,15 @@ namespace FPSModule.ViewModels
                     {
                         // The shop address's id and type are saved before the copy, because
                         // CopyObject replaces them with the applicant's values.
-                        int AddressId = objucFPSAddress.objdbmlAddressRow.AddressId;
-                        int AddressTypePropId = objucFPSAddress.objdbmlAddressRow.AddressTypePropId;
+                        int intAddressId = objucFPSAddress.objdbmlAddressRow.AddressId;
+                        int intAddressTypePropId = objucFPSAddress.objdbmlAddressRow.AddressTypePropId;
                         GeneralColl<dbmlAddress>.CopyObject(objucApplicantAddress.objdbmlAddressRow,
                             objucFPSAddress.objdbmlAddressRow);
                         // The copy above overwrites every field, including the shop row's own key
                         // and address type. Restoring the two saved values keeps the row pointing
                         // at its own address record rather than the applicant's.
-                        objucFPSAddress.objdbmlAddressRow.AddressId = AddressId;
-                        objucFPSAddress.objdbmlAddressRow.AddressTypePropId = AddressTypePropId;
+                        objucFPSAddress.objdbmlAddressRow.AddressId = intAddressId;
+                        objucFPSAddress.objdbmlAddressRow.AddressTypePropId = intAddressTypePropId;
                     }
                     else
                     {
