@@ -264,7 +264,7 @@ namespace FPSModule.ViewModels
                     objucApplicantAddress.objdbmlAddressRow.BPId = intBusinessProcessId;
                     objucFPSAddress.objdbmlAddressRow.BPId = intBusinessProcessId;
                     // intStatusPropertyId is applied only outside the correction process.
-                    rowFPSHeader.StatusPropertyId = intStatusPropertyId; ;
+                    rowFPSHeader.StatusPropertyId = intStatusPropertyId;
                 }
 
                 objucApplicantAddress.objdbmlAddressRow.AddressTypePropId = Common.CommonHardCodeFunctions.GetPresentAddressTypeId();
@@ -294,7 +294,7 @@ namespace FPSModule.ViewModels
             {
                 // objdbmlWorkFlowActivityView must hold at least one row. If it is empty,
                 // FirstOrDefault returns null, which throws and is rethrown.
-                var itmRow = objdbmlWorkFlow.Where(itm => itm.WorkFlowId == objdbmlWorkFlowActivityView.FirstOrDefault().WorkFlowId).FirstOrDefault();
+                var objWorkFlow = objdbmlWorkFlow.Where(itm => itm.WorkFlowId == objdbmlWorkFlowActivityView.FirstOrDefault().WorkFlowId).FirstOrDefault();
                 objucAttachment.EnabledControl = false;
                 objucFPSInspection.IsEnabledEdit = false;
                 objucFPSLicense.IsEnabledEdit = false;
@@ -303,7 +303,7 @@ namespace FPSModule.ViewModels
                 objucFPSOwnerPhoto.IsEditFPSOwnerPhoto = false;
                 objucFPSLicense.IsEnabledBtnPrintLicense = false;
                 IsEnabledCopyAddressess = false;
-                if (itmRow != null && objdbmlWorkFlowActivityView.FirstOrDefault().UserId == SecurityInfoClient.UserId)
+                if (objWorkFlow != null && objdbmlWorkFlowActivityView.FirstOrDefault().UserId == SecurityInfoClient.UserId)
                 {
                     if (objdbmlWorkFlowActivityView.FirstOrDefault().StatusPropertyId == Common.CommonHardCodeFunctions.GetOpenStatus())
                     {
@@ -368,7 +368,7 @@ namespace FPSModule.ViewModels
                     objucButtonControl.EnableDisableActions("Pendingsearch");
                     // At the bank detail stage the header is reloaded from the service while the
                     // activity is still pending.
-                    if (itmRow != null && itmRow.PropertyId == Common.CommonHardCodeFunctions.GetBankDetailWorkFlowTypeId())
+                    if (objWorkFlow != null && objWorkFlow.PropertyId == Common.CommonHardCodeFunctions.GetBankDetailWorkFlowTypeId())
                     {
                         FPSAgent.FPSHeaderGetByHeaderId(rowFPSHeader.HeaderId, new System.EventHandler<FPSHeaderGetByHeaderIdCompletedEventArgs>(FPSHeaderGetByHeaderIdCompleted));
                     }
@@ -433,8 +433,8 @@ namespace FPSModule.ViewModels
       
         public ICommand cmdPrint
         {
-            get { return ot; }
-            private set { ot = value; }
+            get { return _cmdPrint; }
+            private set { _cmdPrint = value; }
         }
 
         private void oncmdPrint(object obj)
@@ -459,8 +459,8 @@ namespace FPSModule.ViewModels
 
         public ICommand cmdPrintAutorizationReport
         {
-            get { return ou; }
-            private set { ou = value; }
+            get { return _cmdPrintAutorizationReport; }
+            private set { _cmdPrintAutorizationReport = value; }
         }
 
         private void oncmdPrintAutorizationReport(object obj)
@@ -481,8 +481,8 @@ namespace FPSModule.ViewModels
 
         public RelayCommand<RoutedEventArgs> cmdReportViewerLoad
         {
-            get { return ov; }
-            private set { ov = value; }
+            get { return _cmdReportViewerLoad; }
+            private set { _cmdReportViewerLoad = value; }
         }
 
         private void oncmdReportViewerLoad(RoutedEventArgs obj)
@@ -505,8 +505,8 @@ namespace FPSModule.ViewModels
         }
         public ICommand cmdRefreshInspectorlookup
         {
-            get { return ow; }
-            private set { ow = value; }
+            get { return _cmdRefreshInspectorlookup; }
+            private set { _cmdRefreshInspectorlookup = value; }
         }
 
         private void oncmdRefreshInspectorlookup(object obj)

@@ -244,15 +244,15 @@ namespace FPSModule.ViewModels
                     {
                         // The shop address's id and type are saved before the copy, because
                         // CopyObject replaces them with the applicant's values.
-                        int AddressId = objucFPSAddress.objdbmlAddressRow.AddressId;
-                        int AddressTypePropId = objucFPSAddress.objdbmlAddressRow.AddressTypePropId;
+                        int intAddressId = objucFPSAddress.objdbmlAddressRow.AddressId;
+                        int intAddressTypePropId = objucFPSAddress.objdbmlAddressRow.AddressTypePropId;
                         GeneralColl<dbmlAddress>.CopyObject(objucApplicantAddress.objdbmlAddressRow,
                             objucFPSAddress.objdbmlAddressRow);
                         // The copy above overwrites every field, including the shop row's own key
                         // and address type. Restoring the two saved values keeps the row pointing
                         // at its own address record rather than the applicant's.
-                        objucFPSAddress.objdbmlAddressRow.AddressId = AddressId;
-                        objucFPSAddress.objdbmlAddressRow.AddressTypePropId = AddressTypePropId;
+                        objucFPSAddress.objdbmlAddressRow.AddressId = intAddressId;
+                        objucFPSAddress.objdbmlAddressRow.AddressTypePropId = intAddressTypePropId;
                     }
                     else
                     {
@@ -273,7 +273,7 @@ namespace FPSModule.ViewModels
 
         #region "UserControl Event Handler"
 
-        #region "ucFICNo Event Handler"
+        #region "Captured controls"
         private void oncmducAttachment(object obj)
         {
             try
@@ -465,19 +465,19 @@ namespace FPSModule.ViewModels
 
         private bool IsRightsForAdd()
         {
-            bool blnVisibility = false;
+            bool blnRights = false;
             if (objdbmlBPWFElementLinkViewForAdd != null)
             {
                 // Adding is allowed only if some linked element matches the FPS header element for
                 // this business process. An unloaded (null) link list means no right.
                 if (objdbmlBPWFElementLinkViewForAdd.Where(itm => itm.ElementId == CommonHardCodeFunctions.GetFPSHeaderElementId(intBusinessProcessId)).ToList().Count > 0)
-                    blnVisibility = true;
+                    blnRights = true;
             }
-            return blnVisibility;
+            return blnRights;
         }
         #endregion
 
-        #region "Constructor"
+        #region "Pre-required data"
         private void LoadPreRequiredData()
         {
             LoadData();
@@ -487,9 +487,9 @@ namespace FPSModule.ViewModels
             objucApplicantAddress.LoadData();
             objucFPSAddress.LoadData();
         }
-        #endregion Constructor
+        #endregion "Pre-required data"
 
-        #region "Button Commands"
+        #region "Lookups"
 
         private void LoadData()
         {
@@ -504,7 +504,7 @@ namespace FPSModule.ViewModels
                 ExceptionHandleClass.MessageBoxExceptionHandle(Assembly.GetExecutingAssembly().GetName().Name, MethodBase.GetCurrentMethod().ReflectedType.Name.ToString(), MethodBase.GetCurrentMethod().Name, ex.Message.ToString());
             }
         }
-        #endregion "Button Commands"
+        #endregion "Lookups"
 
         #region "Relayar Commands"
 
@@ -529,7 +529,6 @@ namespace FPSModule.ViewModels
                 cmdAccept = new DelegateCommand<object>(oncmdAccept);
                 cmdChangeStatus = new DelegateCommand<object>(oncmdChangeStatus);
                 cmdSubmit = new DelegateCommand<object>(oncmdSubmit);
-                cmdClose = new DelegateCommand<object>(oncmdClose);
                 cmducButtonControl = new RelayCommand<object>(oncmducButtonControl);
                 cmducWorkFlow = new RelayCommand<object>(oncmducWorkFlow);
                 cmducAttachment = new RelayCommand<object>(oncmducAttachment);

@@ -21,9 +21,9 @@ namespace FPSModule.ViewModels
         {
             get
             {
-                return ox;
+                return _cmdbtnRationCardNo;
             }
-            private set { ox = value; }
+            private set { _cmdbtnRationCardNo = value; }
         }
         #endregion
         #region Property
@@ -54,7 +54,7 @@ namespace FPSModule.ViewModels
                     // If no block matches, this log row stays blank and nothing is sent to
                     // SMSLogInsert.
                     dbmlSMSLog objLog = new dbmlSMSLog();
-                    ObservableCollection<dbmlSMS> objS = new ObservableCollection<dbmlSMS>();
+                    ObservableCollection<dbmlSMS> objSMS = new ObservableCollection<dbmlSMS>();
                     // Every log row is stamped with the server's date and time.
                     objServerDateTime = Agent.GetServerDate();
                     // Inspector SMS on the Mark step. It needs a non-zero inspector id, so the
@@ -66,7 +66,7 @@ namespace FPSModule.ViewModels
                         // message is built from an earlier employee.
                         if (objEmployee != null && objEmployee.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                         {
-                            returndbmlEmployee = objEmployee;
+                            objreturndbmlEmployee = objEmployee;
                         }
                         else
                         {
@@ -80,12 +80,12 @@ namespace FPSModule.ViewModels
                         objLog.SMSNo = objreturndbmlSMS.objdbmlSMS.FirstOrDefault().SMSNo;
                         objLog.SMSNatureId = objreturndbmlSMS.objdbmlSMS.FirstOrDefault().SMSNatureId;
                         objLog.SMSPriorityId = objreturndbmlSMS.objdbmlSMS.FirstOrDefault().SMSPriorityId;
-                        objLog.SMSMSG = "Hello, " + returndbmlEmployee.objdbmlEmployee.FirstOrDefault().EmployeeName + " you have a task for field verification. Login to MELSAVIO System and check the details.";
+                        objLog.SMSMSG = "Hello, " + objreturndbmlEmployee.objdbmlEmployee.FirstOrDefault().EmployeeName + " you have a task for field verification. Login to MELSAVIO System and check the details.";
                         // Convert.ToDecimal gives 0 for a null number and throws FormatException
                         // for non-numeric text. The catch at the end handles that, and nothing is
                         // logged.
-                        objLog.MobileNo = Convert.ToDecimal(returndbmlEmployee.objdbmlEmployee.FirstOrDefault().MobileNo);
-                        objLog.Email = returndbmlEmployee.objdbmlEmployee.FirstOrDefault().Emailid;
+                        objLog.MobileNo = Convert.ToDecimal(objreturndbmlEmployee.objdbmlEmployee.FirstOrDefault().MobileNo);
+                        objLog.Email = objreturndbmlEmployee.objdbmlEmployee.FirstOrDefault().Emailid;
                         objLog.OutSend = "Out";
                         objLog.Flag = "SMS";
                         objLog.OutDateTime = objServerDateTime;
@@ -97,7 +97,7 @@ namespace FPSModule.ViewModels
                         returndbmlEmployee objEmployee = Agent.EmployeeGetByEmployeeId(Convert.ToInt32(rowFPSHeader.InspectionEmpId));
                         if (objEmployee != null && objEmployee.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                         {
-                            returndbmlEmployee = objEmployee;
+                            objreturndbmlEmployee = objEmployee;
                         }
                         else
                         {
@@ -111,8 +111,8 @@ namespace FPSModule.ViewModels
                         objLog.SMSNo = objreturndbmlSMS.objdbmlSMS.FirstOrDefault().SMSNo;
                         objLog.SMSNatureId = objreturndbmlSMS.objdbmlSMS.FirstOrDefault().SMSNatureId;
                         objLog.SMSPriorityId = objreturndbmlSMS.objdbmlSMS.FirstOrDefault().SMSPriorityId;
-                        objLog.MobileNo = Convert.ToDecimal(returndbmlEmployee.objdbmlEmployee.FirstOrDefault().MobileNo);
-                        objLog.Email = returndbmlEmployee.objdbmlEmployee.FirstOrDefault().Emailid;
+                        objLog.MobileNo = Convert.ToDecimal(objreturndbmlEmployee.objdbmlEmployee.FirstOrDefault().MobileNo);
+                        objLog.Email = objreturndbmlEmployee.objdbmlEmployee.FirstOrDefault().Emailid;
                         objLog.OutSend = "Out";
                         objLog.Flag = "Mail";
                         objLog.OutDateTime = objServerDateTime;
@@ -230,15 +230,15 @@ namespace FPSModule.ViewModels
                     // to the server. Afterwards objdbmlSMS.Count is 0, and a second call does
                     // nothing until the SMS set is loaded again.
                     objreturndbmlSMS.objdbmlSMSLog = objSMSLog;
-                    objreturndbmlSMS.objdbmlSMS = objS;
-                    dbmlStatus objanotherStatus = Agent.SMSLogInsert(objreturndbmlSMS);
+                    objreturndbmlSMS.objdbmlSMS = objSMS;
+                    dbmlStatus objStatus = Agent.SMSLogInsert(objreturndbmlSMS);
                     // On success nothing more happens here. Only a failed status is reported.
-                    if (objanotherStatus != null && objanotherStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
+                    if (objStatus != null && objStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                     {
                     }
                     else
                     {
-                        commonStatic.MessageBoxError(objanotherStatus != null ? objanotherStatus.Status : "No result from the server.");
+                        commonStatic.MessageBoxError(objStatus != null ? objStatus.Status : "No result from the server.");
                     }
                 }
             }
@@ -262,8 +262,7 @@ namespace FPSModule.ViewModels
                 byte[] UploadData = commonStatic.ReadBytes(strLocalFilePath);
                 // The remote name is a plain concatenation, so strFilePath must end with "/". For
                 // example, "/MailAttachment/" + "a.pdf" gives "/MailAttachment/a.pdf".
-                bool isUploaded = objFTPAgent.UploadFileToFTPFromWEBCLIENT(SecurityInfoClient.StrFTPServer, SecurityInfoClient.StrFTPUserName, SecurityInfoClient.StrFTPUserPassword, UploadData, strFilePath + strFileName);
-                Ret = isUploaded;
+                Ret = objFTPAgent.UploadFileToFTPFromWEBCLIENT(SecurityInfoClient.StrFTPServer, SecurityInfoClient.StrFTPUserName, SecurityInfoClient.StrFTPUserPassword, UploadData, strFilePath + strFileName);
             }
             catch (Exception exception)
             {
@@ -399,17 +398,17 @@ namespace FPSModule.ViewModels
                                 // linked card is never sent twice from this screen.
                                 if (this.IsRationCard() == true)
                                 {
-                                    commonStatic.MessageBoxInformation("Ration Card No. " + Convert.ToString(strRationCardNo) + " already linked.");
+                                    commonStatic.MessageBoxInformation("Ration Card No. " + strRationCardNo + " already linked.");
                                     return;
                                 }
                                 // When the lookup returns several rows, only the first card is
                                 // used.
                                 int intRCId = Convert.ToInt32(objreturndbmlActiveRationCardView.objdbmlActiveRationCardView.FirstOrDefault().RCId);
                                 int intFPSUniqueId = Convert.ToInt32(rowFPSHeader.FPSUniqueId);
-                                dbmlStatus objS = this.AgentFIC.PraposedRationCardInsert(intRCId, intFPSUniqueId);
+                                dbmlStatus objStatus = this.AgentFIC.PraposedRationCardInsert(intRCId, intFPSUniqueId);
                                 // The grid row is added only after the server accepts the link, so
                                 // the list shows only saved links.
-                                if (objS != null && objS.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
+                                if (objStatus != null && objStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                                 {
                                     dbmlPraposedRationCardView rowdbmlPraposedRationCardView = new dbmlPraposedRationCardView();
                                     rowdbmlPraposedRationCardView.RCId = intRCId;
@@ -426,12 +425,12 @@ namespace FPSModule.ViewModels
                                 }
                                 else
                                 {
-                                    commonStatic.MessageBoxError(objS.Status);
+                                    commonStatic.MessageBoxError(objStatus.Status);
                                 }
                             }
                             else
                             {
-                                commonStatic.MessageBoxInformation("Ration Card No. " + Convert.ToString(strRationCardNo) + " not exist.");
+                                commonStatic.MessageBoxInformation("Ration Card No. " + strRationCardNo + " not exist.");
                             }
                         }
                         else
