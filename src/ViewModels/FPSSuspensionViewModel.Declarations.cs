@@ -20,7 +20,7 @@ namespace FPSModule.ViewModels
 {
     /// <summary>
     /// View model of the shop suspension (1041), revoke (1042) and cancellation (1044) screen.
-    /// This piece holds its fields, properties, commands and constructor.
+    /// This file holds its fields, properties, commands and constructor.
     /// </summary>
     public partial class FPSSuspensionViewModel : VMbase, IConfirmNavigationRequest, INavigationAware
     {
