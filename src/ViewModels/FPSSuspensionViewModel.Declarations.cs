@@ -86,14 +86,14 @@ namespace FPSModule.ViewModels
 
         #region Backing fields
 
-        RelayCommand<object> hx;
-        ICommand hu;
-        ICommand hv;
-        ICommand hw;
-        RelayCommand<object> ib;
-        ICommand ic;
-        ICommand ie;
-        ICommand ig;
+        RelayCommand<object> _cmducAttachment;
+        ICommand _cmdMouseDoubleClickHOF;
+        ICommand _cmdSubmitDoc;
+        ICommand _cmdDocStatusChange;
+        RelayCommand<object> _cmdRCTabItemChanged;
+        ICommand _cmdCheckedDestination;
+        ICommand _cmdCheckedSource;
+        ICommand _cmdGetData;
 
         bool _ControlEnabledTranFIC = false;
         bool _IsEnabledGridSourceFPS = false;

@@ -155,8 +155,8 @@ namespace FPSModule.ViewModels
         /// </summary>
         public RelayCommand<object> cmdRCTabItemChanged
         {
-            get { return ib; }
-            private set { ib = value; }
+            get { return _cmdRCTabItemChanged; }
+            private set { _cmdRCTabItemChanged = value; }
         }
         private void oncmdRCTabItemChanged(object obj)
         {
@@ -322,8 +322,8 @@ namespace FPSModule.ViewModels
 
         public ICommand cmdCheckedDestination
         {
-            get { return ic; }
-            private set { ic = value; }
+            get { return _cmdCheckedDestination; }
+            private set { _cmdCheckedDestination = value; }
         }
         private void oncmdCheckedDestination(object obj)
         {
@@ -384,8 +384,8 @@ namespace FPSModule.ViewModels
 
         public ICommand cmdCheckedSource
         {
-            get { return ie; }
-            private set { ie = value; }
+            get { return _cmdCheckedSource; }
+            private set { _cmdCheckedSource = value; }
         }
         /// <summary>
         /// This mirrors the destination handler for the source list of active ration cards.
@@ -439,8 +439,8 @@ namespace FPSModule.ViewModels
         #region Lookup/RadioButton-Property
         public ICommand cmdGetData
         {
-            get { return ig; }
-            private set { ig = value; }
+            get { return _cmdGetData; }
+            private set { _cmdGetData = value; }
         }
         private void oncmdGetData(object obj)
         {

@@ -27,8 +27,8 @@ namespace FPSModule.ViewModels
        #region CommandDeclaration
         public RelayCommand<object> cmducAttachment
         {
-            get { return hx; }
-            private set { hx = value; }
+            get { return _cmducAttachment; }
+            private set { _cmducAttachment = value; }
         }
       #endregion
 
@@ -176,8 +176,8 @@ namespace FPSModule.ViewModels
         #region cmdMouseDoubleClickHOF
         public ICommand cmdMouseDoubleClickHOF
         {
-            get { return hu; }
-            private set { hu = value; }
+            get { return _cmdMouseDoubleClickHOF; }
+            private set { _cmdMouseDoubleClickHOF = value; }
         }
         private void ShowHOFSearchWindow(bool blnShow)
         {
@@ -308,8 +308,8 @@ namespace FPSModule.ViewModels
         #region cmdSubmitDoc
         public ICommand cmdSubmitDoc
         {
-            get { return hv; }
-            private set { hv = value; }
+            get { return _cmdSubmitDoc; }
+            private set { _cmdSubmitDoc = value; }
         }
         private void ShowSubmitWindow(bool blnShow)
         {
@@ -453,8 +453,8 @@ namespace FPSModule.ViewModels
         #region cmdDocStatusChange
         public ICommand cmdDocStatusChange
         {
-            get { return hw; }
-            private set { hw = value; }
+            get { return _cmdDocStatusChange; }
+            private set { _cmdDocStatusChange = value; }
         }
         private void ShowChangeStatusWindow(bool blnShow)
         {
