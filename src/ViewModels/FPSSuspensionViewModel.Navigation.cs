@@ -149,9 +149,9 @@ namespace FPSModule.ViewModels
             {
                 // A non-numeric id leaves intBusinessProcessId at 0.
                 int outnum; int.TryParse(id, out outnum); intBusinessProcessId = outnum;
-                var intDocId = navigationContext.Parameters["DocId"];
+                var strDocId = navigationContext.Parameters["DocId"];
                 // An absent DocId means no shop header, stored as 0.
-                intNavFPSHeaderId = string.IsNullOrEmpty(intDocId) ? 0 : Convert.ToInt32(intDocId);
+                intNavFPSHeaderId = string.IsNullOrEmpty(strDocId) ? 0 : Convert.ToInt32(strDocId);
                 try
                 {                   
                     // If no process matches, CurrentItem is null and the next line throws into the

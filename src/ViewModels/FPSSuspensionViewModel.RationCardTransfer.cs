@@ -120,9 +120,9 @@ namespace FPSModule.ViewModels
                                 
                                 if (listFPSRCTransferView != null && listFPSRCTransferView.Count > 0)
                                 {
-                                    var Duplicatechk2 = listFPSRCTransferView.FirstOrDefault(a => a.SmartCardNo == item.SmartCardNo);
+                                    var rowDuplicateDestination = listFPSRCTransferView.FirstOrDefault(a => a.SmartCardNo == item.SmartCardNo);
 
-                                    if (Duplicatechk2 != null)
+                                    if (rowDuplicateDestination != null)
                                     {
                                         commonStatic.MessageBoxInformation(("Ration card no. " + item.SmartCardNo) + "  selected more than once.");
                                         return;
@@ -130,9 +130,9 @@ namespace FPSModule.ViewModels
                                 }
 
                                 // Check whethe duplicate added
-                                var Duplicatechk = objdbmlFPSRCTransfer.FirstOrDefault(a => a.RCId == item.RCId);
+                                var rowDuplicateTransfer = objdbmlFPSRCTransfer.FirstOrDefault(a => a.RCId == item.RCId);
 
-                                if (Duplicatechk != null)
+                                if (rowDuplicateTransfer != null)
                                 {
                                     commonStatic.MessageBoxInformation(("Ration card no. " + item.SmartCardNo) + "  selected more than once.");
                                     return;
@@ -188,9 +188,9 @@ namespace FPSModule.ViewModels
                             var objDeletedRC = new ObservableCollection<dbmlActiveRCViewForTransfer>(listActiveRCViewForTransfer
                                                        .Where(a => a.ZZSelect == true).ToList());
 
-                            foreach (dbmlActiveRCViewForTransfer tempdbmlListRCGetByFPSWorkflowId in objDeletedRC)
+                            foreach (dbmlActiveRCViewForTransfer rowDeletedRC in objDeletedRC)
                             {
-                                listActiveRCViewForTransfer.Remove(tempdbmlListRCGetByFPSWorkflowId);
+                                listActiveRCViewForTransfer.Remove(rowDeletedRC);
                             }
                             // Clears the select-all check box, since none of the remaining rows
                             // are selected.
@@ -287,9 +287,9 @@ namespace FPSModule.ViewModels
                         var objDeletedRC = new ObservableCollection<dbmlFPSRCTransferView>(listFPSRCTransferView
                                                    .Where(a => a.ZZSelect == true).ToList());
 
-                        foreach (dbmlFPSRCTransferView tempdbmlListRCGetByFPSWorkflowId in objDeletedRC)
+                        foreach (dbmlFPSRCTransferView rowDeletedRC in objDeletedRC)
                         {
-                            listFPSRCTransferView.Remove(tempdbmlListRCGetByFPSWorkflowId);
+                            listFPSRCTransferView.Remove(rowDeletedRC);
                         }
 
                         // refersh Global List

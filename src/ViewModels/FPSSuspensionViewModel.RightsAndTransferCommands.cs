@@ -451,9 +451,9 @@ namespace FPSModule.ViewModels
                     // Dispatch goes by the argument's runtime type name. Only strings, which are
                     // button names, are handled; any other type does nothing.
                     Type fl1 = obj.GetType();
-                    Type fl = obj.GetType();
-                    string MethodName = fl.Name;
-                    switch (MethodName)
+                    Type objType = obj.GetType();
+                    string strTypeName = objType.Name;
+                    switch (strTypeName)
                     {
                         case "String":
                             switch (obj.ToString())

@@ -214,8 +214,8 @@ namespace FPSModule.ViewModels
                             // example a group or filter row). The search window is then kept open.
                             if (grdFPS.View.FocusedRowHandle >= 0 && grdFPS.GetFocusedRowCellValue("HeaderId") != null)
                             {
-                                object ob = grdFPS.GetFocusedRow();
-                                int intHeaderID = (((DevExpress.Data.Async.Helpers.ReadonlyThreadSafeProxyForObjectFromAnotherThread)ob).OriginalRow as edmxFPSHeaderSearchView).HeaderId;
+                                object objFocusedRow = grdFPS.GetFocusedRow();
+                                int intHeaderID = (((DevExpress.Data.Async.Helpers.ReadonlyThreadSafeProxyForObjectFromAnotherThread)objFocusedRow).OriginalRow as edmxFPSHeaderSearchView).HeaderId;
                                 FPSAgent.FPSHeaderGetByHeaderId(intHeaderID, FPSHeaderGetByHeaderIdCompleted);
                                 ShowHOFSearchWindow(false);
                             }
@@ -243,18 +243,18 @@ namespace FPSModule.ViewModels
                     // shops.
                     if (grdFPS.Name == "grdActiveFPS")
                     {
-                        object ob = grdFPS.GetFocusedRow();
-                        int intCLAPHeaderId = 0;
+                        object objFocusedRow = grdFPS.GetFocusedRow();
+                        int intSelectedHeaderId = 0;
                         if (intBusinessProcessId == (int)FPSBusinessProcess.Suspension)
                         {
                             if (objcwActiveFPSSearch.blnDataService)
                             {
                                 if (grdFPS.View.FocusedRowHandle >= 0 && grdFPS.GetFocusedRowCellValue("HeaderId") != null)
                                 {
-                                    object ob1 = grdFPS.GetFocusedRow();
-                                    edmxFPSActiveHeaderSearchView edmxFPSActiveHeaderSearchView = (((DevExpress.Data.Async.Helpers.ReadonlyThreadSafeProxyForObjectFromAnotherThread)ob1).OriginalRow as edmxFPSActiveHeaderSearchView);
-                                    intCLAPHeaderId = edmxFPSActiveHeaderSearchView.HeaderId;
-                                    FPSAgent.FPSHeaderGetByHeaderId(intCLAPHeaderId, ActiveFPSHeaderGetByHeaderIdCompleted);
+                                    object objActiveFocusedRow = grdFPS.GetFocusedRow();
+                                    edmxFPSActiveHeaderSearchView edmxFPSActiveHeaderSearchView = (((DevExpress.Data.Async.Helpers.ReadonlyThreadSafeProxyForObjectFromAnotherThread)objActiveFocusedRow).OriginalRow as edmxFPSActiveHeaderSearchView);
+                                    intSelectedHeaderId = edmxFPSActiveHeaderSearchView.HeaderId;
+                                    FPSAgent.FPSHeaderGetByHeaderId(intSelectedHeaderId, ActiveFPSHeaderGetByHeaderIdCompleted);
                                     // The copy-addresses option is enabled only after an active or
                                     // suspended shop has been picked.
                                     IsEnabledCopyAddressess = true;
@@ -286,9 +286,9 @@ namespace FPSModule.ViewModels
                             // This branch always assumes a proxy row, with no blnDataService check
                             // and no null check. A differently bound grid would throw here, and
                             // the catch block hides the search window and reports it.
-                            edmxSuspendedFPSHeaderSearchView edmxSuspendedFPSHeaderSearchView = (((DevExpress.Data.Async.Helpers.ReadonlyThreadSafeProxyForObjectFromAnotherThread)ob).OriginalRow as edmxSuspendedFPSHeaderSearchView);
-                            intCLAPHeaderId = edmxSuspendedFPSHeaderSearchView.HeaderId;
-                            FPSAgent.FPSHeaderGetByHeaderId(intCLAPHeaderId, ActiveFPSHeaderGetByHeaderIdCompleted);
+                            edmxSuspendedFPSHeaderSearchView edmxSuspendedFPSHeaderSearchView = (((DevExpress.Data.Async.Helpers.ReadonlyThreadSafeProxyForObjectFromAnotherThread)objFocusedRow).OriginalRow as edmxSuspendedFPSHeaderSearchView);
+                            intSelectedHeaderId = edmxSuspendedFPSHeaderSearchView.HeaderId;
+                            FPSAgent.FPSHeaderGetByHeaderId(intSelectedHeaderId, ActiveFPSHeaderGetByHeaderIdCompleted);
                             IsEnabledCopyAddressess = true;
                             ShowActiveFPSWindow(false);
                         }
