@@ -126,7 +126,7 @@ namespace FPSModule.ChildWindow
                         if (CheckValidate())
                         {
                             returndbmlFPSSuspension returndbmlFPSSuspension = new returndbmlFPSSuspension();
-                            ObservableCollection<dbmlFPSSuspension> wtypesa = new ObservableCollection<dbmlFPSSuspension>();
+                            ObservableCollection<dbmlFPSSuspension> objdbmlFPSSuspension = new ObservableCollection<dbmlFPSSuspension>();
 
                             // The first workflow row is rewritten as a new activity: zero ids, the
                             // current office and user, and the edit activity. If the load callback
@@ -138,7 +138,7 @@ namespace FPSModule.ChildWindow
                             objdbmlWorkFlowActivityView.FirstOrDefault().ActivityPropId = CommonHardCodeFunctions.GetEditActivityId();
                             objdbmlWorkFlowActivityView.FirstOrDefault().Active = true;
                             objdbmlWorkFlowActivityView.FirstOrDefault().UserId = SecurityInfoClient.UserId;
-                            returndbmlFPSSuspension _returndbmlFPSSuspension = new returndbmlFPSSuspension();
+                            returndbmlFPSSuspension returndbmlFPSSuspensionTemp = new returndbmlFPSSuspension();
                             // A zero or negative SuspensionId means the record has not been saved
                             // yet, so it goes to insert. Any positive id goes to edit.
                             if (!(rowFPSSuspension.SuspensionId > 0))
@@ -152,23 +152,23 @@ namespace FPSModule.ChildWindow
                                 rowFPSSuspension.UpdateId = SecurityInfoClient.UserId;
                                 rowFPSSuspension.UpdateDate = DateTime.Now;
                                 rowFPSSuspension.CreateDate = DateTime.Now;
-                                wtypesa.Add(rowFPSSuspension);
+                                objdbmlFPSSuspension.Add(rowFPSSuspension);
                                 returndbmlFPSSuspension.objdbmlWorkFlowActivityView = objdbmlWorkFlowActivityView;
-                                returndbmlFPSSuspension.objdbmlFPSSuspension = wtypesa;
-                                _returndbmlFPSSuspension = Agent.FPSSuspensionInsert(returndbmlFPSSuspension);
+                                returndbmlFPSSuspension.objdbmlFPSSuspension = objdbmlFPSSuspension;
+                                returndbmlFPSSuspensionTemp = Agent.FPSSuspensionInsert(returndbmlFPSSuspension);
                             }
                             else
                             {
                                 rowFPSSuspension.UpdateId = SecurityInfoClient.UserId;
                                 rowFPSSuspension.UpdateDate = DateTime.Now;
-                                wtypesa.Add(rowFPSSuspension);
+                                objdbmlFPSSuspension.Add(rowFPSSuspension);
                                 returndbmlFPSSuspension.objdbmlWorkFlowActivityView = objdbmlWorkFlowActivityView;
-                                returndbmlFPSSuspension.objdbmlFPSSuspension = wtypesa;
-                                _returndbmlFPSSuspension = Agent.FPSSuspensionEdit(returndbmlFPSSuspension);
+                                returndbmlFPSSuspension.objdbmlFPSSuspension = objdbmlFPSSuspension;
+                                returndbmlFPSSuspensionTemp = Agent.FPSSuspensionEdit(returndbmlFPSSuspension);
                             }
                             // The insert and edit results share one handler. On success it stores
                             // the new key, so a second Save on the same record goes to edit.
-                            FPSSuspensionAfterInsertEdit(_returndbmlFPSSuspension);
+                            FPSSuspensionAfterInsertEdit(returndbmlFPSSuspensionTemp);
                         }
                     }
                 }

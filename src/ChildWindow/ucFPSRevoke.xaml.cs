@@ -127,7 +127,7 @@ namespace FPSModule.ChildWindow
                         if (CheckValidate())
                         {
                             returndbmlFPSSuspension returndbmlFPSSuspension = new returndbmlFPSSuspension();
-                            ObservableCollection<dbmlFPSSuspension> wtypesa = new ObservableCollection<dbmlFPSSuspension>();
+                            ObservableCollection<dbmlFPSSuspension> objdbmlFPSSuspension = new ObservableCollection<dbmlFPSSuspension>();
 
                             // The first workflow row is reset into a new edit activity for the
                             // current office and user. If no rows were loaded, this throws and the
@@ -138,7 +138,7 @@ namespace FPSModule.ChildWindow
                             objdbmlWorkFlowActivityView.FirstOrDefault().ActivityPropId = CommonHardCodeFunctions.GetEditActivityId();
                             objdbmlWorkFlowActivityView.FirstOrDefault().Active = true;
                             objdbmlWorkFlowActivityView.FirstOrDefault().UserId = SecurityInfoClient.UserId;
-                            returndbmlFPSSuspension _returndbmlFPSSuspension = new returndbmlFPSSuspension();
+                            returndbmlFPSSuspension returndbmlFPSSuspensionTemp = new returndbmlFPSSuspension();
                             // SuspensionId of zero or less means insert. A positive id means edit
                             // of the loaded suspension.
                             if (!(rowFPSSuspension.SuspensionId > 0))
@@ -152,23 +152,23 @@ namespace FPSModule.ChildWindow
                                 rowFPSSuspension.UpdateId = SecurityInfoClient.UserId;
                                 rowFPSSuspension.UpdateDate = DateTime.Now;
                                 rowFPSSuspension.CreateDate = DateTime.Now;
-                                wtypesa.Add(rowFPSSuspension);
+                                objdbmlFPSSuspension.Add(rowFPSSuspension);
                                 returndbmlFPSSuspension.objdbmlWorkFlowActivityView = objdbmlWorkFlowActivityView;
-                                returndbmlFPSSuspension.objdbmlFPSSuspension = wtypesa;
-                                _returndbmlFPSSuspension = Agent.FPSSuspensionInsert(returndbmlFPSSuspension);
+                                returndbmlFPSSuspension.objdbmlFPSSuspension = objdbmlFPSSuspension;
+                                returndbmlFPSSuspensionTemp = Agent.FPSSuspensionInsert(returndbmlFPSSuspension);
                             }
                             else
                             {
                                 rowFPSSuspension.UpdateId = SecurityInfoClient.UserId;
                                 rowFPSSuspension.UpdateDate = DateTime.Now;
-                                wtypesa.Add(rowFPSSuspension);
+                                objdbmlFPSSuspension.Add(rowFPSSuspension);
                                 returndbmlFPSSuspension.objdbmlWorkFlowActivityView = objdbmlWorkFlowActivityView;
-                                returndbmlFPSSuspension.objdbmlFPSSuspension = wtypesa;
-                                _returndbmlFPSSuspension = Agent.FPSSuspensionEdit(returndbmlFPSSuspension);
+                                returndbmlFPSSuspension.objdbmlFPSSuspension = objdbmlFPSSuspension;
+                                returndbmlFPSSuspensionTemp = Agent.FPSSuspensionEdit(returndbmlFPSSuspension);
                             }
                             // Both paths share one handler. On success it stores the returned key,
                             // so later saves take the edit branch.
-                            FPSSuspensionAfterInsertEdit(_returndbmlFPSSuspension);
+                            FPSSuspensionAfterInsertEdit(returndbmlFPSSuspensionTemp);
                         }
                     }
                 }
