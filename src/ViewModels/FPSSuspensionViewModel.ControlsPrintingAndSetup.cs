@@ -609,7 +609,6 @@ namespace FPSModule.ViewModels
         private Boolean CheckValidate()
         {
             bool blnvalid = true;
-            string msg = string.Empty;
 
             try
             {

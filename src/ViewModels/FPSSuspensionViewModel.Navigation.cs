@@ -162,11 +162,11 @@ namespace FPSModule.ViewModels
                     // present, falling back to BusinessProcessName.
                     if (!string.IsNullOrEmpty(base.CurrentItem.ViewTitleHindi) && !string.IsNullOrEmpty(base.CurrentItem.ViewTitle))
                     {
-                        this.ViewTitle = Convert.ToString(base.CurrentItem.ViewTitleHindi) + " / " + Convert.ToString(base.CurrentItem.ViewTitle);
+                        this.ViewTitle = base.CurrentItem.ViewTitleHindi + " / " + base.CurrentItem.ViewTitle;
                     }
                     else
                     {
-                        this.ViewTitle = !string.IsNullOrEmpty(base.CurrentItem.ViewTitleHindi) ? Convert.ToString(base.CurrentItem.ViewTitleHindi) : !string.IsNullOrEmpty(base.CurrentItem.ViewTitle) ? Convert.ToString(base.CurrentItem.ViewTitle) : base.CurrentItem.BusinessProcessName;
+                        this.ViewTitle = !string.IsNullOrEmpty(base.CurrentItem.ViewTitleHindi) ? base.CurrentItem.ViewTitleHindi : !string.IsNullOrEmpty(base.CurrentItem.ViewTitle) ? base.CurrentItem.ViewTitle : base.CurrentItem.BusinessProcessName;
                     }
 
                     this.RaisePropertyChanged("CurrentItem");

@@ -345,8 +345,7 @@ namespace FPSModule.ViewModels
                         {
                             foreach (dbmlFPSRCTransferView item in listFPSRCTransferView)
                             {
-                                var matchItme = item;
-                                matchItme.ZZSelect = true;
+                                item.ZZSelect = true;
                             }
                             // The same row objects are wrapped in a new collection. Raising the
                             // list notification makes the grid redraw the changed ZZSelect flags.
@@ -360,8 +359,7 @@ namespace FPSModule.ViewModels
                         {
                             foreach (dbmlFPSRCTransferView item in listFPSRCTransferView)
                             {
-                                var matchItme = item;
-                                matchItme.ZZSelect = false;
+                                item.ZZSelect = false;
                             }
                             listFPSRCTransferView = new ObservableCollection<dbmlFPSRCTransferView>(listFPSRCTransferView);
                         }
@@ -405,8 +403,7 @@ namespace FPSModule.ViewModels
                         {
                             foreach (dbmlActiveRCViewForTransfer item in listActiveRCViewForTransfer)
                             {
-                                var matchItme = item;
-                                matchItme.ZZSelect = true;
+                                item.ZZSelect = true;
                             }
                             // Rewrapping the list forces the source grid to show the new
                             // selection, as in the destination handler.
@@ -419,8 +416,7 @@ namespace FPSModule.ViewModels
                         {
                             foreach (dbmlActiveRCViewForTransfer item in listActiveRCViewForTransfer)
                             {
-                                var matchItme = item;
-                                matchItme.ZZSelect = false;
+                                item.ZZSelect = false;
                             }
                             listActiveRCViewForTransfer = new ObservableCollection<dbmlActiveRCViewForTransfer>(listActiveRCViewForTransfer);
                         }
@@ -450,7 +446,6 @@ namespace FPSModule.ViewModels
                 {
                     // Dispatch goes by the argument's runtime type name. Only strings, which are
                     // button names, are handled; any other type does nothing.
-                    Type fl1 = obj.GetType();
                     Type objType = obj.GetType();
                     string strTypeName = objType.Name;
                     switch (strTypeName)
@@ -467,7 +462,7 @@ namespace FPSModule.ViewModels
                                         // arrives, so it does not show every row as selected.
                                         IsCheckedSource = false;
                                         GetDataActiveRCViewForTransferGetByFPSId(Convert.ToInt32(rowFPSHeader.FPSUniqueId),
-                                                                                                    Convert.ToInt32(rowFPSHeader.HeaderId));
+                                                                                                    rowFPSHeader.HeaderId);
                                     }
                                     break;
                                 case "btnSourceFIC":
@@ -496,7 +491,7 @@ namespace FPSModule.ViewModels
                                         // destination list is reloaded for this header.
                                         IsCheckedDestination = false;
                                         GetRationCardFromDestinationFPS((int)FPSBusinessProcess.Suspension,
-                                                                                        Convert.ToInt32(rowFPSHeader.HeaderId));
+                                                                                        rowFPSHeader.HeaderId);
                                     }
                                     break;
 

@@ -477,8 +477,8 @@ namespace FPSModule.ViewModels
                         // These ids refer to the linked shop's application, not the new one,
                         // because rowFPSHeader.HeaderId has already been zeroed. LoadDocuments
                         // uses them to show the documents filed under the earlier process.
-                        int intHeaderId = Convert.ToInt32(objreturndbmlFPSDetailTemp.objdbmlHeader.FirstOrDefault().HeaderId);
-                        int intLinkBPId = Convert.ToInt32(objreturndbmlFPSDetailTemp.objdbmlHeader.FirstOrDefault().BPId);
+                        int intHeaderId = objreturndbmlFPSDetailTemp.objdbmlHeader.FirstOrDefault().HeaderId;
+                        int intLinkBPId = objreturndbmlFPSDetailTemp.objdbmlHeader.FirstOrDefault().BPId;
                         // Each business process id picks which licence action panel is active. An
                         // id other than 1041, 1042 or 1044 changes none of the panels.
                         switch (intBusinessProcessId)

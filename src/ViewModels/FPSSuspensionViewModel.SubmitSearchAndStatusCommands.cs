@@ -83,7 +83,7 @@ namespace FPSModule.ViewModels
                     {
                         if (rowFPSHeader != null && rowFPSHeader.FPSUniqueId != null && rowFPSHeader.FPSUniqueId > 0 && rowFPSHeader.FPSUniqueId != null)
                         {
-                            GetDataActiveRCViewForTransferGetByFPSIdReload(Convert.ToInt32(rowFPSHeader.FPSUniqueId), Convert.ToInt32(rowFPSHeader.HeaderId));
+                            GetDataActiveRCViewForTransferGetByFPSIdReload(Convert.ToInt32(rowFPSHeader.FPSUniqueId), rowFPSHeader.HeaderId);
                         }
                     }
                     if (intBusinessProcessId == (int)FPSBusinessProcess.Revoke)

@@ -352,7 +352,7 @@ namespace FPSModule.ViewModels
 
                     EnableDisableControlTransferRationCard(false);
                     // Reloads the shop list for tehsil id 0.
-                    FPSGetByTehsilId(Convert.ToInt32(0));
+                    FPSGetByTehsilId(0);
                 }
                 if (IsEditHeader)
                 {
