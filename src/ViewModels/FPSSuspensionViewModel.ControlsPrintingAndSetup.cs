@@ -190,19 +190,19 @@ namespace FPSModule.ViewModels
         {
             switch ( intBusinessProcessId)
             {
-                case (int)FPSBusinessProcess.Suspension://1041:
+                case (int)FPSBusinessProcess.Suspension:
                     {
                         IsVisiblebtnSusItem = Visibility.Visible;
                         PrintbtnCaptionName = "Suspension Order";
                     }
                     break;
-                case (int)FPSBusinessProcess.Revoke://1042:
+                case (int)FPSBusinessProcess.Revoke:
                     {
                         IsVisiblebtnSusItem = Visibility.Collapsed;
                         PrintbtnCaptionName = "Revoke Order";
                     }
                     break;
-                case (int)FPSBusinessProcess.Cancellation://1044:
+                case (int)FPSBusinessProcess.Cancellation:
                     {
                         IsVisiblebtnSusItem = Visibility.Collapsed;
                         PrintbtnCaptionName = "Cancellation Order";
@@ -268,7 +268,7 @@ namespace FPSModule.ViewModels
             switch (intBusinessProcessId)
             {
 
-                case (int)FPSBusinessProcess.Suspension://1041:
+                case (int)FPSBusinessProcess.Suspension:
                     {
                         if (rowFPSHeader != null)
                         {
@@ -277,7 +277,7 @@ namespace FPSModule.ViewModels
                         }
                     }
                     break;
-                case (int)FPSBusinessProcess.Revoke://1042:
+                case (int)FPSBusinessProcess.Revoke:
                      {
                         if (rowFPSHeader != null)
                         {
@@ -286,7 +286,7 @@ namespace FPSModule.ViewModels
                         }
                     }
                     break;
-                case (int)FPSBusinessProcess.Cancellation://1044:
+                case (int)FPSBusinessProcess.Cancellation:
                     {
                         if (rowFPSHeader != null)
                         {
@@ -319,7 +319,7 @@ namespace FPSModule.ViewModels
         {
             switch (intBusinessProcessId)
             {
-                case (int)FPSBusinessProcess.Suspension://1041:
+                case (int)FPSBusinessProcess.Suspension:
                     {
 
                         this.FPSDetailVisibility = Visibility.Collapsed;
@@ -329,7 +329,7 @@ namespace FPSModule.ViewModels
                         TabHeaderName = "Transfer Ration Card";
                     }
                     break;
-                case (int)FPSBusinessProcess.Revoke://1042:
+                case (int)FPSBusinessProcess.Revoke:
                     {
 
                         this.FPSDetailVisibility = Visibility.Collapsed;
@@ -342,7 +342,7 @@ namespace FPSModule.ViewModels
                         TabControlMainIndex = 1;
                     }
                     break;
-                case (int)FPSBusinessProcess.Cancellation://1044:
+                case (int)FPSBusinessProcess.Cancellation:
                     {
 
                         this.FPSDetailVisibility = Visibility.Collapsed;
@@ -565,17 +565,17 @@ namespace FPSModule.ViewModels
             TabControlMainIndex = 0;
             switch (intBusinessProcessId)
             {
-                case (int)FPSBusinessProcess.Suspension://1041:
+                case (int)FPSBusinessProcess.Suspension:
                     {
                         TabControlMainIndex = 7;
                     }
                     break;
-                case (int)FPSBusinessProcess.Revoke://1042:
+                case (int)FPSBusinessProcess.Revoke:
                     {
                         TabControlMainIndex = 3;
                     }
                     break;
-                case (int)FPSBusinessProcess.Cancellation://1044:
+                case (int)FPSBusinessProcess.Cancellation:
                     {
                         TabControlMainIndex = 2;
                     }

@@ -476,7 +476,7 @@ namespace FPSModule.ViewModels
                                     // Without a positive LinkId the button does nothing.
                                     if (rowFPSHeader != null && rowFPSHeader.LinkId != null && rowFPSHeader.LinkId > 0)
                                     {
-                                        // The first argument is passed as the literal 1041; the
+                                        // The first argument is the suspension process; the
                                         // refresh below passes the same value.
                                         GetRationCardReAllocated((int)FPSBusinessProcess.Suspension, Convert.ToInt32(rowFPSHeader.LinkId));
                                     }

@@ -479,14 +479,14 @@ namespace FPSModule.ViewModels
                         // uses them to show the documents filed under the earlier process.
                         int intHeaderId = objreturndbmlFPSDetailTemp.objdbmlHeader.FirstOrDefault().HeaderId;
                         int intLinkBPId = objreturndbmlFPSDetailTemp.objdbmlHeader.FirstOrDefault().BPId;
-                        // Each business process id picks which licence action panel is active. An
+                        // Each business process id picks which action panel is active. An
                         // id other than 1041, 1042 or 1044 changes none of the panels.
                         switch (intBusinessProcessId)
                         {
                             // A suspension starts a blank suspension record stamped with the
                             // server date and the local time. Visit date and time are cleared so
                             // the inspection data is entered fresh for this action.
-                            case (int)FPSBusinessProcess.Suspension://case for suspension
+                            case (int)FPSBusinessProcess.Suspension:
                                 objucFPSSuspension.EnableControl = true;
                                 objucFPSSuspension.rowFPSSuspension = new dbmlFPSSuspension();
                                 objucFPSSuspension.rowFPSSuspension.InspectionDate = Agent.GetServerDate();
@@ -504,7 +504,7 @@ namespace FPSModule.ViewModels
                             // Revocation reuses the linked record's suspension row, read-only in
                             // the suspension panel and editable in the revoke panel. It shows the
                             // documents from the process that created that row.
-                            case (int)FPSBusinessProcess.Revoke://case for Revoke
+                            case (int)FPSBusinessProcess.Revoke:
                                 objucFPSSuspension.EnableControl = false;
                                 objucFPSRevoke.EnableControl = true;
                                 objucFPSInspection.IsEditHaeder = false;
@@ -517,7 +517,7 @@ namespace FPSModule.ViewModels
                             // Cancellation also reuses the linked suspension row. Unlike
                             // suspension and revoke, it leaves the visit date and time in place
                             // and allows the inspection header to be edited.
-                            case (int)FPSBusinessProcess.Cancellation://case for Cancellation
+                            case (int)FPSBusinessProcess.Cancellation:
                                 objucFPSSuspension.EnableControl = false;
                                 objucFPSCancellation.EnableControl = true;
                                 objucFPSInspection.IsEditHaeder = true;

@@ -285,7 +285,7 @@ namespace FPSModule.ViewModels
                         {
                             // This branch always assumes a proxy row, with no blnDataService check
                             // and no null check. A differently bound grid would throw here, and
-                            // the catch block hides the search window and reports it.
+                            // the catch block reports it while the active shop search stays open.
                             edmxSuspendedFPSHeaderSearchView edmxSuspendedFPSHeaderSearchView = (((DevExpress.Data.Async.Helpers.ReadonlyThreadSafeProxyForObjectFromAnotherThread)objFocusedRow).OriginalRow as edmxSuspendedFPSHeaderSearchView);
                             intSelectedHeaderId = edmxSuspendedFPSHeaderSearchView.HeaderId;
                             FPSAgent.FPSHeaderGetByHeaderId(intSelectedHeaderId, ActiveFPSHeaderGetByHeaderIdCompleted);
@@ -297,8 +297,8 @@ namespace FPSModule.ViewModels
             }
             catch (Exception Ex)
             {
-                // The window is hidden before the error is shown, so the message is not left
-                // behind an open modal.
+                // The case search window is hidden before the error is shown, so the message is
+                // not left behind an open modal; the active shop search is not hidden here.
                 ShowHOFSearchWindow(false);
                 ExceptionHandleClass.MessageBoxExceptionHandle(System.Reflection.Assembly.GetExecutingAssembly().GetName().Name, System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.Name.ToString(), System.Reflection.MethodBase.GetCurrentMethod().Name, Ex.Message.ToString());
             }
