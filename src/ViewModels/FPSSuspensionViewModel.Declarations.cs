@@ -20,7 +20,7 @@ namespace FPSModule.ViewModels
 {
     /// <summary>
     /// View model of the shop suspension (1041), revoke (1042) and cancellation (1044) screen.
-    /// This piece holds its fields, properties, commands and constructor.
+    /// This file holds its fields, properties, commands and constructor.
     /// </summary>
     public partial class FPSSuspensionViewModel : VMbase, IConfirmNavigationRequest, INavigationAware
     {
@@ -86,14 +86,14 @@ namespace FPSModule.ViewModels
 
         #region Backing fields
 
-        RelayCommand<object> hx;
-        ICommand hu;
-        ICommand hv;
-        ICommand hw;
-        RelayCommand<object> ib;
-        ICommand ic;
-        ICommand ie;
-        ICommand ig;
+        RelayCommand<object> _cmducAttachment;
+        ICommand _cmdMouseDoubleClickHOF;
+        ICommand _cmdSubmitDoc;
+        ICommand _cmdDocStatusChange;
+        RelayCommand<object> _cmdRCTabItemChanged;
+        ICommand _cmdCheckedDestination;
+        ICommand _cmdCheckedSource;
+        ICommand _cmdGetData;
 
         bool _ControlEnabledTranFIC = false;
         bool _IsEnabledGridSourceFPS = false;

@@ -27,8 +27,8 @@ namespace FPSModule.ViewModels
        #region CommandDeclaration
         public RelayCommand<object> cmducAttachment
         {
-            get { return hx; }
-            private set { hx = value; }
+            get { return _cmducAttachment; }
+            private set { _cmducAttachment = value; }
         }
       #endregion
 
@@ -83,7 +83,7 @@ namespace FPSModule.ViewModels
                     {
                         if (rowFPSHeader != null && rowFPSHeader.FPSUniqueId != null && rowFPSHeader.FPSUniqueId > 0 && rowFPSHeader.FPSUniqueId != null)
                         {
-                            GetDataActiveRCViewForTransferGetByFPSIdReload(Convert.ToInt32(rowFPSHeader.FPSUniqueId), Convert.ToInt32(rowFPSHeader.HeaderId));
+                            GetDataActiveRCViewForTransferGetByFPSIdReload(Convert.ToInt32(rowFPSHeader.FPSUniqueId), rowFPSHeader.HeaderId);
                         }
                     }
                     if (intBusinessProcessId == (int)FPSBusinessProcess.Revoke)
@@ -176,8 +176,8 @@ namespace FPSModule.ViewModels
         #region cmdMouseDoubleClickHOF
         public ICommand cmdMouseDoubleClickHOF
         {
-            get { return hu; }
-            private set { hu = value; }
+            get { return _cmdMouseDoubleClickHOF; }
+            private set { _cmdMouseDoubleClickHOF = value; }
         }
         private void ShowHOFSearchWindow(bool blnShow)
         {
@@ -214,8 +214,8 @@ namespace FPSModule.ViewModels
                             // example a group or filter row). The search window is then kept open.
                             if (grdFPS.View.FocusedRowHandle >= 0 && grdFPS.GetFocusedRowCellValue("HeaderId") != null)
                             {
-                                object ob = grdFPS.GetFocusedRow();
-                                int intHeaderID = (((DevExpress.Data.Async.Helpers.ReadonlyThreadSafeProxyForObjectFromAnotherThread)ob).OriginalRow as edmxFPSHeaderSearchView).HeaderId;
+                                object objFocusedRow = grdFPS.GetFocusedRow();
+                                int intHeaderID = (((DevExpress.Data.Async.Helpers.ReadonlyThreadSafeProxyForObjectFromAnotherThread)objFocusedRow).OriginalRow as edmxFPSHeaderSearchView).HeaderId;
                                 FPSAgent.FPSHeaderGetByHeaderId(intHeaderID, FPSHeaderGetByHeaderIdCompleted);
                                 ShowHOFSearchWindow(false);
                             }
@@ -243,18 +243,18 @@ namespace FPSModule.ViewModels
                     // shops.
                     if (grdFPS.Name == "grdActiveFPS")
                     {
-                        object ob = grdFPS.GetFocusedRow();
-                        int intCLAPHeaderId = 0;
+                        object objFocusedRow = grdFPS.GetFocusedRow();
+                        int intSelectedHeaderId = 0;
                         if (intBusinessProcessId == (int)FPSBusinessProcess.Suspension)
                         {
                             if (objcwActiveFPSSearch.blnDataService)
                             {
                                 if (grdFPS.View.FocusedRowHandle >= 0 && grdFPS.GetFocusedRowCellValue("HeaderId") != null)
                                 {
-                                    object ob1 = grdFPS.GetFocusedRow();
-                                    edmxFPSActiveHeaderSearchView edmxFPSActiveHeaderSearchView = (((DevExpress.Data.Async.Helpers.ReadonlyThreadSafeProxyForObjectFromAnotherThread)ob1).OriginalRow as edmxFPSActiveHeaderSearchView);
-                                    intCLAPHeaderId = edmxFPSActiveHeaderSearchView.HeaderId;
-                                    FPSAgent.FPSHeaderGetByHeaderId(intCLAPHeaderId, ActiveFPSHeaderGetByHeaderIdCompleted);
+                                    object objActiveFocusedRow = grdFPS.GetFocusedRow();
+                                    edmxFPSActiveHeaderSearchView edmxFPSActiveHeaderSearchView = (((DevExpress.Data.Async.Helpers.ReadonlyThreadSafeProxyForObjectFromAnotherThread)objActiveFocusedRow).OriginalRow as edmxFPSActiveHeaderSearchView);
+                                    intSelectedHeaderId = edmxFPSActiveHeaderSearchView.HeaderId;
+                                    FPSAgent.FPSHeaderGetByHeaderId(intSelectedHeaderId, ActiveFPSHeaderGetByHeaderIdCompleted);
                                     // The copy-addresses option is enabled only after an active or
                                     // suspended shop has been picked.
                                     IsEnabledCopyAddressess = true;
@@ -285,10 +285,10 @@ namespace FPSModule.ViewModels
                         {
                             // This branch always assumes a proxy row, with no blnDataService check
                             // and no null check. A differently bound grid would throw here, and
-                            // the catch block hides the search window and reports it.
-                            edmxSuspendedFPSHeaderSearchView edmxSuspendedFPSHeaderSearchView = (((DevExpress.Data.Async.Helpers.ReadonlyThreadSafeProxyForObjectFromAnotherThread)ob).OriginalRow as edmxSuspendedFPSHeaderSearchView);
-                            intCLAPHeaderId = edmxSuspendedFPSHeaderSearchView.HeaderId;
-                            FPSAgent.FPSHeaderGetByHeaderId(intCLAPHeaderId, ActiveFPSHeaderGetByHeaderIdCompleted);
+                            // the catch block reports it while the active shop search stays open.
+                            edmxSuspendedFPSHeaderSearchView edmxSuspendedFPSHeaderSearchView = (((DevExpress.Data.Async.Helpers.ReadonlyThreadSafeProxyForObjectFromAnotherThread)objFocusedRow).OriginalRow as edmxSuspendedFPSHeaderSearchView);
+                            intSelectedHeaderId = edmxSuspendedFPSHeaderSearchView.HeaderId;
+                            FPSAgent.FPSHeaderGetByHeaderId(intSelectedHeaderId, ActiveFPSHeaderGetByHeaderIdCompleted);
                             IsEnabledCopyAddressess = true;
                             ShowActiveFPSWindow(false);
                         }
@@ -297,8 +297,8 @@ namespace FPSModule.ViewModels
             }
             catch (Exception Ex)
             {
-                // The window is hidden before the error is shown, so the message is not left
-                // behind an open modal.
+                // The case search window is hidden before the error is shown, so the message is
+                // not left behind an open modal; the active shop search is not hidden here.
                 ShowHOFSearchWindow(false);
                 ExceptionHandleClass.MessageBoxExceptionHandle(System.Reflection.Assembly.GetExecutingAssembly().GetName().Name, System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.Name.ToString(), System.Reflection.MethodBase.GetCurrentMethod().Name, Ex.Message.ToString());
             }
@@ -308,8 +308,8 @@ namespace FPSModule.ViewModels
         #region cmdSubmitDoc
         public ICommand cmdSubmitDoc
         {
-            get { return hv; }
-            private set { hv = value; }
+            get { return _cmdSubmitDoc; }
+            private set { _cmdSubmitDoc = value; }
         }
         private void ShowSubmitWindow(bool blnShow)
         {
@@ -453,8 +453,8 @@ namespace FPSModule.ViewModels
         #region cmdDocStatusChange
         public ICommand cmdDocStatusChange
         {
-            get { return hw; }
-            private set { hw = value; }
+            get { return _cmdDocStatusChange; }
+            private set { _cmdDocStatusChange = value; }
         }
         private void ShowChangeStatusWindow(bool blnShow)
         {

@@ -155,8 +155,8 @@ namespace FPSModule.ViewModels
         /// </summary>
         public RelayCommand<object> cmdRCTabItemChanged
         {
-            get { return ib; }
-            private set { ib = value; }
+            get { return _cmdRCTabItemChanged; }
+            private set { _cmdRCTabItemChanged = value; }
         }
         private void oncmdRCTabItemChanged(object obj)
         {
@@ -322,8 +322,8 @@ namespace FPSModule.ViewModels
 
         public ICommand cmdCheckedDestination
         {
-            get { return ic; }
-            private set { ic = value; }
+            get { return _cmdCheckedDestination; }
+            private set { _cmdCheckedDestination = value; }
         }
         private void oncmdCheckedDestination(object obj)
         {
@@ -345,8 +345,7 @@ namespace FPSModule.ViewModels
                         {
                             foreach (dbmlFPSRCTransferView item in listFPSRCTransferView)
                             {
-                                var matchItme = item;
-                                matchItme.ZZSelect = true;
+                                item.ZZSelect = true;
                             }
                             // The same row objects are wrapped in a new collection. Raising the
                             // list notification makes the grid redraw the changed ZZSelect flags.
@@ -360,8 +359,7 @@ namespace FPSModule.ViewModels
                         {
                             foreach (dbmlFPSRCTransferView item in listFPSRCTransferView)
                             {
-                                var matchItme = item;
-                                matchItme.ZZSelect = false;
+                                item.ZZSelect = false;
                             }
                             listFPSRCTransferView = new ObservableCollection<dbmlFPSRCTransferView>(listFPSRCTransferView);
                         }
@@ -384,8 +382,8 @@ namespace FPSModule.ViewModels
 
         public ICommand cmdCheckedSource
         {
-            get { return ie; }
-            private set { ie = value; }
+            get { return _cmdCheckedSource; }
+            private set { _cmdCheckedSource = value; }
         }
         /// <summary>
         /// This mirrors the destination handler for the source list of active ration cards.
@@ -405,8 +403,7 @@ namespace FPSModule.ViewModels
                         {
                             foreach (dbmlActiveRCViewForTransfer item in listActiveRCViewForTransfer)
                             {
-                                var matchItme = item;
-                                matchItme.ZZSelect = true;
+                                item.ZZSelect = true;
                             }
                             // Rewrapping the list forces the source grid to show the new
                             // selection, as in the destination handler.
@@ -419,8 +416,7 @@ namespace FPSModule.ViewModels
                         {
                             foreach (dbmlActiveRCViewForTransfer item in listActiveRCViewForTransfer)
                             {
-                                var matchItme = item;
-                                matchItme.ZZSelect = false;
+                                item.ZZSelect = false;
                             }
                             listActiveRCViewForTransfer = new ObservableCollection<dbmlActiveRCViewForTransfer>(listActiveRCViewForTransfer);
                         }
@@ -439,8 +435,8 @@ namespace FPSModule.ViewModels
         #region Lookup/RadioButton-Property
         public ICommand cmdGetData
         {
-            get { return ig; }
-            private set { ig = value; }
+            get { return _cmdGetData; }
+            private set { _cmdGetData = value; }
         }
         private void oncmdGetData(object obj)
         {
@@ -450,10 +446,9 @@ namespace FPSModule.ViewModels
                 {
                     // Dispatch goes by the argument's runtime type name. Only strings, which are
                     // button names, are handled; any other type does nothing.
-                    Type fl1 = obj.GetType();
-                    Type fl = obj.GetType();
-                    string MethodName = fl.Name;
-                    switch (MethodName)
+                    Type objType = obj.GetType();
+                    string strTypeName = objType.Name;
+                    switch (strTypeName)
                     {
                         case "String":
                             switch (obj.ToString())
@@ -467,7 +462,7 @@ namespace FPSModule.ViewModels
                                         // arrives, so it does not show every row as selected.
                                         IsCheckedSource = false;
                                         GetDataActiveRCViewForTransferGetByFPSId(Convert.ToInt32(rowFPSHeader.FPSUniqueId),
-                                                                                                    Convert.ToInt32(rowFPSHeader.HeaderId));
+                                                                                                    rowFPSHeader.HeaderId);
                                     }
                                     break;
                                 case "btnSourceFIC":
@@ -481,7 +476,7 @@ namespace FPSModule.ViewModels
                                     // Without a positive LinkId the button does nothing.
                                     if (rowFPSHeader != null && rowFPSHeader.LinkId != null && rowFPSHeader.LinkId > 0)
                                     {
-                                        // The first argument is passed as the literal 1041; the
+                                        // The first argument is the suspension process; the
                                         // refresh below passes the same value.
                                         GetRationCardReAllocated((int)FPSBusinessProcess.Suspension, Convert.ToInt32(rowFPSHeader.LinkId));
                                     }
@@ -496,7 +491,7 @@ namespace FPSModule.ViewModels
                                         // destination list is reloaded for this header.
                                         IsCheckedDestination = false;
                                         GetRationCardFromDestinationFPS((int)FPSBusinessProcess.Suspension,
-                                                                                        Convert.ToInt32(rowFPSHeader.HeaderId));
+                                                                                        rowFPSHeader.HeaderId);
                                     }
                                     break;
 
