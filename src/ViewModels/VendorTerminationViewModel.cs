@@ -1164,7 +1164,7 @@ namespace FPSModule.ViewModels
         }
         #endregion
 
-        #region "Step 1.5: Child window commands"
+        #region "Child window commands"
 
         public RelayCommand<object> cmducButtonControl { get; private set; }
         public RelayCommand<object> cmducPermanentAddress { get; private set; }
@@ -1172,7 +1172,7 @@ namespace FPSModule.ViewModels
 
         #endregion
 
-        #region "Step 2: Create a DelegateCommand for the Child window controls"
+        #region "Child control registration and toolbar commands"
 
         private void oncmducButtonControl(object obj)
         {
@@ -1670,7 +1670,7 @@ namespace FPSModule.ViewModels
         }
         #endregion
 
-        #region "Step 3: Helper Functions"
+        #region "Helper Functions"
 
         void VendorRegistrationGetByVendorRegistrationId()
         {
@@ -2030,7 +2030,7 @@ namespace FPSModule.ViewModels
 
         #endregion
 
-        #region "Step 5: Define the method that will be called when the asynchronous service call is complete"
+        #region "Service callbacks"
 
         void VendorRegistrationGetByVendorRegistrationIdCompletedForAdd(object sender, VendorRegistrationGetByVendorRegistrationIdCompletedEventArgs e)
         {
