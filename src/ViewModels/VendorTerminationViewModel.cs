@@ -759,14 +759,14 @@ namespace FPSModule.ViewModels
                     else
                     {
                         ObservableCollection<dbmlWorkFlowActivityView> objdbmlWorkFlowActivityViewNew = new ObservableCollection<dbmlWorkFlowActivityView>();
-                        dbmlWorkFlowActivityView objdbmlWorkFlowActivityViewOldNew = new dbmlWorkFlowActivityView();
-                        dbmlWorkFlowActivityView objdbmlWorkFlowActivityViewNewNew = new dbmlWorkFlowActivityView();
+                        dbmlWorkFlowActivityView objdbmlWorkFlowActivityViewSubmit = new dbmlWorkFlowActivityView();
+                        dbmlWorkFlowActivityView objdbmlWorkFlowActivityViewPending = new dbmlWorkFlowActivityView();
 
                         // Both rows start from the first row of the current activity. Their
                         // WorkFlowActivityId and AuditId are zeroed below so the service inserts
                         // them as new rows rather than updating the existing one.
-                        GeneralColl<dbmlWorkFlowActivityView>.CopyObject(objdbmlWorkFlowActivityView.FirstOrDefault(), objdbmlWorkFlowActivityViewOldNew);
-                        GeneralColl<dbmlWorkFlowActivityView>.CopyObject(objdbmlWorkFlowActivityView.FirstOrDefault(), objdbmlWorkFlowActivityViewNewNew);
+                        GeneralColl<dbmlWorkFlowActivityView>.CopyObject(objdbmlWorkFlowActivityView.FirstOrDefault(), objdbmlWorkFlowActivityViewSubmit);
+                        GeneralColl<dbmlWorkFlowActivityView>.CopyObject(objdbmlWorkFlowActivityView.FirstOrDefault(), objdbmlWorkFlowActivityViewPending);
 
                         // Two activity rows are written (the current one closed with Active =
                         // false, plus a new pending row on the target step) for a revert, and for
@@ -775,55 +775,55 @@ namespace FPSModule.ViewModels
                         // active row that only records the action.
                         if ((ActionId != CommonHardCodeFunctions.GetRejectStatus() && objdbmlWorkFlowActivityView.FirstOrDefault().WorkFlowId != objdbmlWorkFlow.Where(itm => itm.Sequence == objdbmlWorkFlow.Max(seq => seq.Sequence)).FirstOrDefault().WorkFlowId) || ActionId == CommonHardCodeFunctions.GetRevertStatus())
                         {
-                            objdbmlWorkFlowActivityViewOldNew.WorkFlowActivityId = 0;
-                            objdbmlWorkFlowActivityViewOldNew.AuditId = 0;
-                            objdbmlWorkFlowActivityViewOldNew.OfficeId = SecurityInfoClient.OfficeId;
-                            objdbmlWorkFlowActivityViewOldNew.ActivityPropId = CommonHardCodeFunctions.GetSubmitActivityId();
-                            objdbmlWorkFlowActivityViewOldNew.StatusWorkflowId = WorkFlowId;
-                            objdbmlWorkFlowActivityViewOldNew.StatusPropertyId = ActionId.Value;
-                            objdbmlWorkFlowActivityViewOldNew.Active = false;
-                            objdbmlWorkFlowActivityViewOldNew.UserId = SecurityInfoClient.UserId;
-                            objdbmlWorkFlowActivityViewOldNew.Remark = Remark;
+                            objdbmlWorkFlowActivityViewSubmit.WorkFlowActivityId = 0;
+                            objdbmlWorkFlowActivityViewSubmit.AuditId = 0;
+                            objdbmlWorkFlowActivityViewSubmit.OfficeId = SecurityInfoClient.OfficeId;
+                            objdbmlWorkFlowActivityViewSubmit.ActivityPropId = CommonHardCodeFunctions.GetSubmitActivityId();
+                            objdbmlWorkFlowActivityViewSubmit.StatusWorkflowId = WorkFlowId;
+                            objdbmlWorkFlowActivityViewSubmit.StatusPropertyId = ActionId.Value;
+                            objdbmlWorkFlowActivityViewSubmit.Active = false;
+                            objdbmlWorkFlowActivityViewSubmit.UserId = SecurityInfoClient.UserId;
+                            objdbmlWorkFlowActivityViewSubmit.Remark = Remark;
 
-                            objdbmlWorkFlowActivityViewNewNew.WorkFlowActivityId = 0;
-                            objdbmlWorkFlowActivityViewNewNew.AuditId = 0;
-                            objdbmlWorkFlowActivityViewNewNew.OfficeId = SecurityInfoClient.OfficeId;
-                            objdbmlWorkFlowActivityViewNewNew.ActivityPropId = CommonHardCodeFunctions.GetPendingActivityId();
-                            objdbmlWorkFlowActivityViewNewNew.WorkFlowId = WorkFlowId.Value;
-                            objdbmlWorkFlowActivityViewNewNew.StatusWorkflowId = WorkFlowId;
+                            objdbmlWorkFlowActivityViewPending.WorkFlowActivityId = 0;
+                            objdbmlWorkFlowActivityViewPending.AuditId = 0;
+                            objdbmlWorkFlowActivityViewPending.OfficeId = SecurityInfoClient.OfficeId;
+                            objdbmlWorkFlowActivityViewPending.ActivityPropId = CommonHardCodeFunctions.GetPendingActivityId();
+                            objdbmlWorkFlowActivityViewPending.WorkFlowId = WorkFlowId.Value;
+                            objdbmlWorkFlowActivityViewPending.StatusWorkflowId = WorkFlowId;
                             // A reverted record gets the revert-pending status instead of plain
                             // pending. oncmdAccept treats the two alike when claiming the record.
                             if (ActionId == CommonHardCodeFunctions.GetRevertStatus())
                             {
-                                objdbmlWorkFlowActivityViewNewNew.StatusPropertyId = CommonHardCodeFunctions.GetRevertPendingStatus();
+                                objdbmlWorkFlowActivityViewPending.StatusPropertyId = CommonHardCodeFunctions.GetRevertPendingStatus();
                             }
                             else
                             {
-                                objdbmlWorkFlowActivityViewNewNew.StatusPropertyId = CommonHardCodeFunctions.GetPendingStatus();
+                                objdbmlWorkFlowActivityViewPending.StatusPropertyId = CommonHardCodeFunctions.GetPendingStatus();
                             }
-                            objdbmlWorkFlowActivityViewNewNew.Active = true;
-                            objdbmlWorkFlowActivityViewNewNew.PriorUserId = SecurityInfoClient.UserId;
+                            objdbmlWorkFlowActivityViewPending.Active = true;
+                            objdbmlWorkFlowActivityViewPending.PriorUserId = SecurityInfoClient.UserId;
                             // A pending row with UserId 0 is unclaimed. oncmdAccept only offers
                             // Accept for pending or revert-pending rows whose UserId is 0, and
                             // SetSearchedDocument shows the "Pendingsearch" buttons for them.
-                            objdbmlWorkFlowActivityViewNewNew.UserId = 0;
-                            objdbmlWorkFlowActivityViewNewNew.Remark = Remark;
+                            objdbmlWorkFlowActivityViewPending.UserId = 0;
+                            objdbmlWorkFlowActivityViewPending.Remark = Remark;
 
-                            objdbmlWorkFlowActivityViewNew.Add(objdbmlWorkFlowActivityViewOldNew);
-                            objdbmlWorkFlowActivityViewNew.Add(objdbmlWorkFlowActivityViewNewNew);
+                            objdbmlWorkFlowActivityViewNew.Add(objdbmlWorkFlowActivityViewSubmit);
+                            objdbmlWorkFlowActivityViewNew.Add(objdbmlWorkFlowActivityViewPending);
                         }
                         else
                         {
-                            objdbmlWorkFlowActivityViewOldNew.WorkFlowActivityId = 0;
-                            objdbmlWorkFlowActivityViewOldNew.AuditId = 0;
-                            objdbmlWorkFlowActivityViewOldNew.OfficeId = SecurityInfoClient.OfficeId;
-                            objdbmlWorkFlowActivityViewOldNew.ActivityPropId = CommonHardCodeFunctions.GetSubmitActivityId();
-                            objdbmlWorkFlowActivityViewOldNew.StatusPropertyId = ActionId.Value;
-                            objdbmlWorkFlowActivityViewOldNew.Active = true;
-                            objdbmlWorkFlowActivityViewOldNew.UserId = SecurityInfoClient.UserId;
-                            objdbmlWorkFlowActivityViewOldNew.Remark = Remark;
+                            objdbmlWorkFlowActivityViewSubmit.WorkFlowActivityId = 0;
+                            objdbmlWorkFlowActivityViewSubmit.AuditId = 0;
+                            objdbmlWorkFlowActivityViewSubmit.OfficeId = SecurityInfoClient.OfficeId;
+                            objdbmlWorkFlowActivityViewSubmit.ActivityPropId = CommonHardCodeFunctions.GetSubmitActivityId();
+                            objdbmlWorkFlowActivityViewSubmit.StatusPropertyId = ActionId.Value;
+                            objdbmlWorkFlowActivityViewSubmit.Active = true;
+                            objdbmlWorkFlowActivityViewSubmit.UserId = SecurityInfoClient.UserId;
+                            objdbmlWorkFlowActivityViewSubmit.Remark = Remark;
 
-                            objdbmlWorkFlowActivityViewNew.Add(objdbmlWorkFlowActivityViewOldNew);
+                            objdbmlWorkFlowActivityViewNew.Add(objdbmlWorkFlowActivityViewSubmit);
                         }
                         // strSubmitOperation tells WorkFlowActivityInsertCompleted which screen
                         // updates to apply. It must be set before the service call.
@@ -854,11 +854,11 @@ namespace FPSModule.ViewModels
                 if (objdbmlCommodityRow != null)
                 {
                     // Check for duplicate
-                    var lstV = new ObservableCollection<dbmlVendorLinkCommodity>(objdbmlVendorLinkCommodity.Where(t => t.CommodityId == objdbmlCommodityRow.CommodityId)); ;
-                    // lstV holds every row with the same CommodityId, including the row being
-                    // validated, so a count of 1 means the commodity is unique. Example: with rows
-                    // A, B and a new A, lstV has 2 rows and the new row is treated as a duplicate.
-                    if (lstV != null && lstV.Count <= 1)
+                    var lstSameCommodity = new ObservableCollection<dbmlVendorLinkCommodity>(objdbmlVendorLinkCommodity.Where(t => t.CommodityId == objdbmlCommodityRow.CommodityId));
+                    // lstSameCommodity holds every row with the same CommodityId, including the row
+                    // being validated, so a count of 1 means the commodity is unique. Example: with
+                    // rows A, B and a new A, it has 2 rows and the new row is treated as a duplicate.
+                    if (lstSameCommodity != null && lstSameCommodity.Count <= 1)
                     {
                         // Every validated row is marked as a new insert with VendorLinkCommodityId
                         // 0 and stamped with the server date and current user.
@@ -875,8 +875,8 @@ namespace FPSModule.ViewModels
                         {
                             // The edited row is removed from the matching set before that set is
                             // passed to CopyCollection together with the grid's collection.
-                            lstV.Remove(objdbmlCommodityRow);
-                            GeneralColl<dbmlVendorLinkCommodity>.CopyCollection(lstV, objdbmlVendorLinkCommodity);
+                            lstSameCommodity.Remove(objdbmlCommodityRow);
+                            GeneralColl<dbmlVendorLinkCommodity>.CopyCollection(lstSameCommodity, objdbmlVendorLinkCommodity);
                         }
                     }
                 }
@@ -1085,7 +1085,7 @@ namespace FPSModule.ViewModels
                             // bound without that proxy would make this cast throw.
                             edmxVendorRegistrationView objedmxVendorRegistrationView = ((DevExpress.Data.Async.Helpers.ReadonlyThreadSafeProxyForObjectFromAnotherThread)row).OriginalRow as edmxVendorRegistrationView;
 
-                            int intCTSearchViewId = objedmxVendorRegistrationView.VendorRegistrationId;
+                            int intVendorRegistrationId = objedmxVendorRegistrationView.VendorRegistrationId;
                             intPKVendorRegistrationId = objedmxVendorRegistrationView.VendorRegistrationId;
                             intOfficeId = System.Convert.ToInt32(objedmxVendorRegistrationView.OfficeId);
                             // A registration without a TerminationDate hides the termination date
@@ -1097,7 +1097,7 @@ namespace FPSModule.ViewModels
 
                             // This opens an existing termination record. The reply is only applied
                             // while ISSearchHeader is true, which oncmdSearch sets.
-                            FPSAgent.VendorRegistrationGetByVendorRegistrationId(intBusinessProcessId, intOfficeId, intCTSearchViewId, VendorRegistrationGetByVendorRegistrationIdCompleted);
+                            FPSAgent.VendorRegistrationGetByVendorRegistrationId(intBusinessProcessId, intOfficeId, intVendorRegistrationId, VendorRegistrationGetByVendorRegistrationIdCompleted);
                         }
                     }
                 }
@@ -1130,7 +1130,7 @@ namespace FPSModule.ViewModels
                             else
                                 this.TerminateDateVisible = System.Windows.Visibility.Visible;
 
-                            int intCTSearchViewId = objedmxVendorRegistrationView.VendorRegistrationId;
+                            int intVendorRegistrationId = objedmxVendorRegistrationView.VendorRegistrationId;
                             intPKVendorRegistrationId = objedmxVendorRegistrationView.VendorRegistrationId;
                             intOfficeId = System.Convert.ToInt32(objedmxVendorRegistrationView.OfficeId);
                             // The selected registration's id is kept in intLinkId and saved as
@@ -1150,7 +1150,7 @@ namespace FPSModule.ViewModels
                             // record is read under the vendor's own BusinessProcessId, not this
                             // screen's, and the reply is applied only while IsAddHeader is still
                             // true.
-                            FPSAgent.VendorRegistrationGetByVendorRegistrationIdForAdd(objedmxVendorRegistrationView.BusinessProcessId, intOfficeId, intCTSearchViewId, VendorRegistrationGetByVendorRegistrationIdCompletedForAdd);
+                            FPSAgent.VendorRegistrationGetByVendorRegistrationIdForAdd(objedmxVendorRegistrationView.BusinessProcessId, intOfficeId, intVendorRegistrationId, VendorRegistrationGetByVendorRegistrationIdCompletedForAdd);
                         }
                     }
                 }
@@ -1397,9 +1397,9 @@ namespace FPSModule.ViewModels
                                 // the registration id are zeroed, the record is marked Insert, and
                                 // it is given this screen's business process, the current office
                                 // and the server date as its termination date.
-                                foreach (dbmlVendorLinkCommodity objc in objreturndbmlVendorSave.objdbmlVendorLinkCommodity)
+                                foreach (dbmlVendorLinkCommodity rowCommodity in objreturndbmlVendorSave.objdbmlVendorLinkCommodity)
                                 {
-                                    objc.VendorLinkCommodityId = 0;
+                                    rowCommodity.VendorLinkCommodityId = 0;
                                 }
 
                                 objdbmlVendorRegistrationRow.CreateId = SecurityInfoClient.UserId;
