@@ -850,7 +850,6 @@ namespace FPSModule.ViewModels
                 // This local variable hides the property of the same name, so validating a row
                 // does not change objdbmlCommodityRow.
                 dbmlVendorLinkCommodity objdbmlCommodityRow = (dbmlVendorLinkCommodity)obj.Row;
-                objdbmlCommodityRow = (dbmlVendorLinkCommodity)obj.Row;
                 if (objdbmlCommodityRow != null)
                 {
                     // Check for duplicate
@@ -1364,7 +1363,6 @@ namespace FPSModule.ViewModels
             try
             {
                 returndbmlVendor objreturndbmlVendorSave = new returndbmlVendor();
-                returndbmlVendor objreturndbmlVendorNew = new returndbmlVendor();
                 ObservableCollection<dbmlVendorRegistration> objdbmlVendorRegistration = new ObservableCollection<dbmlVendorRegistration>();
                 ObservableCollection<dbmlAddress> objdbmlAddress = new ObservableCollection<dbmlAddress>();
                 ObservableCollection<dbmlWorkFlowActivityView> objdbmlWorkFlowActivityView = new ObservableCollection<dbmlWorkFlowActivityView>();
@@ -1745,7 +1743,6 @@ namespace FPSModule.ViewModels
                 EnableControl = false;
                 objucPermanentAddress.EnabledControl = false;
                 intPKVendorRegistrationId = objreturndbmlVendor.objdbmlVendorRegistration.FirstOrDefault().VendorRegistrationId;
-                objdbmlVendorRegistrationRow = objreturndbmlVendor.objdbmlVendorRegistration.FirstOrDefault();
                 objdbmlVendorRegistrationRow = objreturndbmlVendor.objdbmlVendorRegistration.FirstOrDefault();
                 objdbmlVendorLinkCommodity = objreturndbmlVendor.objdbmlVendorLinkCommodity;
                 objucPermanentAddress.objdbmlAddressRow = objreturndbmlVendor.objdbmlAddress.Where(itm => itm.AddressTypePropId == CommonHardCodeFunctions.GetPermanentAddressTypeId()).FirstOrDefault();
