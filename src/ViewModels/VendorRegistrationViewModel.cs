@@ -642,13 +642,13 @@ namespace FPSModule.ViewModels
                                 // The rows are DevExpress thread-safe proxies, so OriginalRow is
                                 // needed to get the edmxVendorRegistrationView entity.
                                 var entity = ((DevExpress.Data.Async.Helpers.ReadonlyThreadSafeProxyForObjectFromAnotherThread)row).OriginalRow;
-                                edmxVendorRegistrationView obj1 = entity as edmxVendorRegistrationView;
-                                int intKey = obj1.VendorRegistrationId;
-                                this.intPKVendorRegistrationId = obj1.VendorRegistrationId;
-                                this.intOfficeId = Convert.ToInt32(obj1.OfficeId);
+                                edmxVendorRegistrationView objSearchedVendor = entity as edmxVendorRegistrationView;
+                                int intKey = objSearchedVendor.VendorRegistrationId;
+                                this.intPKVendorRegistrationId = objSearchedVendor.VendorRegistrationId;
+                                this.intOfficeId = Convert.ToInt32(objSearchedVendor.OfficeId);
                                 // The termination date field is hidden for records that have no
                                 // termination date.
-                                if (!obj1.TerminationDate.HasValue)
+                                if (!objSearchedVendor.TerminationDate.HasValue)
                                     this.TerminateDateVisible = Visibility.Hidden;
                                 else
                                     this.TerminateDateVisible = Visibility.Visible;
@@ -954,8 +954,8 @@ namespace FPSModule.ViewModels
                     {
                         // If the current step is not in objdbmlWorkFlow, this gives null and the
                         // next line throws. The catch reports it.
-                        dbmlWorkFlow objdbmlWorkFlow1 = objdbmlWorkFlow.Where(itm => itm.WorkFlowId == objdbmlWorkFlowActivityView.FirstOrDefault().WorkFlowId).FirstOrDefault();
-                        if (objdbmlWorkFlow1.PropertyId == CommonHardCodeFunctions.GetInspectionWorkFlowTypeId())
+                        dbmlWorkFlow objWorkFlow = objdbmlWorkFlow.Where(itm => itm.WorkFlowId == objdbmlWorkFlowActivityView.FirstOrDefault().WorkFlowId).FirstOrDefault();
+                        if (objWorkFlow.PropertyId == CommonHardCodeFunctions.GetInspectionWorkFlowTypeId())
                         {
                             //Even The Inspector Has rights if the status is open and the workflow is inspection he will not be able to edit
                         }
@@ -974,8 +974,8 @@ namespace FPSModule.ViewModels
                 {
                     if (objdbmlBPWFElementLinkView.Where(itm => itm.ElementId == CommonHardCodeFunctions.GetVendorTerminationElementId()).ToList().Count > 0)
                     {
-                        dbmlWorkFlow objdbmlWorkFlow1 = objdbmlWorkFlow.Where(itm => itm.WorkFlowId == objdbmlWorkFlowActivityView.FirstOrDefault().WorkFlowId).FirstOrDefault();
-                        if (objdbmlWorkFlow1.PropertyId == CommonHardCodeFunctions.GetInspectionWorkFlowTypeId())
+                        dbmlWorkFlow objWorkFlow = objdbmlWorkFlow.Where(itm => itm.WorkFlowId == objdbmlWorkFlowActivityView.FirstOrDefault().WorkFlowId).FirstOrDefault();
+                        if (objWorkFlow.PropertyId == CommonHardCodeFunctions.GetInspectionWorkFlowTypeId())
                         {
                             //Even The Inspector Has rights if the status is open and the workflow is inspection he will not be able to edit 
                         }
@@ -1026,9 +1026,7 @@ namespace FPSModule.ViewModels
             {
                 if (CheckValidate())
                 {
-                    // This local hides the objreturndbmlVendor field. The field is set by the load,
-                    // insert and edit callbacks.
-                    returndbmlVendor objreturndbmlVendor = new returndbmlVendor();
+                    returndbmlVendor objreturndbmlVendorSave = new returndbmlVendor();
                     ObservableCollection<dbmlVendorRegistration> objObdbmlVendorRegistration = new ObservableCollection<dbmlVendorRegistration>();
                     ObservableCollection<dbmlAddress> objObdbmlAddress = new ObservableCollection<dbmlAddress>();
                     ObservableCollection<dbmlWorkFlowActivityView> objdbmlWorkFlowActivityView1 = new ObservableCollection<dbmlWorkFlowActivityView>();
@@ -1041,11 +1039,11 @@ namespace FPSModule.ViewModels
                     objucPermanentAddress.objdbmlAddressRow.AddressTypePropId = CommonHardCodeFunctions.GetPermanentAddressTypeId();
                     objObdbmlAddress.Add(objucPermanentAddress.objdbmlAddressRow);
 
-                    objreturndbmlVendor.objdbmlVendorRegistration = objObdbmlVendorRegistration;
-                    objreturndbmlVendor.objdbmlAddress = objObdbmlAddress;
+                    objreturndbmlVendorSave.objdbmlVendorRegistration = objObdbmlVendorRegistration;
+                    objreturndbmlVendorSave.objdbmlAddress = objObdbmlAddress;
                     // This is the bound grid collection itself, not a copy, so the key resets
                     // below also change the rows shown in the grid.
-                    objreturndbmlVendor.objdbmlVendorLinkCommodity = objdbmlVendorLinkCommodity;
+                    objreturndbmlVendorSave.objdbmlVendorLinkCommodity = objdbmlVendorLinkCommodity;
 
 
                     if (commonStatic.MessageBoxConfirmation("Do You Want to Save") == MessageBoxResult.Yes)
@@ -1057,9 +1055,9 @@ namespace FPSModule.ViewModels
                                 // In a termination add the commodity rows and address come from an
                                 // existing vendor (SetSearchedDocumentForAdd). Their keys are
                                 // cleared so the insert does not carry the old record's keys.
-                                foreach (dbmlVendorLinkCommodity Row in objreturndbmlVendor.objdbmlVendorLinkCommodity)
+                                foreach (dbmlVendorLinkCommodity rowCommodity in objreturndbmlVendorSave.objdbmlVendorLinkCommodity)
                                 {
-                                    Row.VendorLinkCommodityId = 0;
+                                    rowCommodity.VendorLinkCommodityId = 0;
                                 }
                                 //Address 
                                 objucPermanentAddress.objdbmlAddressRow.AddressId = 0; //vIMP
@@ -1081,9 +1079,9 @@ namespace FPSModule.ViewModels
                                 //set LinkId
                                 objdbmlVendorRegistrationRow.LinkId = intLinkId;
                                 // The registration row is added to the collection already attached
-                                // to objreturndbmlVendor, so it goes out with the insert.
+                                // to objreturndbmlVendorSave, so it goes out with the insert.
                                 objObdbmlVendorRegistration.Add(objdbmlVendorRegistrationRow);
-                                FPSAgent.VendorRegistrationInsert(objreturndbmlVendor, VendorRegistrationInsertCompleted);
+                                FPSAgent.VendorRegistrationInsert(objreturndbmlVendorSave, VendorRegistrationInsertCompleted);
                             }
                             else if (this.IsEditHeader)
                             {
@@ -1103,9 +1101,9 @@ namespace FPSModule.ViewModels
                                 objdbmlWorkFlowActivityView1.FirstOrDefault().ActivityPropId = CommonHardCodeFunctions.GetEditActivityId();
                                 objdbmlWorkFlowActivityView1.FirstOrDefault().Active = true;
                                 objdbmlWorkFlowActivityView1.FirstOrDefault().UserId = SecurityInfoClient.UserId;
-                                objreturndbmlVendor.objdbmlWorkFlowActivityView = objdbmlWorkFlowActivityView1;
+                                objreturndbmlVendorSave.objdbmlWorkFlowActivityView = objdbmlWorkFlowActivityView1;
 
-                                FPSAgent.VendorRegistrationEdit(objreturndbmlVendor, VendorRegistrationEditCompleted);
+                                FPSAgent.VendorRegistrationEdit(objreturndbmlVendorSave, VendorRegistrationEditCompleted);
                             }
                         }
                         else
@@ -1283,12 +1281,12 @@ namespace FPSModule.ViewModels
                     // because BindWorkFlow uses it to find the next, earlier or same step.
                     intWFSequence = objdbmlWorkFlow.Where(itm => itm.WorkFlowId == objdbmlWorkFlowActivityView.FirstOrDefault().WorkFlowId).FirstOrDefault().Sequence.Value;
 
-                    int PropertyId = objdbmlWorkFlow.Where(itm => itm.WorkFlowId == objdbmlWorkFlowActivityView.FirstOrDefault().WorkFlowId).FirstOrDefault().PropertyId.Value;
-                    if (PropertyId == CommonHardCodeFunctions.GetCreateWorkFlowTypeId())
+                    int intWFTypeId = objdbmlWorkFlow.Where(itm => itm.WorkFlowId == objdbmlWorkFlowActivityView.FirstOrDefault().WorkFlowId).FirstOrDefault().PropertyId.Value;
+                    if (intWFTypeId == CommonHardCodeFunctions.GetCreateWorkFlowTypeId())
                     {
                         lstActivityStatus = CommonHardCodeFunctions.GetActivityStatusListCreate();
                     }
-                    else if (PropertyId == CommonHardCodeFunctions.GetApproveWorkFlowTypeId() || PropertyId == CommonHardCodeFunctions.GetFinalWorkFlowTypeId())
+                    else if (intWFTypeId == CommonHardCodeFunctions.GetApproveWorkFlowTypeId() || intWFTypeId == CommonHardCodeFunctions.GetFinalWorkFlowTypeId())
                     {
                         lstActivityStatus = CommonHardCodeFunctions.GetActivityStatusListApprove();
                     }
@@ -1379,10 +1377,10 @@ namespace FPSModule.ViewModels
                             return;
                         }
                     }
-                    ObservableCollection<dbmlVendorLinkCommodity> objdbml1 = new ObservableCollection<dbmlVendorLinkCommodity>(objdbmlVendorLinkCommodity.Where(t => t.CommodityId == objdbmlCommodityRow.CommodityId));
+                    ObservableCollection<dbmlVendorLinkCommodity> lstSameCommodity = new ObservableCollection<dbmlVendorLinkCommodity>(objdbmlVendorLinkCommodity.Where(t => t.CommodityId == objdbmlCommodityRow.CommodityId));
                     // Every row that passes is stamped as new (RecordMode 1, id 0), including rows
                     // that came from a loaded record.
-                    if (objdbml1 != null && objdbml1.Count <= 1)
+                    if (lstSameCommodity != null && lstSameCommodity.Count <= 1)
                     {
                         objdbmlCommodityRow.CreateDate = objDateTime;
                         objdbmlCommodityRow.UpdateDate = objDateTime;
@@ -1542,7 +1540,7 @@ namespace FPSModule.ViewModels
 
                 objucTrack.DSQueryTrack = null;
 
-                dbmlWorkFlow objdbmlWorkFlow1 = objdbmlWorkFlow.Where(itm => itm.WorkFlowId == objdbmlWorkFlowActivityView.FirstOrDefault().WorkFlowId).FirstOrDefault();
+                dbmlWorkFlow objWorkFlow = objdbmlWorkFlow.Where(itm => itm.WorkFlowId == objdbmlWorkFlowActivityView.FirstOrDefault().WorkFlowId).FirstOrDefault();
                 // Picks the button set. The current user's own open row gets Acceptsearch, their
                 // hold row gets holdchangestatus, and any other status they own gets submitsearch.
                 // An unowned row gets Pendingsearch, and a row owned by someone else gets
@@ -1661,7 +1659,7 @@ namespace FPSModule.ViewModels
         {
             try
             {
-                dbmlWorkFlow objdbmlWorkFlow1 = objdbmlWorkFlow.Where(itm => itm.WorkFlowId == objdbmlWorkFlowActivityView.FirstOrDefault().WorkFlowId).FirstOrDefault();
+                dbmlWorkFlow objWorkFlow = objdbmlWorkFlow.Where(itm => itm.WorkFlowId == objdbmlWorkFlowActivityView.FirstOrDefault().WorkFlowId).FirstOrDefault();
 
 
                 DisableControls();
@@ -2192,8 +2190,8 @@ namespace FPSModule.ViewModels
         {
             try
             {
-                returndbmlVendor objreturndbmlAllocation = e.Result;
-                if (objreturndbmlAllocation.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
+                returndbmlVendor objreturndbmlVendor = e.Result;
+                if (objreturndbmlVendor.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     objucButtonControl.EnableDisableActions("delete");
                     ClearAll();
@@ -2201,7 +2199,7 @@ namespace FPSModule.ViewModels
                 }
                 else
                 {
-                    commonStatic.MessageBoxError(objreturndbmlAllocation.objdbmlStatus.Status);
+                    commonStatic.MessageBoxError(objreturndbmlVendor.objdbmlStatus.Status);
                 }
             }
             catch (Exception exp)
@@ -2213,11 +2211,11 @@ namespace FPSModule.ViewModels
         {
             try
             {
-                returndbmlVendor objreturndbmlAllocation = e.Result;
-                if (objreturndbmlAllocation != null && objreturndbmlAllocation.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
+                returndbmlVendor objreturndbmlVendor = e.Result;
+                if (objreturndbmlVendor != null && objreturndbmlVendor.objdbmlStatus.StatusId == (int)CommonEnumAndInts.StatusIds.OK)
                 {
                     objucButtonControl.EnableDisableActions("save");
-                    this.objreturndbmlVendor = objreturndbmlAllocation;
+                    this.objreturndbmlVendor = objreturndbmlVendor;
                     SetSavedDocument(this.objreturndbmlVendor);
                     commonStatic.MessageBoxInformation("Data Updated Successfully!");
                     EnableControl = false;
@@ -2225,7 +2223,7 @@ namespace FPSModule.ViewModels
                 }
                 else
                 {
-                    commonStatic.MessageBoxError(objreturndbmlAllocation.objdbmlStatus.Status);
+                    commonStatic.MessageBoxError(objreturndbmlVendor.objdbmlStatus.Status);
                 }
             }
             catch (Exception exp)
