@@ -532,7 +532,7 @@ namespace FPSModule.ViewModels
                             dbmlWorkFlowActivityView2.ActivityPropId = CommonHardCodeFunctions.GetPendingActivityId();
                             // This line uses WorkFlowId.Value, so a null WorkFlowId throws
                             // InvalidOperationException here. The catch below reports it.
-                            dbmlWorkFlowActivityView2.WorkFlowId = Convert.ToInt32(WorkFlowId.Value);
+                            dbmlWorkFlowActivityView2.WorkFlowId = WorkFlowId.Value;
                             dbmlWorkFlowActivityView2.StatusWorkflowId = Convert.ToInt32(WorkFlowId);
                             // A revert produces the revert-pending status instead of plain
                             // pending. oncmdAccept treats both as acceptable.
@@ -1071,9 +1071,7 @@ namespace FPSModule.ViewModels
                                 objdbmlVendorRegistrationRow.RegistrationDate = DateTime.Now;
                                 objdbmlVendorRegistrationRow.BusinessProcessId = intBusinessProcessId;
                                 objdbmlVendorRegistrationRow.OfficeId = SecurityInfoClient.OfficeId;
-                                // RecordMode 1 marks an add and 2 marks an edit. Grid rows are
-                                // also set to 1 in OncmdValidateRow.
-                                objdbmlVendorRegistrationRow.RecordMode = 1;
+                                objdbmlVendorRegistrationRow.RecordMode = (byte)RecordMode.Insert;
                                 objdbmlVendorRegistrationRow.VendorRegistrationId = 0;
 
                                 //set LinkId
@@ -1088,7 +1086,7 @@ namespace FPSModule.ViewModels
                                 objdbmlVendorRegistrationRow.UpdateId = SecurityInfoClient.UserId;
                                 objdbmlVendorRegistrationRow.UpdateDate = objDateTime;
                                 objdbmlVendorRegistrationRow.BusinessProcessId = intBusinessProcessId;
-                                objdbmlVendorRegistrationRow.RecordMode = 2;
+                                objdbmlVendorRegistrationRow.RecordMode = (byte)RecordMode.Update;
                                 objObdbmlVendorRegistration.Add(objdbmlVendorRegistrationRow);
 
                                 // The edit activity is written onto a copy of the first row of the
@@ -1361,7 +1359,6 @@ namespace FPSModule.ViewModels
                 dbmlVendorLinkCommodity objdbmlCommodityRow = (dbmlVendorLinkCommodity)obj.Row;
                 // This local hides the objdbmlCommodityRow property, and the property is not
                 // changed here.
-                objdbmlCommodityRow = (dbmlVendorLinkCommodity)obj.Row;
                 if (objdbmlCommodityRow != null)
                 {
                     if (objdbmlVendorLinkCommodity != null && objdbmlVendorLinkCommodity.Count>0)
@@ -1378,7 +1375,7 @@ namespace FPSModule.ViewModels
                         }
                     }
                     ObservableCollection<dbmlVendorLinkCommodity> lstSameCommodity = new ObservableCollection<dbmlVendorLinkCommodity>(objdbmlVendorLinkCommodity.Where(t => t.CommodityId == objdbmlCommodityRow.CommodityId));
-                    // Every row that passes is stamped as new (RecordMode 1, id 0), including rows
+                    // Every row that passes is stamped as new (Insert, id 0), including rows
                     // that came from a loaded record.
                     if (lstSameCommodity != null && lstSameCommodity.Count <= 1)
                     {
@@ -1386,7 +1383,7 @@ namespace FPSModule.ViewModels
                         objdbmlCommodityRow.UpdateDate = objDateTime;
                         objdbmlCommodityRow.CreateId = SecurityInfoClient.UserId;
                         objdbmlCommodityRow.UpdateId = SecurityInfoClient.UserId;
-                        objdbmlCommodityRow.RecordMode = 1;
+                        objdbmlCommodityRow.RecordMode = (byte)RecordMode.Insert;
                         objdbmlCommodityRow.VendorLinkCommodityId = 0;
                     }
                 }
@@ -1529,10 +1526,10 @@ namespace FPSModule.ViewModels
                 objucPermanentAddress.objdbmlAddressRow = objreturndbmlVendor.objdbmlAddress.Where(itm => itm.AddressTypePropId == CommonHardCodeFunctions.GetPermanentAddressTypeId()).FirstOrDefault();
 
                 objdbmlWorkFlowActivityView = objreturndbmlVendor.objdbmlWorkFlowActivityView;
-                objucWorkFlow.SetWorkFlowByBPIdDocIdWorkFlowIdDocStatusIdUserId(intBusinessProcessId, Convert.ToInt32(intPKVendorRegistrationId), objdbmlWorkFlowActivityView.FirstOrDefault().WorkFlowId, objdbmlWorkFlowActivityView.FirstOrDefault().StatusPropertyId, objdbmlWorkFlowActivityView.FirstOrDefault().UserId);
+                objucWorkFlow.SetWorkFlowByBPIdDocIdWorkFlowIdDocStatusIdUserId(intBusinessProcessId, intPKVendorRegistrationId, objdbmlWorkFlowActivityView.FirstOrDefault().WorkFlowId, objdbmlWorkFlowActivityView.FirstOrDefault().StatusPropertyId, objdbmlWorkFlowActivityView.FirstOrDefault().UserId);
 
                 objucAttachment.DocId = intPKVendorRegistrationId;
-                objucAttachment.GetDocumentsByBPIdDocId(intBusinessProcessId, Convert.ToInt32(intPKVendorRegistrationId));
+                objucAttachment.GetDocumentsByBPIdDocId(intBusinessProcessId, intPKVendorRegistrationId);
                 objdbmlWorkFlowActivityView = objreturndbmlVendor.objdbmlWorkFlowActivityView;
                 objdbmlVendorRegistrationRow = objreturndbmlVendor.objdbmlVendorRegistration.FirstOrDefault();
 
@@ -1786,10 +1783,10 @@ namespace FPSModule.ViewModels
                 objucPermanentAddress.objdbmlAddressRow = objreturndbmlVendor.objdbmlAddress.Where(itm => itm.AddressTypePropId == CommonHardCodeFunctions.GetPermanentAddressTypeId()).FirstOrDefault();
 
                 objdbmlWorkFlowActivityView = objreturndbmlVendor.objdbmlWorkFlowActivityView;
-                objucWorkFlow.SetWorkFlowByBPIdDocIdWorkFlowIdDocStatusIdUserId(intBusinessProcessId, Convert.ToInt32(intPKVendorRegistrationId), objdbmlWorkFlowActivityView.FirstOrDefault().WorkFlowId, objdbmlWorkFlowActivityView.FirstOrDefault().StatusPropertyId, objdbmlWorkFlowActivityView.FirstOrDefault().UserId);
+                objucWorkFlow.SetWorkFlowByBPIdDocIdWorkFlowIdDocStatusIdUserId(intBusinessProcessId, intPKVendorRegistrationId, objdbmlWorkFlowActivityView.FirstOrDefault().WorkFlowId, objdbmlWorkFlowActivityView.FirstOrDefault().StatusPropertyId, objdbmlWorkFlowActivityView.FirstOrDefault().UserId);
 
                 objucAttachment.DocId = intPKVendorRegistrationId;
-                objucAttachment.GetDocumentsByBPIdDocId(intBusinessProcessId, Convert.ToInt32(intPKVendorRegistrationId));
+                objucAttachment.GetDocumentsByBPIdDocId(intBusinessProcessId, intPKVendorRegistrationId);
                 objucPermanentAddress.EnabledControl = false;
                 objucButtonControl.EnableDisableActions("accept");
             }
