@@ -93,7 +93,7 @@ namespace FPSModule.ViewModels
         {
             try
             {
-                // Stays true until the commodity or bank callback clears it.
+                // Cleared by OnNavigatedTo and by the commodity and bank callbacks.
                 isBusy = true;
                 navigationInteractionRequest = new InteractionRequest<Confirmation>();
             }
