@@ -759,14 +759,14 @@ namespace FPSModule.ViewModels
                     else
                     {
                         ObservableCollection<dbmlWorkFlowActivityView> objdbmlWorkFlowActivityViewNew = new ObservableCollection<dbmlWorkFlowActivityView>();
-                        dbmlWorkFlowActivityView objdbmlWorkFlowActivityViewOldNew = new dbmlWorkFlowActivityView();
-                        dbmlWorkFlowActivityView objdbmlWorkFlowActivityViewNewNew = new dbmlWorkFlowActivityView();
+                        dbmlWorkFlowActivityView objdbmlWorkFlowActivityViewSubmit = new dbmlWorkFlowActivityView();
+                        dbmlWorkFlowActivityView objdbmlWorkFlowActivityViewPending = new dbmlWorkFlowActivityView();
 
                         // Both rows start from the first row of the current activity. Their
                         // WorkFlowActivityId and AuditId are zeroed below so the service inserts
                         // them as new rows rather than updating the existing one.
-                        GeneralColl<dbmlWorkFlowActivityView>.CopyObject(objdbmlWorkFlowActivityView.FirstOrDefault(), objdbmlWorkFlowActivityViewOldNew);
-                        GeneralColl<dbmlWorkFlowActivityView>.CopyObject(objdbmlWorkFlowActivityView.FirstOrDefault(), objdbmlWorkFlowActivityViewNewNew);
+                        GeneralColl<dbmlWorkFlowActivityView>.CopyObject(objdbmlWorkFlowActivityView.FirstOrDefault(), objdbmlWorkFlowActivityViewSubmit);
+                        GeneralColl<dbmlWorkFlowActivityView>.CopyObject(objdbmlWorkFlowActivityView.FirstOrDefault(), objdbmlWorkFlowActivityViewPending);
 
                         // Two activity rows are written (the current one closed with Active =
                         // false, plus a new pending row on the target step) for a revert, and for
@@ -775,55 +775,55 @@ namespace FPSModule.ViewModels
                         // active row that only records the action.
                         if ((ActionId != CommonHardCodeFunctions.GetRejectStatus() && objdbmlWorkFlowActivityView.FirstOrDefault().WorkFlowId != objdbmlWorkFlow.Where(itm => itm.Sequence == objdbmlWorkFlow.Max(seq => seq.Sequence)).FirstOrDefault().WorkFlowId) || ActionId == CommonHardCodeFunctions.GetRevertStatus())
                         {
-                            objdbmlWorkFlowActivityViewOldNew.WorkFlowActivityId = 0;
-                            objdbmlWorkFlowActivityViewOldNew.AuditId = 0;
-                            objdbmlWorkFlowActivityViewOldNew.OfficeId = SecurityInfoClient.OfficeId;
-                            objdbmlWorkFlowActivityViewOldNew.ActivityPropId = CommonHardCodeFunctions.GetSubmitActivityId();
-                            objdbmlWorkFlowActivityViewOldNew.StatusWorkflowId = WorkFlowId;
-                            objdbmlWorkFlowActivityViewOldNew.StatusPropertyId = ActionId.Value;
-                            objdbmlWorkFlowActivityViewOldNew.Active = false;
-                            objdbmlWorkFlowActivityViewOldNew.UserId = SecurityInfoClient.UserId;
-                            objdbmlWorkFlowActivityViewOldNew.Remark = Remark;
+                            objdbmlWorkFlowActivityViewSubmit.WorkFlowActivityId = 0;
+                            objdbmlWorkFlowActivityViewSubmit.AuditId = 0;
+                            objdbmlWorkFlowActivityViewSubmit.OfficeId = SecurityInfoClient.OfficeId;
+                            objdbmlWorkFlowActivityViewSubmit.ActivityPropId = CommonHardCodeFunctions.GetSubmitActivityId();
+                            objdbmlWorkFlowActivityViewSubmit.StatusWorkflowId = WorkFlowId;
+                            objdbmlWorkFlowActivityViewSubmit.StatusPropertyId = ActionId.Value;
+                            objdbmlWorkFlowActivityViewSubmit.Active = false;
+                            objdbmlWorkFlowActivityViewSubmit.UserId = SecurityInfoClient.UserId;
+                            objdbmlWorkFlowActivityViewSubmit.Remark = Remark;
 
-                            objdbmlWorkFlowActivityViewNewNew.WorkFlowActivityId = 0;
-                            objdbmlWorkFlowActivityViewNewNew.AuditId = 0;
-                            objdbmlWorkFlowActivityViewNewNew.OfficeId = SecurityInfoClient.OfficeId;
-                            objdbmlWorkFlowActivityViewNewNew.ActivityPropId = CommonHardCodeFunctions.GetPendingActivityId();
-                            objdbmlWorkFlowActivityViewNewNew.WorkFlowId = WorkFlowId.Value;
-                            objdbmlWorkFlowActivityViewNewNew.StatusWorkflowId = WorkFlowId;
+                            objdbmlWorkFlowActivityViewPending.WorkFlowActivityId = 0;
+                            objdbmlWorkFlowActivityViewPending.AuditId = 0;
+                            objdbmlWorkFlowActivityViewPending.OfficeId = SecurityInfoClient.OfficeId;
+                            objdbmlWorkFlowActivityViewPending.ActivityPropId = CommonHardCodeFunctions.GetPendingActivityId();
+                            objdbmlWorkFlowActivityViewPending.WorkFlowId = WorkFlowId.Value;
+                            objdbmlWorkFlowActivityViewPending.StatusWorkflowId = WorkFlowId;
                             // A reverted record gets the revert-pending status instead of plain
                             // pending. oncmdAccept treats the two alike when claiming the record.
                             if (ActionId == CommonHardCodeFunctions.GetRevertStatus())
                             {
-                                objdbmlWorkFlowActivityViewNewNew.StatusPropertyId = CommonHardCodeFunctions.GetRevertPendingStatus();
+                                objdbmlWorkFlowActivityViewPending.StatusPropertyId = CommonHardCodeFunctions.GetRevertPendingStatus();
                             }
                             else
                             {
-                                objdbmlWorkFlowActivityViewNewNew.StatusPropertyId = CommonHardCodeFunctions.GetPendingStatus();
+                                objdbmlWorkFlowActivityViewPending.StatusPropertyId = CommonHardCodeFunctions.GetPendingStatus();
                             }
-                            objdbmlWorkFlowActivityViewNewNew.Active = true;
-                            objdbmlWorkFlowActivityViewNewNew.PriorUserId = SecurityInfoClient.UserId;
+                            objdbmlWorkFlowActivityViewPending.Active = true;
+                            objdbmlWorkFlowActivityViewPending.PriorUserId = SecurityInfoClient.UserId;
                             // A pending row with UserId 0 is unclaimed. oncmdAccept only offers
                             // Accept for pending or revert-pending rows whose UserId is 0, and
                             // SetSearchedDocument shows the "Pendingsearch" buttons for them.
-                            objdbmlWorkFlowActivityViewNewNew.UserId = 0;
-                            objdbmlWorkFlowActivityViewNewNew.Remark = Remark;
+                            objdbmlWorkFlowActivityViewPending.UserId = 0;
+                            objdbmlWorkFlowActivityViewPending.Remark = Remark;
 
-                            objdbmlWorkFlowActivityViewNew.Add(objdbmlWorkFlowActivityViewOldNew);
-                            objdbmlWorkFlowActivityViewNew.Add(objdbmlWorkFlowActivityViewNewNew);
+                            objdbmlWorkFlowActivityViewNew.Add(objdbmlWorkFlowActivityViewSubmit);
+                            objdbmlWorkFlowActivityViewNew.Add(objdbmlWorkFlowActivityViewPending);
                         }
                         else
                         {
-                            objdbmlWorkFlowActivityViewOldNew.WorkFlowActivityId = 0;
-                            objdbmlWorkFlowActivityViewOldNew.AuditId = 0;
-                            objdbmlWorkFlowActivityViewOldNew.OfficeId = SecurityInfoClient.OfficeId;
-                            objdbmlWorkFlowActivityViewOldNew.ActivityPropId = CommonHardCodeFunctions.GetSubmitActivityId();
-                            objdbmlWorkFlowActivityViewOldNew.StatusPropertyId = ActionId.Value;
-                            objdbmlWorkFlowActivityViewOldNew.Active = true;
-                            objdbmlWorkFlowActivityViewOldNew.UserId = SecurityInfoClient.UserId;
-                            objdbmlWorkFlowActivityViewOldNew.Remark = Remark;
+                            objdbmlWorkFlowActivityViewSubmit.WorkFlowActivityId = 0;
+                            objdbmlWorkFlowActivityViewSubmit.AuditId = 0;
+                            objdbmlWorkFlowActivityViewSubmit.OfficeId = SecurityInfoClient.OfficeId;
+                            objdbmlWorkFlowActivityViewSubmit.ActivityPropId = CommonHardCodeFunctions.GetSubmitActivityId();
+                            objdbmlWorkFlowActivityViewSubmit.StatusPropertyId = ActionId.Value;
+                            objdbmlWorkFlowActivityViewSubmit.Active = true;
+                            objdbmlWorkFlowActivityViewSubmit.UserId = SecurityInfoClient.UserId;
+                            objdbmlWorkFlowActivityViewSubmit.Remark = Remark;
 
-                            objdbmlWorkFlowActivityViewNew.Add(objdbmlWorkFlowActivityViewOldNew);
+                            objdbmlWorkFlowActivityViewNew.Add(objdbmlWorkFlowActivityViewSubmit);
                         }
                         // strSubmitOperation tells WorkFlowActivityInsertCompleted which screen
                         // updates to apply. It must be set before the service call.
@@ -850,15 +850,14 @@ namespace FPSModule.ViewModels
                 // This local variable hides the property of the same name, so validating a row
                 // does not change objdbmlCommodityRow.
                 dbmlVendorLinkCommodity objdbmlCommodityRow = (dbmlVendorLinkCommodity)obj.Row;
-                objdbmlCommodityRow = (dbmlVendorLinkCommodity)obj.Row;
                 if (objdbmlCommodityRow != null)
                 {
                     // Check for duplicate
-                    var lstV = new ObservableCollection<dbmlVendorLinkCommodity>(objdbmlVendorLinkCommodity.Where(t => t.CommodityId == objdbmlCommodityRow.CommodityId)); ;
-                    // lstV holds every row with the same CommodityId, including the row being
-                    // validated, so a count of 1 means the commodity is unique. Example: with rows
-                    // A, B and a new A, lstV has 2 rows and the new row is treated as a duplicate.
-                    if (lstV != null && lstV.Count <= 1)
+                    var lstSameCommodity = new ObservableCollection<dbmlVendorLinkCommodity>(objdbmlVendorLinkCommodity.Where(t => t.CommodityId == objdbmlCommodityRow.CommodityId));
+                    // lstSameCommodity holds every row with the same CommodityId, including the row
+                    // being validated, so a count of 1 means the commodity is unique. Example: with
+                    // rows A, B and a new A, it has 2 rows and the new row is treated as a duplicate.
+                    if (lstSameCommodity != null && lstSameCommodity.Count <= 1)
                     {
                         // Every validated row is marked as a new insert with VendorLinkCommodityId
                         // 0 and stamped with the server date and current user.
@@ -875,8 +874,8 @@ namespace FPSModule.ViewModels
                         {
                             // The edited row is removed from the matching set before that set is
                             // passed to CopyCollection together with the grid's collection.
-                            lstV.Remove(objdbmlCommodityRow);
-                            GeneralColl<dbmlVendorLinkCommodity>.CopyCollection(lstV, objdbmlVendorLinkCommodity);
+                            lstSameCommodity.Remove(objdbmlCommodityRow);
+                            GeneralColl<dbmlVendorLinkCommodity>.CopyCollection(lstSameCommodity, objdbmlVendorLinkCommodity);
                         }
                     }
                 }
@@ -1085,7 +1084,7 @@ namespace FPSModule.ViewModels
                             // bound without that proxy would make this cast throw.
                             edmxVendorRegistrationView objedmxVendorRegistrationView = ((DevExpress.Data.Async.Helpers.ReadonlyThreadSafeProxyForObjectFromAnotherThread)row).OriginalRow as edmxVendorRegistrationView;
 
-                            int intCTSearchViewId = objedmxVendorRegistrationView.VendorRegistrationId;
+                            int intVendorRegistrationId = objedmxVendorRegistrationView.VendorRegistrationId;
                             intPKVendorRegistrationId = objedmxVendorRegistrationView.VendorRegistrationId;
                             intOfficeId = System.Convert.ToInt32(objedmxVendorRegistrationView.OfficeId);
                             // A registration without a TerminationDate hides the termination date
@@ -1097,7 +1096,7 @@ namespace FPSModule.ViewModels
 
                             // This opens an existing termination record. The reply is only applied
                             // while ISSearchHeader is true, which oncmdSearch sets.
-                            FPSAgent.VendorRegistrationGetByVendorRegistrationId(intBusinessProcessId, intOfficeId, intCTSearchViewId, VendorRegistrationGetByVendorRegistrationIdCompleted);
+                            FPSAgent.VendorRegistrationGetByVendorRegistrationId(intBusinessProcessId, intOfficeId, intVendorRegistrationId, VendorRegistrationGetByVendorRegistrationIdCompleted);
                         }
                     }
                 }
@@ -1130,7 +1129,7 @@ namespace FPSModule.ViewModels
                             else
                                 this.TerminateDateVisible = System.Windows.Visibility.Visible;
 
-                            int intCTSearchViewId = objedmxVendorRegistrationView.VendorRegistrationId;
+                            int intVendorRegistrationId = objedmxVendorRegistrationView.VendorRegistrationId;
                             intPKVendorRegistrationId = objedmxVendorRegistrationView.VendorRegistrationId;
                             intOfficeId = System.Convert.ToInt32(objedmxVendorRegistrationView.OfficeId);
                             // The selected registration's id is kept in intLinkId and saved as
@@ -1150,7 +1149,7 @@ namespace FPSModule.ViewModels
                             // record is read under the vendor's own BusinessProcessId, not this
                             // screen's, and the reply is applied only while IsAddHeader is still
                             // true.
-                            FPSAgent.VendorRegistrationGetByVendorRegistrationIdForAdd(objedmxVendorRegistrationView.BusinessProcessId, intOfficeId, intCTSearchViewId, VendorRegistrationGetByVendorRegistrationIdCompletedForAdd);
+                            FPSAgent.VendorRegistrationGetByVendorRegistrationIdForAdd(objedmxVendorRegistrationView.BusinessProcessId, intOfficeId, intVendorRegistrationId, VendorRegistrationGetByVendorRegistrationIdCompletedForAdd);
                         }
                     }
                 }
@@ -1164,7 +1163,7 @@ namespace FPSModule.ViewModels
         }
         #endregion
 
-        #region "Step 1.5: Child window commands"
+        #region "Child window commands"
 
         public RelayCommand<object> cmducButtonControl { get; private set; }
         public RelayCommand<object> cmducPermanentAddress { get; private set; }
@@ -1172,7 +1171,7 @@ namespace FPSModule.ViewModels
 
         #endregion
 
-        #region "Step 2: Create a DelegateCommand for the Child window controls"
+        #region "Child control registration and toolbar commands"
 
         private void oncmducButtonControl(object obj)
         {
@@ -1364,7 +1363,6 @@ namespace FPSModule.ViewModels
             try
             {
                 returndbmlVendor objreturndbmlVendorSave = new returndbmlVendor();
-                returndbmlVendor objreturndbmlVendorNew = new returndbmlVendor();
                 ObservableCollection<dbmlVendorRegistration> objdbmlVendorRegistration = new ObservableCollection<dbmlVendorRegistration>();
                 ObservableCollection<dbmlAddress> objdbmlAddress = new ObservableCollection<dbmlAddress>();
                 ObservableCollection<dbmlWorkFlowActivityView> objdbmlWorkFlowActivityView = new ObservableCollection<dbmlWorkFlowActivityView>();
@@ -1397,9 +1395,9 @@ namespace FPSModule.ViewModels
                                 // the registration id are zeroed, the record is marked Insert, and
                                 // it is given this screen's business process, the current office
                                 // and the server date as its termination date.
-                                foreach (dbmlVendorLinkCommodity objc in objreturndbmlVendorSave.objdbmlVendorLinkCommodity)
+                                foreach (dbmlVendorLinkCommodity rowCommodity in objreturndbmlVendorSave.objdbmlVendorLinkCommodity)
                                 {
-                                    objc.VendorLinkCommodityId = 0;
+                                    rowCommodity.VendorLinkCommodityId = 0;
                                 }
 
                                 objdbmlVendorRegistrationRow.CreateId = SecurityInfoClient.UserId;
@@ -1670,7 +1668,7 @@ namespace FPSModule.ViewModels
         }
         #endregion
 
-        #region "Step 3: Helper Functions"
+        #region "Helper Functions"
 
         void VendorRegistrationGetByVendorRegistrationId()
         {
@@ -1745,7 +1743,6 @@ namespace FPSModule.ViewModels
                 EnableControl = false;
                 objucPermanentAddress.EnabledControl = false;
                 intPKVendorRegistrationId = objreturndbmlVendor.objdbmlVendorRegistration.FirstOrDefault().VendorRegistrationId;
-                objdbmlVendorRegistrationRow = objreturndbmlVendor.objdbmlVendorRegistration.FirstOrDefault();
                 objdbmlVendorRegistrationRow = objreturndbmlVendor.objdbmlVendorRegistration.FirstOrDefault();
                 objdbmlVendorLinkCommodity = objreturndbmlVendor.objdbmlVendorLinkCommodity;
                 objucPermanentAddress.objdbmlAddressRow = objreturndbmlVendor.objdbmlAddress.Where(itm => itm.AddressTypePropId == CommonHardCodeFunctions.GetPermanentAddressTypeId()).FirstOrDefault();
@@ -2030,7 +2027,7 @@ namespace FPSModule.ViewModels
 
         #endregion
 
-        #region "Step 5: Define the method that will be called when the asynchronous service call is complete"
+        #region "Service callbacks"
 
         void VendorRegistrationGetByVendorRegistrationIdCompletedForAdd(object sender, VendorRegistrationGetByVendorRegistrationIdCompletedEventArgs e)
         {
