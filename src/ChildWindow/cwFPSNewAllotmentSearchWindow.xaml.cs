@@ -14,7 +14,7 @@ namespace FPSModule.ChildWindow
     /// Provides InDialog window to search the saved applications of one business process.
     /// Used by the new allotment, re-allotment and suspension screens. The host view calls
     /// SetParent before the first show and sends grdFPS's MouseDoubleClick to its view model's
-    /// cmdMouseDoubleClickHOF with the grid as parameter.
+    /// cmdMouseDoubleClickSearch with the grid as parameter.
     /// </summary>
     public partial class cwFPSNewAllotmentSearchWindow : UserControl
     {

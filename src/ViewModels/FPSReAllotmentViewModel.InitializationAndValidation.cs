@@ -42,7 +42,7 @@ namespace FPSModule.ViewModels
                 this.cmducButtonControl = new RelayCommand<object>(this.oncmducButtonControl);
                 this.cmducWorkFlow = new RelayCommand<object>(this.oncmducWorkFlow);
                 this.cmducAttachment = new RelayCommand<object>(this.oncmducAttachment);
-                this.cmdMouseDoubleClickHOF = new DevExpress.Xpf.Core.Commands.DelegateCommand<object>(this.oncmdMouseDoubleClickHOF);
+                this.cmdMouseDoubleClickSearch = new DevExpress.Xpf.Core.Commands.DelegateCommand<object>(this.oncmdMouseDoubleClickSearch);
                 this.cmdDocStatusChange = new DevExpress.Xpf.Core.Commands.DelegateCommand<object>(this.oncmdDocStatusChange);
                 this.cmdSubmitDoc = new DevExpress.Xpf.Core.Commands.DelegateCommand<object>(this.oncmdSubmitDoc);
                 this.cmdRCTabItemChanged = new RelayCommand<object>(this.oncmdRCTabItemChanged);

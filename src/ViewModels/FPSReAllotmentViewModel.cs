@@ -215,7 +215,7 @@ namespace FPSModule.ViewModels
                 // The search window is told the business process before it opens, so it can search
                 // in that context.
                 objcwFPSSearchView.BPId = intBusinessProcessId;
-                ShowHOFSearchWindow(true);
+                ShowSearchWindow(true);
             }
             catch (Exception ex)
             {
@@ -408,8 +408,8 @@ namespace FPSModule.ViewModels
                                     MethodBase.GetCurrentMethod().Name, ex.Message.ToString());
             }
         }
-        public ICommand cmdMouseDoubleClickHOF { get; private set; }
-        private void ShowHOFSearchWindow(bool blnShow)
+        public ICommand cmdMouseDoubleClickSearch { get; private set; }
+        private void ShowSearchWindow(bool blnShow)
         {
             try
             {
@@ -428,7 +428,7 @@ namespace FPSModule.ViewModels
                                     MethodBase.GetCurrentMethod().Name, ex.Message.ToString());
             }
         }
-        private void oncmdMouseDoubleClickHOF(object obj)
+        private void oncmdMouseDoubleClickSearch(object obj)
         {
             try
             {
@@ -456,11 +456,11 @@ namespace FPSModule.ViewModels
                                 edmxFPSHeaderSearchView rowFPSHeaderSearchView = ((DevExpress.Data.Async.Helpers.ReadonlyThreadSafeProxyForObjectFromAnotherThread)row).OriginalRow as edmxFPSHeaderSearchView;
                                 int intHeaderId = rowFPSHeaderSearchView.HeaderId;
                                 FPSAgent.FPSHeaderGetByHeaderId(intHeaderId, new EventHandler<FPSHeaderGetByHeaderIdCompletedEventArgs>(FPSHeaderGetByHeaderIdCompleted));
-                                ShowHOFSearchWindow(false);
+                                ShowSearchWindow(false);
                             }
                             else
                             {
-                                ShowHOFSearchWindow(true);
+                                ShowSearchWindow(true);
                             }
                         }
                         else
@@ -472,11 +472,11 @@ namespace FPSModule.ViewModels
                             if (rowFPS != null)
                             {
                                 FPSAgent.FPSHeaderGetByHeaderId(rowFPS.HeaderId, new EventHandler<FPSHeaderGetByHeaderIdCompletedEventArgs>(FPSHeaderGetByHeaderIdCompleted));
-                                ShowHOFSearchWindow(false);
+                                ShowSearchWindow(false);
                             }
                             else
                             {
-                                ShowHOFSearchWindow(true);
+                                ShowSearchWindow(true);
                             }
                         }
                     }
@@ -536,7 +536,7 @@ namespace FPSModule.ViewModels
             {
                 // The search window is hidden before the error is shown, so the message is not
                 // left behind an open dialog.
-                ShowHOFSearchWindow(false);
+                ShowSearchWindow(false);
                 ExceptionHandleClass.MessageBoxExceptionHandle(Assembly.GetExecutingAssembly().GetName().Name, MethodBase.GetCurrentMethod().ReflectedType.Name.ToString(),
                                     MethodBase.GetCurrentMethod().Name, ex.Message.ToString());
             }

@@ -87,7 +87,7 @@ namespace FPSModule.ViewModels
         #region Backing fields
 
         RelayCommand<object> _cmducAttachment;
-        ICommand _cmdMouseDoubleClickHOF;
+        ICommand _cmdMouseDoubleClickSearch;
         ICommand _cmdSubmitDoc;
         ICommand _cmdDocStatusChange;
         RelayCommand<object> _cmdRCTabItemChanged;

@@ -173,13 +173,13 @@ namespace FPSModule.ViewModels
         }
         #endregion
 
-        #region cmdMouseDoubleClickHOF
-        public ICommand cmdMouseDoubleClickHOF
+        #region cmdMouseDoubleClickSearch
+        public ICommand cmdMouseDoubleClickSearch
         {
-            get { return _cmdMouseDoubleClickHOF; }
-            private set { _cmdMouseDoubleClickHOF = value; }
+            get { return _cmdMouseDoubleClickSearch; }
+            private set { _cmdMouseDoubleClickSearch = value; }
         }
-        private void ShowHOFSearchWindow(bool blnShow)
+        private void ShowSearchWindow(bool blnShow)
         {
             try
             {
@@ -193,7 +193,7 @@ namespace FPSModule.ViewModels
              ExceptionHandleClass.MessageBoxExceptionHandle(System.Reflection.Assembly.GetExecutingAssembly().GetName().Name, System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.Name.ToString(), System.Reflection.MethodBase.GetCurrentMethod().Name, Ex.Message.ToString());
             }
         }
-        private void oncmdMouseDoubleClickHOF(object obj)
+        private void oncmdMouseDoubleClickSearch(object obj)
         {
             try
             {
@@ -217,11 +217,11 @@ namespace FPSModule.ViewModels
                                 object objFocusedRow = grdFPS.GetFocusedRow();
                                 int intHeaderID = (((DevExpress.Data.Async.Helpers.ReadonlyThreadSafeProxyForObjectFromAnotherThread)objFocusedRow).OriginalRow as edmxFPSHeaderSearchView).HeaderId;
                                 FPSAgent.FPSHeaderGetByHeaderId(intHeaderID, FPSHeaderGetByHeaderIdCompleted);
-                                ShowHOFSearchWindow(false);
+                                ShowSearchWindow(false);
                             }
                             else
                             {
-                                ShowHOFSearchWindow(true);
+                                ShowSearchWindow(true);
                             }
                         }
                         else
@@ -231,11 +231,11 @@ namespace FPSModule.ViewModels
                             if (objdbmlFPSHeaderSearchView != null)
                             {
                                 FPSAgent.FPSHeaderGetByHeaderId(objdbmlFPSHeaderSearchView.HeaderId, FPSHeaderGetByHeaderIdCompleted);
-                                ShowHOFSearchWindow(false);
+                                ShowSearchWindow(false);
                             }
                             else
                             {
-                                ShowHOFSearchWindow(true);
+                                ShowSearchWindow(true);
                             }
                         }
                     }
@@ -299,7 +299,7 @@ namespace FPSModule.ViewModels
             {
                 // The case search window is hidden before the error is shown, so the message is
                 // not left behind an open modal; the active shop search is not hidden here.
-                ShowHOFSearchWindow(false);
+                ShowSearchWindow(false);
                 ExceptionHandleClass.MessageBoxExceptionHandle(System.Reflection.Assembly.GetExecutingAssembly().GetName().Name, System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.Name.ToString(), System.Reflection.MethodBase.GetCurrentMethod().Name, Ex.Message.ToString());
             }
         }

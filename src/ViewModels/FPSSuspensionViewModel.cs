@@ -401,7 +401,7 @@ namespace FPSModule.ViewModels
         {
             try
             {
-                ShowHOFSearchWindow(true);
+                ShowSearchWindow(true);
             }
             catch (Exception ex)
             {

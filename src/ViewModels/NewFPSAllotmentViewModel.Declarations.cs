@@ -81,7 +81,7 @@ namespace FPSModule.ViewModels
         ucChangeStatusWindow objucChangeStatusWindow;
         ucReportViewerView objucReportViewerView;
 
-        private ICommand _cmdMouseDoubleClickHOF;
+        private ICommand _cmdMouseDoubleClickSearch;
         private ICommand _cmdSubmitDoc;
         private ICommand _cmdPrint;
         private ICommand _cmdPrintAutorizationReport;

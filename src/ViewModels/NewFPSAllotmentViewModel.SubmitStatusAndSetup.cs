@@ -532,7 +532,7 @@ namespace FPSModule.ViewModels
                 cmducButtonControl = new RelayCommand<object>(oncmducButtonControl);
                 cmducWorkFlow = new RelayCommand<object>(oncmducWorkFlow);
                 cmducAttachment = new RelayCommand<object>(oncmducAttachment);
-                cmdMouseDoubleClickHOF = new DelegateCommand<object>(oncmdMouseDoubleClickHOF);
+                cmdMouseDoubleClickSearch = new DelegateCommand<object>(oncmdMouseDoubleClickSearch);
                 cmdDocStatusChange = new DelegateCommand<object>(oncmdDocStatusChange);
                 cmdSubmitDoc = new DelegateCommand<object>(oncmdSubmitDoc);
                 cmdRCTabItemChanged = new RelayCommand<object>(oncmdRCTabItemChanged);

@@ -172,7 +172,7 @@ namespace FPSModule.ViewModels
                 {
 
                     objcwFPSSearchView.BPId = intBusinessProcessId;
-                    this.ShowHOFSearchWindow(true);
+                    this.ShowSearchWindow(true);
                 }
                 else if (intBusinessProcessId == CommonHardCodeFunctions.GetFPSCorrectionBPId())
                 {
@@ -379,21 +379,21 @@ namespace FPSModule.ViewModels
 
         #endregion
 
-        #region HOF Search
+        #region Search
 
-        public ICommand cmdMouseDoubleClickHOF
+        public ICommand cmdMouseDoubleClickSearch
         {
             get
             {
-                return _cmdMouseDoubleClickHOF;
+                return _cmdMouseDoubleClickSearch;
             }
             private set
             {
-                _cmdMouseDoubleClickHOF = value;
+                _cmdMouseDoubleClickSearch = value;
             }
         }
 
-        void ShowHOFSearchWindow(bool blnShow)
+        void ShowSearchWindow(bool blnShow)
         {
             try
             {
@@ -412,7 +412,7 @@ namespace FPSModule.ViewModels
             }
         }
 
-        void oncmdMouseDoubleClickHOF(object obj)
+        void oncmdMouseDoubleClickSearch(object obj)
         {
             try
             {
@@ -439,11 +439,11 @@ namespace FPSModule.ViewModels
                                 edmxFPSHeaderSearchView objedmxHeader = ((ReadonlyThreadSafeProxyForObjectFromAnotherThread)objFocusedRow).OriginalRow as edmxFPSHeaderSearchView;
                                 int intHeaderId = objedmxHeader.HeaderId;
                                 FPSAgent.FPSHeaderGetByHeaderId(intHeaderId, FPSHeaderGetByHeaderIdCompleted);
-                                this.ShowHOFSearchWindow(false);
+                                this.ShowSearchWindow(false);
                             }
                             else
                             {
-                                this.ShowHOFSearchWindow(true);
+                                this.ShowSearchWindow(true);
                             }
                         }
                         else
@@ -453,11 +453,11 @@ namespace FPSModule.ViewModels
                             if (objdbmlHeader != null)
                             {
                                 FPSAgent.FPSHeaderGetByHeaderId(objdbmlHeader.HeaderId, FPSHeaderGetByHeaderIdCompleted);
-                                this.ShowHOFSearchWindow(false);
+                                this.ShowSearchWindow(false);
                             }
                             else
                             {
-                                this.ShowHOFSearchWindow(true);
+                                this.ShowSearchWindow(true);
                             }
                         }
                     }
@@ -505,7 +505,7 @@ namespace FPSModule.ViewModels
             {
                 // On any failure the application search dialog is closed so it does not stay open
                 // over the error message.
-                ShowHOFSearchWindow(false);
+                ShowSearchWindow(false);
                 ExceptionHandleClass.MessageBoxExceptionHandle(System.Reflection.Assembly.GetExecutingAssembly().GetName().Name, System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.Name.ToString(), System.Reflection.MethodBase.GetCurrentMethod().Name, objEx.Message.ToString());
             }
         }

@@ -594,11 +594,11 @@ namespace FPSModule.ViewModels
         private void oncmdGrdLoaded(object obj)
         { propGrd = obj as GridControl; }
 
-        public ICommand cmdMouseDoubleClickHOF { get; private set; }
+        public ICommand cmdMouseDoubleClickSearch { get; private set; }
         public ICommand cmdDocStatusChange { get; private set; }
         public ICommand cmdSubmitDoc { get; private set; }
 
-        private void ShowHOFSearchWindow(Boolean blnShow)
+        private void ShowSearchWindow(Boolean blnShow)
         {
             try
             {
@@ -624,7 +624,7 @@ namespace FPSModule.ViewModels
         /// with a VendorRegistrationId are loaded. The search window is closed in every case,
         /// including on an exception.
         /// </summary>
-        private void oncmdMouseDoubleClickHOF(object obj)
+        private void oncmdMouseDoubleClickSearch(object obj)
         {
             try
             {
@@ -658,11 +658,11 @@ namespace FPSModule.ViewModels
                         }
                     }
                 }
-                this.ShowHOFSearchWindow(false);
+                this.ShowSearchWindow(false);
             }
             catch (Exception exp)
             {
-                ShowHOFSearchWindow(false);
+                ShowSearchWindow(false);
                 Common.ExceptionHandleClass.MessageBoxExceptionHandle(System.Reflection.Assembly.GetExecutingAssembly().GetName().Name, System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.Name.ToString(), System.Reflection.MethodBase.GetCurrentMethod().Name, exp.Message.ToString());
             }
         }
@@ -1126,7 +1126,7 @@ namespace FPSModule.ViewModels
             try
             {
                 objcwVendorSearchView.BPId = intBusinessProcessId;
-                ShowHOFSearchWindow(true);
+                ShowSearchWindow(true);
                 AllowGridEdit = false;
 
                 Agent.CommodityGetAll(CommodityGetAllCompleted);
@@ -1840,7 +1840,7 @@ namespace FPSModule.ViewModels
                 cmducWorkFlow = new RelayCommand<object>(oncmducWorkFlow);
                 cmducAttachment = new RelayCommand<object>(oncmducAttachment);
                 cmdValidateRow = new RelayCommand<GridRowValidationEventArgs>(OncmdValidateRow);
-                cmdMouseDoubleClickHOF = new DelegateCommand<object>(oncmdMouseDoubleClickHOF);
+                cmdMouseDoubleClickSearch = new DelegateCommand<object>(oncmdMouseDoubleClickSearch);
                 cmdDocStatusChange = new DelegateCommand<object>(oncmdDocStatusChange);
                 cmdSubmitDoc = new DelegateCommand<object>(oncmdSubmitDoc);
                 bbtnDeleteCommodity = new DelegateCommand<object>(bbtnDeleteFun);

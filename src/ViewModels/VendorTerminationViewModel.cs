@@ -696,7 +696,7 @@ namespace FPSModule.ViewModels
                 cmdFocusedRowChanged = new RelayCommand<FocusedRowChangedEventArgs>(onCmdFocusedRowChanged);
                 cmdValidateRow = new RelayCommand<GridRowValidationEventArgs>(OncmdValidateRow);
 
-                cmdMouseDoubleClickHOF = new DelegateCommand<object>(oncmdMouseDoubleClickHOF);
+                cmdMouseDoubleClickSearch = new DelegateCommand<object>(oncmdMouseDoubleClickSearch);
                 cmdMouseDoubleClickVendor = new DelegateCommand<object>(oncmdMouseDoubleClickVendor);
 
                 cmdDocStatusChange = new DelegateCommand<object>(oncmdDocStatusChange);
@@ -1018,7 +1018,7 @@ namespace FPSModule.ViewModels
         }
 
         #region "Public Child window commands"
-        public ICommand cmdMouseDoubleClickHOF { get; private set; }
+        public ICommand cmdMouseDoubleClickSearch { get; private set; }
         public ICommand cmdMouseDoubleClickVendor { get; private set; }
 
         public ICommand cmdDocStatusChange { get; private set; }
@@ -1027,7 +1027,7 @@ namespace FPSModule.ViewModels
         #endregion
 
         #region "Double click for Register for Vendor Child Window  completed"
-        private void ShowHOFSearchWindow(bool blnShow)
+        private void ShowSearchWindow(bool blnShow)
         {
             try
             {
@@ -1066,7 +1066,7 @@ namespace FPSModule.ViewModels
             }
         }
 
-        private void oncmdMouseDoubleClickHOF(object obj)
+        private void oncmdMouseDoubleClickSearch(object obj)
         {
             try
             {
@@ -1101,11 +1101,11 @@ namespace FPSModule.ViewModels
                     }
                 }
                 // The search window is closed even when no valid row was double-clicked.
-                ShowHOFSearchWindow(false);
+                ShowSearchWindow(false);
             }
             catch (Exception ex)
             {
-                ShowHOFSearchWindow(false);
+                ShowSearchWindow(false);
                 ExceptionHandleClass.MessageBoxExceptionHandle(System.Reflection.Assembly.GetExecutingAssembly().GetName().Name, System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.Name.ToString(), System.Reflection.MethodBase.GetCurrentMethod().Name, ex.Message.ToString());
             }
         }
@@ -1454,7 +1454,7 @@ namespace FPSModule.ViewModels
                 // The search window is limited to this screen's business process. Search mode is
                 // set so that the reply for the chosen record is applied.
                 objcwVendorSearchView.BPId = intBusinessProcessId;
-                ShowHOFSearchWindow(true);
+                ShowSearchWindow(true);
                 AllowGridEdit = false;
                 IsAddHeader = IsEditHeader = false;
                 ISSearchHeader = true;

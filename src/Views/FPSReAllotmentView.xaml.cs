@@ -20,8 +20,8 @@ namespace FPSModule.Views
             objcwFPSSearchView.SetParent(LayoutRoot);
 
             // A double-click on either search grid picks the row under it.
-            objcwActiveFPSSearch.grdActiveFPS.MouseDoubleClick += (s, e) => MouseDoubleClickHOF(objViewModel, objcwActiveFPSSearch.grdActiveFPS);
-            objcwFPSSearchView.grdFPS.MouseDoubleClick += (s, e) => MouseDoubleClickHOF(objViewModel, objcwFPSSearchView.grdFPS);
+            objcwActiveFPSSearch.grdActiveFPS.MouseDoubleClick += (s, e) => MouseDoubleClickSearch(objViewModel, objcwActiveFPSSearch.grdActiveFPS);
+            objcwFPSSearchView.grdFPS.MouseDoubleClick += (s, e) => MouseDoubleClickSearch(objViewModel, objcwFPSSearchView.grdFPS);
 
             // The view model sends "btnAdd" when the form opens for entry and "btnCancel" when it
             // closes: the first takes the user to the owner's name, the second back to the
@@ -46,9 +46,9 @@ namespace FPSModule.Views
             this.Loaded += (s, e) => { if (this.DataContext == null) this.DataContext = objViewModel; };
         }
 
-        private void MouseDoubleClickHOF(FPSReAllotmentViewModel objViewModel, object objGrid)
+        private void MouseDoubleClickSearch(FPSReAllotmentViewModel objViewModel, object objGrid)
         {
-            ICommand objCommand = objViewModel.cmdMouseDoubleClickHOF;
+            ICommand objCommand = objViewModel.cmdMouseDoubleClickSearch;
             if (objCommand != null && objCommand.CanExecute(objGrid))
             {
                 objCommand.Execute(objGrid);

@@ -19,15 +19,15 @@ namespace FPSModule.Views
             objcwFPSSearchView.SetParent(LayoutRoot);
 
             // A double-click on either search grid picks the row under it.
-            objcwActiveFPSSearch.grdActiveFPS.MouseDoubleClick += (s, e) => MouseDoubleClickHOF(objViewModel, objcwActiveFPSSearch.grdActiveFPS);
-            objcwFPSSearchView.grdFPS.MouseDoubleClick += (s, e) => MouseDoubleClickHOF(objViewModel, objcwFPSSearchView.grdFPS);
+            objcwActiveFPSSearch.grdActiveFPS.MouseDoubleClick += (s, e) => MouseDoubleClickSearch(objViewModel, objcwActiveFPSSearch.grdActiveFPS);
+            objcwFPSSearchView.grdFPS.MouseDoubleClick += (s, e) => MouseDoubleClickSearch(objViewModel, objcwFPSSearchView.grdFPS);
 
             this.Loaded += (s, e) => { if (this.DataContext == null) this.DataContext = objViewModel; };
         }
 
-        private void MouseDoubleClickHOF(FPSSuspensionViewModel objViewModel, object objGrid)
+        private void MouseDoubleClickSearch(FPSSuspensionViewModel objViewModel, object objGrid)
         {
-            ICommand objCommand = objViewModel.cmdMouseDoubleClickHOF;
+            ICommand objCommand = objViewModel.cmdMouseDoubleClickSearch;
             if (objCommand != null && objCommand.CanExecute(objGrid))
             {
                 objCommand.Execute(objGrid);

@@ -21,13 +21,13 @@ namespace FPSModule.Views
             // A double-click on a search grid's row loads that application.
             cwFPSNewAllotmentSearchWindow.grdFPS.MouseDoubleClick += (s, e) =>
             {
-                if (objViewModel.cmdMouseDoubleClickHOF != null)
-                    objViewModel.cmdMouseDoubleClickHOF.Execute(cwFPSNewAllotmentSearchWindow.grdFPS);
+                if (objViewModel.cmdMouseDoubleClickSearch != null)
+                    objViewModel.cmdMouseDoubleClickSearch.Execute(cwFPSNewAllotmentSearchWindow.grdFPS);
             };
             cwActiveFPSSearch.grdActiveFPS.MouseDoubleClick += (s, e) =>
             {
-                if (objViewModel.cmdMouseDoubleClickHOF != null)
-                    objViewModel.cmdMouseDoubleClickHOF.Execute(cwActiveFPSSearch.grdActiveFPS);
+                if (objViewModel.cmdMouseDoubleClickSearch != null)
+                    objViewModel.cmdMouseDoubleClickSearch.Execute(cwActiveFPSSearch.grdActiveFPS);
             };
 
             this.Loaded += (s, e) =>
